@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+
+namespace CwxNfoTs;
+
+public class CwxNfoTsFlat
+{
+	public CwxMetadataNfoTs MetadataTs { get; set; }
+
+	public PragraphNfoTs ParagraphTs { get; set; }
+
+	public WordNfoTs WordTs { get; set; }
+
+	/// <summary>
+	/// Makes one row per word, and every row shares this record's metadata instance. A paragraph
+	/// with no words still gives one placeholder row, so paragraphs with 3, 0 and 2 words give 6
+	/// rows.
+	/// </summary>
+	public static IList<CwxNfoTsFlat> FromSingleCwxNfoTs(CwxNfoTsRecord xNfoTs)
+	{
+		IList<CwxNfoTsFlat> list = new List<CwxNfoTsFlat>();
+		CwxMetadataNfoTs metadataTs = xNfoTs.MetadataTs;
+		foreach (PragraphNfoTs paragraphsTs in xNfoTs.ParagraphsTsList)
+		{
+			// One paragraph copy is shared by all rows of this paragraph. Only the text, positions
+			// and index are copied.
+			PragraphNfoTs pragraphNfoTs = new PragraphNfoTs
+			{
+				Paragraph = paragraphsTs.Paragraph,
+				PragraphPositionEnd = paragraphsTs.PragraphPositionEnd,
+				PragraphPositionStart = paragraphsTs.PragraphPositionStart,
+				PragraphIndex = paragraphsTs.PragraphIndex
+			};
+			// This placeholder keeps a paragraph with no words from vanishing from the flat rows.
+			if (paragraphsTs.WordsTsList.Count == 0)
+			{
+				CwxNfoTsFlat cwxNfoTsFlat = new CwxNfoTsFlat
+				{
+					MetadataTs = metadataTs,
+					ParagraphTs = pragraphNfoTs,
+					WordTs = new WordNfoTs
+					{
+						Word = string.Empty,
+						CaretPositionBegin = int.MinValue,
+						CaretPositionEnd = int.MinValue
+					}
+				};
+				list.Add(cwxNfoTsFlat);
+				continue;
+			}
+			foreach (WordNfoTs wordsTs in paragraphsTs.WordsTsList)
+			{
+				CwxNfoTsFlat cwxNfoTsFlat2 = new CwxNfoTsFlat
+				{
+					MetadataTs = metadataTs,
+					ParagraphTs = pragraphNfoTs,
+					WordTs = wordsTs
+				};
+				list.Add(cwxNfoTsFlat2);
+			}
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// Rows keep record order, then paragraph order, then word order. A null list or record throws.
+	/// </summary>
+	public static IList<CwxNfoTsFlat> FromCwxNfoTsList(IList<CwxNfoTsRecord> xNfoTs)
+	{
+		List<CwxNfoTsFlat> list = new List<CwxNfoTsFlat>();
+		foreach (CwxNfoTsRecord xNfoT in xNfoTs)
+		{
+			list.AddRange(FromSingleCwxNfoTs(xNfoT));
+		}
+		return list;
+	}
+}

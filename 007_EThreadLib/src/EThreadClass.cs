@@ -1,0 +1,1069 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+
+using System.Text.RegularExpressions;
+
+
+namespace EThreadLib
+{
+    public class EThreadClass
+    {
+
+        private DataSet1.EVENTIRow   ev = null;
+
+        private long idEvento = -1;
+        private long fkAudio = -1;
+        private long fkSubBrano = -1;
+
+
+        private IAsyncResult ar;
+
+        // Thread signal.
+        readonly private object lockATED = new Object();
+        readonly private object lockSend = new Object();
+
+        private Dictionary<long, SessionInfo> clients;
+
+        private DateTime endValidityDate;
+
+        private bool closingTask = false;
+
+        private bool closingConnection = false;
+        private volatile bool connectionClosed = false;
+
+        UdpClient ooc1;
+        UdpClient ooc2 = null;
+
+        IPEndPoint remoteEP1;
+        IPEndPoint remoteEP2;
+        IPEndPoint senderSmistatoreEP = null;
+
+        int localPort1;
+        int localPort2;
+        String serverAddr = null;
+
+        long bestClient = -1;
+
+        private SyncDataQueue bufferQ = new SyncDataQueue();
+
+        private Task sendTask;
+
+        // Prefissi di comando del protocollo client
+        private const string IgnoredCommandPrefix = "IGNORED_COMMAND#";
+        private const string AssignCommandPrefix = "ASSIGN_COMMAND|";
+
+        #region public
+        public EThreadClass(long _IDEVENTO, DateTime oraInizio, int PortIN, String address, String addressSmistatore, int portSmistatore, String connectionString)
+        {
+            configuraThread(_IDEVENTO, oraInizio, PortIN, address, addressSmistatore, portSmistatore, connectionString);
+        }
+        // COSTRUTTORE DEL FONICO
+        public EThreadClass(long _IDEVENTO, int PortIN, String address, String addressSmistatore, int portSmistatore, String connectionString)
+        {
+            configuraThread(_IDEVENTO, DateTime.Now, PortIN, address, addressSmistatore, portSmistatore, connectionString);
+        }
+
+        public long GetIdEvento
+        {
+            get
+            {
+                return idEvento;
+            }
+        }
+        private void  configuraThread(long _IDEVENTO, DateTime oraInizio, int PortIN, String address, String addressSmistatore, int portSmistatore, String connectionString)
+        {
+            idEvento = _IDEVENTO;
+
+            localPort1 = PortIN; // A volte è la porta di ascolto, A volte è la porta su cui rispondere....
+            localPort2 = PortIN + 1;
+
+            ReportInfo("Server " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
+            ReportInfo("Connection evento:"+ _IDEVENTO.ToString());
+
+            EThreadLib.Properties.Settings.Default["CONNECTION_STRING"] = connectionString;
+            clients = new Dictionary<long, SessionInfo>();
+
+
+            ReportInfo("Initializing...");
+
+            try
+            {
+                remoteEP1 = new IPEndPoint(IPAddress.Parse(address), localPort1);
+                remoteEP2 = new IPEndPoint(IPAddress.Parse(address), localPort2);
+                senderSmistatoreEP = new IPEndPoint(IPAddress.Parse(addressSmistatore), portSmistatore);
+
+
+                ooc1 = new UdpClient(remoteEP1);
+                ooc1.DontFragment = true;
+                try
+                {
+                    ooc2 = new UdpClient(remoteEP2);
+                    ooc2.DontFragment = true;
+                }
+                catch (Exception e)
+                {
+                    ooc2 = null;
+                }
+
+                serverAddr = address;
+
+                STROMPacket buff = new STROMPacket("I#" + address + "#" + localPort1.ToString());
+                buff.type = MessageType.commandForSMISTATORE;
+                lock (lockSend)
+                {
+
+                    try
+                    {
+                        if (ooc2 != null)
+                            ooc2.Send(buff.ToByteArray(), buff.TotalLength, senderSmistatoreEP);
+                        ReportInfo("Inviato al smistatore:\n" + buff.StringData);
+                    }
+                    catch { }
+
+                }
+            }
+            catch (Exception excp)
+            {
+                ReportInfo(excp.Message, System.Diagnostics.EventLogEntryType.Error);
+            }
+            endValidityDate = oraInizio.Add(TimeSpan.FromDays(1.0));
+        }
+        public Task StartTask()
+        {
+            closingTask = false;
+            connectionClosed = false;
+
+            ReportInfo("Starting all tasks...");
+            ar = ooc1.BeginReceive(new AsyncCallback(dataReceived), null);
+
+            startSendTask();
+            return Task.Factory.StartNew(ATEDFunction);
+        }
+
+
+
+        public void CloseTaskFromOutside()
+        {
+            closingTask = true;
+        }
+        #endregion
+
+
+
+        #region private
+
+
+        #region connessione
+        private void dataReceived()
+        {
+            closingTask = true;
+            closeAllTasks();
+            STROMPacket buff = new STROMPacket("NOT#" + serverAddr + "#" + localPort1.ToString());
+            buff.type = MessageType.commandForSMISTATORE;
+            lock (lockSend)
+            {
+                if (ooc2 != null)
+                    ooc2.Send(buff.ToByteArray(), buff.TotalLength, senderSmistatoreEP);
+            }
+
+
+            lock (lockATED)
+                Monitor.PulseAll(lockATED);
+
+
+
+            try
+            {
+                if (ooc2 != null)
+                {
+                    ooc2.Send(new byte[] { 1 }, 1, remoteEP1); // Seta la variabile di chiusura del client
+
+                }
+                // Chiude per 'interrompere la connessione' 
+                if (ooc2 != null)
+                    ooc2.Close();
+
+                bool esito = true;
+
+                DateTime momentoInizio = DateTime.Now;
+
+                while (!connectionClosed)
+                {
+                    System.Threading.Thread.Sleep(10);
+
+                    #region timeout di chiusura task
+                    if ((DateTime.Now - momentoInizio).TotalSeconds > 10)
+                    {
+                        esito = false;
+                        break;
+                    }
+                    #endregion
+                }
+                // Solo se è certo che il task di ascolto è concluso, ammazza pulito pulito anche la variabile di ascolto!
+                if (esito)
+                {
+                    ooc1.Close();
+                }
+            }
+            catch
+            {
+                // Se per qualche motivo la chiusura precedente provoca conseguenze o viene effettuata più volte, non succede nulla.
+            }
+
+        }
+
+
+        #endregion
+
+
+        #region ateD
+        private void ATEDFunction()
+        {
+            try
+            {
+                int kontatore = 0;
+                inizializza_registrazione();
+
+
+
+                while (true)
+                {
+
+
+                    if ((kontatore % 2) == 1)
+                    {
+                        loopAggiornamentoClients();
+                    }
+
+
+
+
+
+
+                    aggiornaStatoTrasferimenti();
+
+                    bool esito = false;
+                    #region aspetta messaggi
+                    lock (lockATED)
+                    {
+                        // Attende al massimo 1 secondo, poi prosegue con l'elaborazione
+                        esito = Monitor.Wait(lockATED, 1000);
+                    }
+
+                    #endregion
+
+
+                    #region termina thread
+                    if (endValidityDate < DateTime.Now || esito || closingTask)
+                    {
+                        break;
+                    }
+                    #endregion
+
+                    kontatore++;
+                }
+            }
+            catch
+            {
+
+            }
+            finally
+            {
+                ReportInfo("EXIT (EVENT " + idEvento.ToString() + ")");
+                dataReceived();
+            }
+        }
+
+        #endregion
+
+
+
+        #region audio inserimenti
+
+
+        private static String SubstitutionRegex(String teststring)
+        {
+            return Regex.Replace(teststring, "\\" + System.IO.Path.DirectorySeparatorChar, "_");
+        }
+
+        public static int GetChunkNumberFromFileName(string nomefile)
+        {
+            int posSeparatore = nomefile.LastIndexOf("_");
+            if (posSeparatore > 0)
+            {
+                int posPunto = nomefile.Substring(posSeparatore + 1).IndexOf('.');
+                if (posPunto > 0)
+                {
+                    return int.Parse(nomefile.Substring(posSeparatore + 1, posPunto));
+                }
+            }
+            return -1;
+        }
+
+        void inizializza_registrazione()
+        {
+            try
+            {
+                DataSet1TableAdapters.EVENTITableAdapter ta = new DataSet1TableAdapters.EVENTITableAdapter();
+
+                if (idEvento < 0)
+                    throw new Exception("idEvento not valid");
+                DataSet1.EVENTIDataTable evTab = ta.GetDataByIDEvento(idEvento);
+                if (evTab != null && evTab.Count > 0)
+                {
+                    ev = evTab[0];
+
+                    string yearMonthDir = ev.FK_SOCIETA + "_" + SubstitutionRegex(ev.NOME) + "_" + ev.ORA_INIZIO.Date.ToString("yyyyMM") + "_" + ev.ORA_INIZIO.Date.ToString("dd") + "_" + ev.ID_EVENTO + "_" + ev.ORA_INIZIO.Date.ToString("yyyyMMdd");
+
+
+
+                    DataSet2TableAdapters.AUDIOTableAdapter taudio;
+                    DataSet2TableAdapters.BRANOTableAdapter tbrano;
+                    DataSet2TableAdapters.SUBBRANOTableAdapter tsubbrano;
+
+                    #region Ricava il path di destinazione e crea se necessario la relativa directory
+                    String destinationFolder = "";
+
+                    try
+                    {
+                        destinationFolder = ((string)global::EThreadLib.Properties.Settings.Default["AUDIO_FOLDER"]);
+                        if (!System.IO.Directory.Exists(System.IO.Path.Combine(destinationFolder, yearMonthDir)))
+                        {
+                            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(destinationFolder, yearMonthDir));
+                            ReportInfo("Created Path:\n" + System.IO.Path.Combine(destinationFolder, yearMonthDir), System.Diagnostics.EventLogEntryType.Information);
+                        }
+                        else
+                        {
+                            ReportInfo("Registrazione su path già esistente", System.Diagnostics.EventLogEntryType.Warning);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        ReportInfo("Exception in destination path:" + e.Message, System.Diagnostics.EventLogEntryType.Warning);
+                        // Se proprio non si riesce non si disabilita la registrazione perchè può anche essere un problema intermittente
+
+
+                    }
+
+                    #endregion
+
+
+
+
+
+
+
+
+                    #region Inserisce il record DIBATTIMENTO se non è già collegato
+                    long idFK_DIBATTIMENTO = -1;
+                    if (ev.IsFK_DIBATTIMENTONull())
+                    {
+                        ReportInfo("Creo dibattimento con AUTORE " + ev.FK_RISORSEEVENTI, System.Diagnostics.EventLogEntryType.Information);
+                        DataSet2TableAdapters.DIBATTIMENTOTableAdapter tdib = new DataSet2TableAdapters.DIBATTIMENTOTableAdapter();
+
+                        idFK_DIBATTIMENTO = Convert.ToInt64(tdib.SCALAR_InsertQuery(ev.FK_RISORSEEVENTI,
+                                                                                    "Reg evento " + ev.ID_EVENTO.ToString() + " " + "video ",
+                                                                                    "Reg evento " + ev.ID_EVENTO.ToString() + " " + "audio ",
+                                                                                    yearMonthDir,
+                                                                                    string.Empty,
+                                                                                    ev.ORA_INIZIO.Date,
+                                                                                    DateTime.Now,
+                                                                                    ev.ORA_INIZIO.Date + TimeSpan.FromHours(10),
+                                                                                    ev.ORA_INIZIO.Date + TimeSpan.FromHours(11),
+                                                                                    ev.ORA_INIZIO.Date + TimeSpan.FromHours(10),
+                                                                                    ev.ORA_INIZIO.Date + TimeSpan.FromHours(11)));
+
+                        ReportInfo("...AUTORE: " + idFK_DIBATTIMENTO.ToString(), System.Diagnostics.EventLogEntryType.Information);
+
+
+                        ta.UpdateFKDibattimento(idFK_DIBATTIMENTO, idEvento);
+                        ReportInfo("Linked", System.Diagnostics.EventLogEntryType.Information);
+                    }
+                    else
+                    {
+                        idFK_DIBATTIMENTO = ev.FK_DIBATTIMENTO;
+                    }
+                    #endregion
+
+                    #region Inserisce il record AUDIO se non esiste un record AUDIO già relativo a questo dibattimento
+                    taudio = new DataSet2TableAdapters.AUDIOTableAdapter();
+                    DataSet2.AUDIODataTable taudiod1 = taudio.GetData(idFK_DIBATTIMENTO);
+                    if (taudiod1 == null || taudiod1.Count < 1)
+                    {
+                        ReportInfo("Nessun record AUDIO per " + idFK_DIBATTIMENTO.ToString()+" -> Inserisco", System.Diagnostics.EventLogEntryType.Information);
+                        fkAudio = Convert.ToInt64(taudio.SCALAR_InsertQuery(idFK_DIBATTIMENTO, ev.ORA_INIZIO.Date.ToString("yyMMdd"), ev.ORA_INIZIO.ToString("HHmm"), ev.ORA_INIZIO));
+                        ReportInfo("Inserito " + fkAudio.ToString());
+                    }
+                    else
+                    {
+                        // Se ce n'è più di 1 presumibilmente qui viene preso il prmo!
+                        fkAudio = taudiod1[0].ID_AUDIO;
+                        ReportInfo("Trovato audio record " + fkAudio.ToString());
+
+                    }
+                    #endregion
+
+                    // Inserisce un BRANO e poi un SUB BRANO.
+                    #region Inserisce il record BRANO se non esiste uno già assegnato all'audio
+                    long idFK_BRANO = -1;
+                    tbrano = new DataSet2TableAdapters.BRANOTableAdapter();
+                    DataSet2.BRANODataTable tbranoD = tbrano.GetData(fkAudio);
+                    if (tbranoD == null || tbranoD.Count < 1 || tbranoD[0].XMLID != "AUTORE")
+                    {
+                        ReportInfo("Nessun record BRANO trovato -> Inserisco");
+                        idFK_BRANO = Convert.ToInt64(tbrano.SCALAR_InsertQuery(fkAudio, "AUTORE", ev.ORA_INIZIO.Date.ToString("yyMMdd"), ev.ORA_INIZIO.Date.ToString("HHmm"), "AUTORE", 1, "DEP." + ev.ID_EVENTO.ToString() + "-"+ev.ORA_INIZIO.Date.Year.ToString(), "Reg evento " + ev.ID_EVENTO.ToString() + " ", ev.ORA_INIZIO.Date, null, ev.ORA_INIZIO, "", "Dunno", false, true, null, null));
+                        ReportInfo("...Inserendo BRANO: " + idFK_BRANO.ToString());
+                    }
+                    else
+                    {
+                        idFK_BRANO = tbranoD[0].ID_BRANO;
+                        ReportInfo("Trovato BRANO tra quelli notati sull'AUDIO corrente: " + idFK_BRANO.ToString());
+
+                    }
+                    #endregion
+
+                    #region Crea il SUBBRANO per il nostro thread.
+
+                    // Un eventualmente antecedente subbrano con lo stesso id distinto non è un problema, siccome avverrà la sostituzione del campo stato delle assegnazioni
+
+                    tsubbrano = new DataSet2TableAdapters.SUBBRANOTableAdapter();
+                    DataSet2.SUBBRANODataTable tsubbranoD = tsubbrano.GetData(idFK_BRANO);
+                    if (tsubbranoD == null || tsubbranoD.Count < 1)
+                    {
+                        ReportInfo("Nessun record SUBBRANO trovato per il BRANO...Inserisco");
+                        fkSubBrano = Convert.ToInt64(tsubbrano.SCALAR_InsertQuery(idFK_BRANO, "AUTORE", "AUTORE", null, null, null, null, null, null, null, null, 0, null, null, string.Empty, string.Empty, null, null, 0, null));
+
+                        ReportInfo("...Inserendo SUBBRANO: " + fkSubBrano.ToString());
+
+
+                    }
+                    else
+                    {
+                        fkSubBrano = tsubbranoD[0].ID_SUBBRANO;
+                        ReportInfo("Trovato SUBBRANO tra quelli notati sul BRANO corrente: " + fkSubBrano.ToString());
+
+                    }
+
+                    #endregion
+                }
+                else
+                {
+                    ev = null;
+                    fkAudio = -1;
+                    ReportInfo("inizializzaRegistrazione, event record missing !", System.Diagnostics.EventLogEntryType.Error);
+                }
+            }
+            catch (Exception e)
+            {
+                ReportInfo(e.Message, System.Diagnostics.EventLogEntryType.Error);
+            }
+        }
+
+        bool updateClient(STROMPacket buff)
+        {
+            string stringData = buff.StringData;
+
+
+            if (stringData.StartsWith("GASU#" + idEvento.ToString() + "#"))
+            {
+
+                // Se riceveste questo messaggio allora aggiornavate il vostro stato
+
+                firstCompowkator(stringData);
+                #region comando report client
+                // Elimina la parte di reportistica che scopuschia il DB
+
+                stringData = stringData.Substring(("GASU#" + idEvento.ToString() + "#").Length);
+                // Comanda di spostare lo stato a Done
+                if (stringData.StartsWith("DONE"))
+                {
+                    // Restituisce uno STATO Done
+                    CloseTaskFromOutside();
+                }
+                    #endregion
+
+                    else if (stringData.StartsWith("ASCV"))
+                {
+                    reportArrival(stringData, buff);
+
+
+                }
+                else if (stringData.StartsWith(IgnoredCommandPrefix))
+                {
+                    return false;
+                }
+                else if (stringData.StartsWith(AssignCommandPrefix))
+                {
+                    try
+                    {
+                        string[] campi = stringData.Split('|');
+                        if (campi.Length == 6)
+                        {
+                            int dur = int.Parse(campi[5]);
+                            long idsb = long.Parse(campi[1]);
+                            assegnaTrackClient(stringData, dur, idsb);
+                        }
+                    }
+                    catch (Exception excp)
+                    {
+                        ReportInfo(excp.Message, System.Diagnostics.EventLogEntryType.Error);
+                    }
+                }
+                else if (stringData.StartsWith("Alla"))
+                {
+                    if (fkAudio > 0)
+                    {
+
+                        DataSet2TableAdapters.SUBBRANOTableAdapter tsubbrano = new DataSet2TableAdapters.SUBBRANOTableAdapter();
+                        DataSet2.SUBBRANODataTable assegFissateTB = tsubbrano.GetDataByAudioSoloNonAssegnati(fkAudio);
+                        if (assegFissateTB != null)
+                        {
+                            foreach (DataSet2.SUBBRANORow rr in assegFissateTB)
+                            {
+
+                                if (rr.ID_SUBBRANO != fkSubBrano)
+                                {
+                                    int dur = int.Parse(rr.XMLDURATION);
+                                    // Riassegna a questo personal client il job se possibile (potrebbe allocare a chi poi chiude)
+
+                                    assegnaTrackClient(null, dur, rr.ID_SUBBRANO);
+                                }
+
+
+                            }
+                        }
+                    }
+
+                }
+
+                else if (stringData.StartsWith("ASSEG#"))
+                {
+                    if ((bestClient >= 0) && (clients.ContainsKey(bestClient)))
+                    {
+                        STROMPacket m_Packet = new STROMPacket("GASU#" + bestClient.ToString() + "#" + stringData);
+                        lock (lockSend)
+                        {
+                            try
+                            {
+                                if (ooc2 != null)
+                                    ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, clients[bestClient].clientSender);
+                            }
+                            catch { }
+                        }
+                        ReportInfo("Inviato al best client:" + m_Packet.StringData + "\n codice:" + clients[bestClient].clientSender.ToString());
+
+                    }
+
+
+                }
+                // Messaggio di ritorno dal client relativo all'esito dell'assegnazione
+                else if (stringData.StartsWith("ESIT"))
+                {
+                    string[] splitted = stringData.Split('|');
+                    if (splitted.Length == 3)
+                    {
+                        tryExtractMittente(splitted[2]);
+                        foreach (long ll in clients.Keys)
+                        {
+                            IPEndPoint sender = clients[ll].clientSender;
+                            STROMPacket m_Packet = new STROMPacket("GASU#" + ll.ToString() + "#" + stringData);
+                            ReportInfo("Inviato ai clients:" + m_Packet.StringData + "\n codice:" + sender.ToString());
+                            lock (lockSend)
+                            {
+                                try
+                                {
+                                    if (ooc2 != null)
+                                        ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, sender);
+                                }
+
+                                catch { }
+                            }
+
+                        }
+
+
+                    }
+
+
+                }
+                else if (!stringData.StartsWith("ESTIMATE#"))
+                {
+
+                    if (stringData.StartsWith("vedo"))
+                    {
+                        long preIdp = tryExtractSender(stringData); // Estrae l'ID del vedo
+
+                        if ((tryExtractMittente(stringData) != null) && (clients.ContainsKey(preIdp)))
+                        {
+
+                            clients.Remove(preIdp);
+                        }
+                    }
+
+                    else if (stringData.StartsWith("hello"))
+                    {
+                        long idp = tryExtractSender(stringData);
+                        IPEndPoint suo = tryExtractMittente(stringData);
+                        if (suo != null)
+                        {
+                            // Toglie un toto perchè s'auto include nella rilevazione
+                            if (clients.ContainsKey(idp))
+                            {
+                                clients.Remove(idp);
+
+                            }
+
+
+                            clients.Add(idp, new SessionInfo() { clientSender = suo, totalOckets = 0 });
+
+                            if (entraNelPool(idp))
+                                bestClient = idp;
+
+                        }
+
+                    }
+                }
+
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+
+        bool assegnaTrackClient(string messageSendBefore, int durationMillis, long idsb)
+        {
+            long bookMarkedClientID = getFreeClient();
+            if ((bookMarkedClientID >= 0) && (bookMarkedClientID != bestClient)) // il best client è riservato altrimenti
+            {
+                if (clients.ContainsKey(bookMarkedClientID))
+                {
+                    try
+                    {
+                        DataSet3TableAdapters.ASSEGNAZIONITableAdapter assegnaTableA = new DataSet3TableAdapters.ASSEGNAZIONITableAdapter();
+                        try
+                        {
+                            assegnaTableA.DeleteQuery(idsb);
+                        }
+                        catch
+                        { }
+                        assegnaTableA.Insert(bookMarkedClientID, idsb,  DateTime.Now, DateTime.Now, DateTime.Now, null);
+
+                        DataSet2TableAdapters.SUBBRANOTableAdapter ttt = new DataSet2TableAdapters.SUBBRANOTableAdapter();
+
+
+                        ttt.AggiornaStato(0, idsb);
+
+                        clients[bookMarkedClientID].totalOckets += durationMillis; // Workload false: tanto non si può più toccare. mentre init isn't
+
+                        IPEndPoint sender = clients[bookMarkedClientID].clientSender;
+
+
+                        STROMPacket m_Packet;
+                        if (messageSendBefore != null)
+                            m_Packet = new STROMPacket("GASU#" + bookMarkedClientID.ToString() + "#" + messageSendBefore);
+                        else
+                            m_Packet = new STROMPacket("GASU#" + bookMarkedClientID.ToString() + "#ASSEG#");
+
+                        ReportInfo("Inviato al client corretto:" + m_Packet.StringData + "\n codice:" + sender.ToString());
+                        lock (lockSend)
+                        {
+
+                            try
+                            {
+                                if (ooc2 != null)
+                                    ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, sender);
+                            }
+                            catch { }
+                        }
+
+
+                        return true;
+                    }
+                    catch
+                    {
+                        return false;
+                    }
+                }
+                return false;
+            }
+            return false;
+        }
+
+        bool entraNelPool(long possibleClient)
+        {
+
+            DataSet1.EVENTIDataTable evTab = new DataSet1TableAdapters.EVENTITableAdapter().GetDataByIDEvento(idEvento);
+
+            if ((evTab == null) || (evTab.Count < 1))
+            {
+                return false;
+            }
+
+            if (evTab[0].IsFK_FONICONull())
+            {
+                return false;
+            }
+
+            return (evTab[0].FK_FONICO == possibleClient);
+
+        }
+
+
+
+
+        #endregion
+
+
+        long getFreeClient()
+        {
+            if (bestClient < 0) // Non c'interessa. In caso di '-1' questo ritorna sicuramente -1 percui la funzione va a -1
+            {
+                return -1;
+            }
+
+            // Forza l'assegnamento della playlist se false (siccome ci deve stare per forza un client selezionante)
+            int min = int.MaxValue;
+            long longest = -1;
+            foreach (long zz in clients.Keys)
+            {
+                if (((clients[zz].dataLostTime - DateTime.Now).TotalSeconds <= 4) && (zz != bestClient) && ((clients[zz].totalOckets < min)))
+                {
+                    longest = zz;
+                    min = clients[zz].totalOckets;
+                }
+            }
+
+            return longest;
+
+
+        }
+
+
+        private IPEndPoint tryExtractMittente(string query)
+        {
+            int k = query.IndexOf("_>");
+            int k1 = query.IndexOf("_//");
+            if ((k >= 0) && (k1 > 0) && (k1 > (k + 8)))
+            {
+
+                String addressString = query.Substring(k + 6, k1 - k - 6);
+                try
+                {
+                    return convertToEndPoint(addressString);
+                }
+                catch
+                {
+                    return null;
+                }
+            }
+            else
+            {
+                return null;
+            }
+
+        }
+
+        private void firstCompowkator(string query)
+        {
+
+        }
+
+        private void reportArrival(string query, STROMPacket buff)
+        {
+            long idp = tryExtractSender(query);
+            if ((idp > 0) && (clients.ContainsKey(idp)))
+            {
+                clients[idp].dataLostTime = DateTime.Now;
+
+            }
+        }
+
+        private long tryExtractSender(string query)
+        {
+            long gg = -1;
+            int f11 = query.IndexOf("_>");
+            if (f11 >= 0)
+            {
+                int f111 = query.IndexOf("//", f11);
+                if (f111 > (f11 + 2))
+                {
+                    if (long.TryParse(query.Substring(f11 + 2, f111 - f11 - 2), out gg))
+                        return gg;
+
+
+                    return -1;
+
+
+
+
+                }
+                return -1;
+            }
+            else
+                return -1;
+        }
+
+        #region Thread di Aggiornamento
+        void aggiornaStatoTrasferimenti()
+        {
+        }
+
+        void loopAggiornamentoClients()
+        {
+            #region Headstring
+            string headString = string.Empty;
+            DateTime tnow = DateTime.Now;
+
+            List<long> toBeRemoved = new List<long>();
+            DateTime te;
+            foreach (long zz in clients.Keys)
+            {
+                te = clients[zz].dataLostTime;
+                if ((tnow - te).TotalSeconds > 4)
+                {
+                    headString += "~" + zz.ToString() + ">?";
+                    if ((tnow - te).TotalSeconds >= 30 * 60)
+                    {
+                        toBeRemoved.Add(zz);
+                    }
+                }
+                else
+                {
+                    headString += "~" + zz.ToString() + ">!";
+                }
+            }
+
+            foreach (long ggg in toBeRemoved)
+            {
+                if (clients.ContainsKey(ggg)) 
+                {
+                    clients.Remove(ggg);
+                    ReportInfo("REMOVED DEFINITIVAMENTE " + ggg.ToString());
+                }
+            }
+
+
+            if (headString.Length > 1000)
+            {
+                headString = headString.Substring(0, 1000);
+            } 
+
+
+
+            headString += "~";
+            if (!clients.ContainsKey(bestClient))
+            {
+
+                bestClient = -1;
+            }
+
+            #endregion
+
+            STROMPacket m_Packet;
+            foreach (long ggg in clients.Keys)
+            {
+
+
+
+                #region Broadcast del messaggio ai vari Client
+
+                m_Packet = new STROMPacket("GASU#" + ggg.ToString() + "#HEAD#" + headString + "#");
+                // Send the packet
+                lock (lockSend)
+                {
+
+                    try
+                    {
+                        if (ooc2 != null)
+                            ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, clients[ggg].clientSender);
+                    }
+                    catch
+                    {
+
+                    }
+                }
+                #endregion
+
+            }
+
+
+
+
+
+
+
+
+        }
+
+
+        #endregion
+
+        #region Thread Callback
+        void dataReceived(IAsyncResult iar)
+        {
+            // Tracciamento dell'uscita codice in caso di connessione e ricezione di pacchetti
+
+            IPEndPoint temp = new IPEndPoint(IPAddress.Any, 0);
+            Byte[] rawData = ooc1.EndReceive(iar, ref temp);
+            ar.AsyncWaitHandle.Close();
+
+
+            if (!closingTask)
+            {
+                // Reimposta il callback
+                ar = ooc1.BeginReceive(new AsyncCallback(dataReceived), null);
+                STROMPacket buff = new STROMPacket(rawData, temp, DateTime.Now);
+                if (buff.isPacketOK)
+                {
+                    bufferQ.EnqueuePckt(buff);
+
+                }
+                return;
+
+            }
+            else
+            {
+                connectionClosed = true;
+            }
+
+
+
+        }
+
+        #endregion
+
+        #region Send interface
+
+
+
+        #region Send Thread Future
+        void startSendTask()
+        {
+
+            closingConnection = false;
+
+            sendTask = Task.Factory.StartNew(sendThreadLoop);
+        }
+
+        void closeAllTasks()
+        {
+            closingConnection = true;
+
+            if (!sendTask.Wait(TimeSpan.FromSeconds(5.0)))
+            {
+                ReportInfo("sendTask Wait incomplete closedSinTask", System.Diagnostics.EventLogEntryType.Error);
+            }
+        }
+
+        void sendThreadLoop()
+        {
+
+            while (!closingConnection)
+            {
+
+                if (bufferQ.ElemInQueue() > 0)
+                {
+                    if (!closingConnection)
+                    {
+                        STROMPacket pckt = bufferQ.DequePackt();
+                        if ((pckt.isPacketOK) && (updateClient(pckt)))
+                        {
+
+                            continue;
+
+                        }
+                    }
+                    else
+                    {
+                        while (bufferQ.ElemInQueue() > 0)
+                        {
+                            bufferQ.DequePackt();
+                        }
+                        return;
+                    }
+
+                }
+                else
+                {
+                    bufferQ.Aspetta(1000);
+                }
+            }
+        }
+
+        #endregion
+
+
+
+
+        #region Splitting via the gateway
+        private IPEndPoint convertToEndPoint(string client)
+        {
+            int pipe2 = client.IndexOf('~');
+            string address = client.Substring(0, pipe2);
+            string port = client.Substring(pipe2 + 1);
+            return new IPEndPoint(IPAddress.Parse(address), int.Parse(port));
+        }
+        void sendClientConfirmation(STROMPacket pckt)
+        {
+            IPEndPoint mitte = STROMPacket.GetSenderFromCommand(pckt.StringData);
+            if (mitte != null)
+            {
+                STROMPacket buff = new STROMPacket("ACK=" + pckt.IDPACK);
+                lock (lockSend)
+                {
+
+                    try
+                    {
+                        if (ooc2 != null)
+                            ooc2.Send(buff.ToByteArray(), buff.TotalLength, mitte);
+                    }
+                    catch { }
+                }
+
+            }
+            return;
+        }
+        #endregion
+
+        #endregion
+
+        #region log
+
+        protected void ReportInfo(String message)
+        {
+            ReportInfo(message, System.Diagnostics.EventLogEntryType.Information);
+
+        }
+        protected void ReportInfo(String message, System.Diagnostics.EventLogEntryType tipoMess)
+        {
+            try
+            {
+                using (System.IO.StreamWriter lfile = new System.IO.StreamWriter("EThreadLog" + idEvento.ToString() + ".txt", true))
+                {
+                    lfile.WriteLine(message);
+
+                }
+            }
+            catch
+            {
+            }
+        }
+        #endregion
+        #endregion
+
+
+
+
+    }
+
+
+}

@@ -1,0 +1,27 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+using System.Diagnostics;
+
+namespace EThreadLib.Properties
+{
+    [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.12.0.0")]
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        public Settings()
+        {
+        }
+
+        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized((SettingsBase)new Settings());
+
+        public static Settings GetInstance()
+        {
+            return defaultInstance;
+        }
+
+        [ApplicationScopedSetting]
+        [DebuggerNonUserCode]
+        [DefaultSettingValue("Data Source=10.18.0.1,1433;Initial Catalog=STROM_DB;User ID=strom_admin")]
+        [SpecialSetting(SpecialSetting.ConnectionString)]
+        public string STROM_DBConnectionString => (string)this[StringResources.cl(-526646009)];
+    }
+}

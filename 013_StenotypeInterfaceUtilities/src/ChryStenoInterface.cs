@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Net.Sockets;
+using System.Timers;
+using AldaNex;
+
+namespace StenotypeInterfaceUtilities
+{
+    public partial class ChryStenoInterface : IDisposable
+    {
+        /// <summary>
+        /// Starts null, so any use before a port is assigned must check for null first.
+        /// </summary>
+        SerialPort serialPort = null;
+        public ChrySTENTURA _stentura;
+        public bool bstenturaUSA_STENOTYPE = false;
+        IChryStenoInterface listener = null;
+        string portName = "";
+        int    baudRate = 0;
+        /// <summary>
+        /// Volatile means every thread reads the latest written value instead of a cached one. It
+        /// does not make a check-then-set on this flag atomic.
+        /// </summary>
+        volatile bool isListening = false;
+        bool  isConnected = false;
+        bool isDisposed = false;
+        bool isReading = false;
+        bool isPaused = false;
+        bool isEnabled = false;
+        bool isLogging = false;
+        bool atPhraseStart = false;
+        bool endsWithDigit = false;
+        bool afterNumber = false;
+        bool isKeyboardEnabled = false;
+        bool isStatusSent = false;
+        bool isSingleMark = false;
+        bool isSimulated = false;
+        bool isCalibrated = false;
+        bool isHandshakeDone = false;
+        bool capitalizeNextWord = false;
+        bool isFlushing = false;
+        /// <summary>
+        /// Both lists are created with the object, so they start empty rather than null.
+        /// </summary>
+        List<ClassBattute> pendingPhrases = new List<ClassBattute>();
+        List<ClassBattute> pendingStrokes = new List<ClassBattute>();
+        string accumulated = "";
+        bool isStarted = false;
+        /// <summary>
+        /// Defaults to STENTURA unless changed elsewhere.
+        /// </summary>
+        tipoMacchina machineType = tipoMacchina.STENTURA;
+    }
+}

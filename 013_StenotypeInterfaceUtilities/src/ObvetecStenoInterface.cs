@@ -1,0 +1,798 @@
+namespace StenotypeInterfaceUtilities
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class ObvetecStenoInterface : IDisposable
+    {
+        private IObvetecStenoInterface listener;
+        private bool atPhraseStart;
+        private bool endsWithDigit;
+        private bool afterNumber;
+        private bool isKeyboardEnabled;
+        private bool isStatusSent;
+        private bool isSingleMark;
+        private bool isSimulated;
+        private bool isHandshakeDone;
+        private bool capitalizeNextWord;
+        private bool isFlushing;
+        private List<ClassBattute> pendingPhrases;
+        private string accumulated;
+        private bool useAltSuffixes;
+        private bool applyReplacements;
+        private bool spacingEnabled;
+        private string pendingCommand;
+
+        /// <summary>
+        /// Rewrites the second-to-last character of s using a fixed table, keeping the last
+        /// character. Strings shorter than two characters, or containing the guard marker, come
+        /// back unchanged.
+        /// </summary>
+        private string MapSuffix(string s)
+        {
+            if (s.IndexOf(StringLookup.bp(-875369834)) < 0 && s.Length > 1)
+            {
+                // For s of length 2 the prefix s3 is empty; for length 5 it is the first 3
+                // characters and s2 is the 4th.
+                string s2 = s.Substring(s.Length - 2, 1);
+                string s3;
+                if (s.Length < 3)
+                {
+                    s3 = string.Empty;
+                }
+                else
+                {
+                    s3 = s.Substring(0, s.Length - 2);
+                }
+                if (s2 == StringLookup.bp(-875308398))
+                {
+                    s = s3 + StringLookup.bp(-875369979) + s.Substring(s.Length - 1, 1);
+                }
+                if (s2 == StringLookup.bp(-875308449))
+                {
+                    s = s3 + StringLookup.bp(-875369934) + s.Substring(s.Length - 1, 1);
+                }
+                if (s2 == StringLookup.bp(-875308124))
+                {
+                    s = s3 + StringLookup.bp(-875369949) + s.Substring(s.Length - 1, 1);
+                }
+                if (s2 == StringLookup.bp(-875308226))
+                {
+                    s = s3 + StringLookup.bp(-875369904) + s.Substring(s.Length - 1, 1);
+                }
+                // The same source character maps to one of two replacements depending on
+                // useAltSuffixes.
+                if (useAltSuffixes)
+                {
+                    if (s2 == StringLookup.bp(-875308300))
+                    {
+                        s = s3 + StringLookup.bp(-875369956) + s.Substring(s.Length - 1, 1);
+                    }
+                }
+                else if (s2 == StringLookup.bp(-875308300))
+                {
+                    s = s3 + StringLookup.bp(-875369964) + s.Substring(s.Length - 1, 1);
+                }
+            }
+            return s;
+        }
+
+        /// <summary>
+        /// Greedy longest-prefix match: for each pass, try the whole remaining text, then drop one
+        /// trailing character at a time until dx reports a dictionary hit, emit it, and continue
+        /// with the unmatched tail.
+        /// </summary>
+        private void ProcessInput(string s)
+        {
+            int num = 0;
+            string text = s;
+            string s2;
+            bool firstPass = true;
+            num = 0;
+            while (num >= 0)
+            {
+                num = 0;
+                for (num = 0; num < text.Length; num++)
+                {
+                    // num counts characters removed from the end, so with text of length 6 and num
+                    // 2 the candidate is the first 4 characters.
+                    string candidate = text.Substring(0, text.Length - num);
+                    if (candidate == StringLookup.bp(-875369842))
+                    {
+                        break;
+                    }
+                    string text2;
+                    bool flag;
+                    int num2;
+                    dx(candidate, out flag, out s2, out text2, out bool flag2, out num2);
+                    if (flag)
+                    {
+                        // Only the first match of the call, when nothing is pending, picks between
+                        // the two outputs by flag2 and atPhraseStart; later passes use the general
+                        // rule below.
+                        if (((num == 0 & firstPass) || pendingPhrases.Count > 0) && firstPass)
+                        {
+                            if (flag2)
+                            {
+                                if (atPhraseStart)
+                                {
+                                    if (!(text2 != string.Empty))
+                                    {
+                                        // An empty output for this match means try a shorter
+                                        // prefix instead of emitting nothing.
+                                        continue;
+                                    }
+                                    if (isFlushing && pendingPhrases.Count == 0)
+                                    {
+                                        text2 = MapSuffix(text2);
+                                    }
+                                    Emit(text2);
+                                    break;
+                                }
+                                if (!(s2 != string.Empty))
+                                {
+                                    continue;
+                                }
+                                if (isFlushing && pendingPhrases.Count == 0)
+                                {
+                                    s2 = MapSuffix(s2);
+                                }
+                                Emit(s2);
+                                break;
+                            }
+                            if (!(text2 != string.Empty))
+                            {
+                                continue;
+                            }
+                            if (isFlushing && pendingPhrases.Count == 0)
+                            {
+                                text2 = MapSuffix(text2);
+                            }
+                            Emit(text2);
+                            break;
+                        }
+                        bool flag3 = true;
+                        if (flag2 && num == 0 && atPhraseStart)
+                        {
+                            flag3 = false;
+                        }
+                        if (flag3)
+                        {
+                            // The suffix mapping applies only when this match consumes the rest of
+                            // the text and nothing is queued.
+                            if (isFlushing && dx(text, num) == string.Empty && pendingPhrases.Count == 0)
+                            {
+                                s2 = MapSuffix(s2);
+                            }
+                            if (!(s2 != string.Empty))
+                            {
+                                continue;
+                            }
+                            Emit(s2);
+                            break;
+                        }
+                        if (isFlushing && dx(text, num) == string.Empty && pendingPhrases.Count == 0)
+                        {
+                            text2 = MapSuffix(text2);
+                        }
+                        if (text2 != string.Empty)
+                        {
+                            Emit(text2);
+                            break;
+                        }
+                    }
+                }
+                // No prefix matched at all: queued phrases are replayed first, then the raw input
+                // is reported through er.
+                if (num >= text.Length)
+                {
+                    if (pendingPhrases.Count > 0)
+                    {
+                        FlushPhrases();
+                        er(s);
+                        break;
+                    }
+                    if (!(pendingCommand != string.Empty))
+                    {
+                        break;
+                    }
+                    CommitPending();
+                    pendingCommand = string.Empty;
+                    Emit(accumulated);
+                    accumulated = string.Empty;
+                    break;
+                }
+                // Continue with whatever followed the matched prefix; an empty tail ends the loop.
+                text = dx(text, num);
+                if (text == string.Empty)
+                {
+                    break;
+                }
+                firstPass = false;
+            }
+            // A command still pending after the loop is committed so its accumulated text reaches
+            // the listener.
+            if (pendingCommand != string.Empty)
+            {
+                CommitPending();
+                pendingCommand = string.Empty;
+                Emit(accumulated);
+                accumulated = string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Copies and clears the queue before replaying, because ProcessInput reads
+        /// pendingPhrases.Count and could otherwise see its own entries.
+        /// </summary>
+        private void FlushPhrases()
+        {
+            List<ClassBattute> list = new List<ClassBattute>();
+            for (int i = 0; i < pendingPhrases.Count; i++)
+            {
+                list.Add(pendingPhrases[i]);
+            }
+            pendingPhrases.Clear();
+            for (int j = 0; j < list.Count; j++)
+            {
+                ProcessInput(list[j].Bat);
+            }
+        }
+
+        private string SplitOnce(out string s, string x, char[] y)
+        {
+            return SplitOnce(out s, x, true, y);
+        }
+
+        /// <summary>
+        /// Splits x at the first separator only. s receives the remainder or null when there is
+        /// none; y controls trimming of both parts. A null x returns null.
+        /// </summary>
+        private string SplitOnce(out string s, string x, bool y, char[] separators)
+        {
+            s = null;
+            if (x == null)
+            {
+                return null;
+            }
+            string[] array = x.Split(separators, 2);
+            if (array.Length > 1)
+            {
+                s = (y ? array[1].Trim() : array[1]);
+            }
+            if (!y)
+            {
+                return array[0];
+            }
+            return array[0].Trim();
+        }
+
+        /// <summary>
+        /// Resolves pendingCommand against the accumulated text. With nothing accumulated it keeps
+        /// only the part before the first marker; otherwise it scans the space-separated candidates
+        /// after that marker for one matching the start of accumulated, case-insensitively on the
+        /// accumulated side.
+        /// </summary>
+        private void CommitPending()
+        {
+            if (accumulated == string.Empty)
+            {
+                accumulated = pendingCommand.Substring(0, pendingCommand.IndexOf(StringLookup.bp(-875369515)));
+            }
+            else
+            {
+                if (!(pendingCommand != string.Empty))
+                {
+                    return;
+                }
+                // Skips the 4-character marker to reach the candidate list.
+                int num = pendingCommand.IndexOf(StringLookup.bp(-875369515)) + 4;
+                char[] value;
+                bool found;
+                int markerIndex = pendingCommand.IndexOf(StringLookup.bp(-875369528));
+                value = new char[]{' '};
+                string text = pendingCommand.Substring(num, pendingCommand.Length - num);
+                string text3;
+                string text2 = SplitOnce(out text3, text, value);
+                found = false;
+                text = text3;
+                while (text2 != string.Empty)
+                {
+                    // Compares only as many leading characters as the candidate has, capped at the
+                    // accumulated length.
+                    string text4 = accumulated.Substring(0, (text2.Length <= accumulated.Length) ? text2.Length : accumulated.Length);
+                    text4 = text4.ToLower();
+                    if (text2 == text4)
+                    {
+                        found = true;
+                        break;
+                    }
+                    if (text.Length < 1)
+                    {
+                        break;
+                    }
+                    text2 = SplitOnce(out text3, text, value);
+                    text = text3;
+                    // A second marker ends the candidate list.
+                    if (text2.StartsWith(StringLookup.bp(-875369528)))
+                    {
+                        break;
+                    }
+                }
+                if (found)
+                {
+                    // On a match the text after the second marker (8 characters past its index)
+                    // becomes the prefix.
+                    string text5 = dx(pendingCommand, pendingCommand.Length - (markerIndex + 8));
+                    if (accumulated == StringLookup.bp(-875307439))
+                    {
+                        accumulated = StringLookup.bp(-875369477);
+                    }
+                    accumulated = text5 + StringLookup.bp(-875308871) + accumulated;
+                }
+                else
+                {
+                    string text6 = pendingCommand.Substring(0, pendingCommand.IndexOf(StringLookup.bp(-875369515)));
+                    accumulated = text6 + StringLookup.bp(-875308871) + accumulated;
+                }
+                pendingCommand = string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Returns true when s is a known command, after emitting text or notifying the listener;
+        /// false leaves s for normal handling.
+        /// </summary>
+        private bool HandleCommand(string s)
+        {
+            if (s == StringLookup.bp(-875369842))
+            {
+                Emit(StringLookup.bp(-875369492));
+            }
+            else if (s == StringLookup.bp(-875366751))
+            {
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.CORSIVO);
+                }
+            }
+            else if (s == StringLookup.bp(-875366713))
+            {
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.GRASSETTO);
+                }
+            }
+            else if (s == StringLookup.bp(-875366680))
+            {
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.SOTTOLINEATO);
+                }
+            }
+            else if (s == StringLookup.bp(-875366516))
+            {
+                if (listener != null)
+                {
+                    listener.callbackEventoAudio(tipoEventoAudio.PLAY);
+                }
+            }
+            else if (s == StringLookup.bp(-875366476))
+            {
+                if (listener != null)
+                {
+                    listener.callbackEventoAudio(tipoEventoAudio.PAUSA);
+                }
+            }
+            else if (s == StringLookup.bp(-875366436))
+            {
+                if (listener != null)
+                {
+                    listener.callbackEventoAudio(tipoEventoAudio.AVANTI);
+                }
+            }
+            else if (s == StringLookup.bp(-875366462))
+            {
+                if (listener != null)
+                {
+                    listener.callbackEventoAudio(tipoEventoAudio.INDIETRO);
+                }
+            }
+            else if (s == StringLookup.bp(-875366903))
+            {
+                Emit(StringLookup.bp(-875369708));
+            }
+            else if (s == StringLookup.bp(-875366871))
+            {
+                Emit(StringLookup.bp(-875370340));
+            }
+            else if (s == StringLookup.bp(-875366819))
+            {
+                Emit(StringLookup.bp(-875370268));
+            }
+            else if (s == StringLookup.bp(-875366832))
+            {
+                Emit(StringLookup.bp(-875370388));
+            }
+            else if (s == StringLookup.bp(-875366845))
+            {
+                Emit(StringLookup.bp(-875369998));
+            }
+            else if (s == StringLookup.bp(-875366794))
+            {
+                Emit(StringLookup.bp(-875370118));
+            }
+            else
+            {
+                if (!(s == StringLookup.bp(-875366806)))
+                {
+                    return false;
+                }
+                Emit(StringLookup.bp(-875368766));
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Applies in-token markers and returns the text still to output. Formatting markers wrap
+        /// the text in a pair of identical toggle events and return empty, so the second event
+        /// switches the style back off.
+        /// </summary>
+        private string ProcessToken(string s)
+        {
+            if (s.IndexOf(StringLookup.bp(-875366697)) >= 0)
+            {
+                s = s.Replace(StringLookup.bp(-875366697), string.Empty);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.CORSIVO);
+                }
+                Emit(s);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.CORSIVO);
+                }
+                return string.Empty;
+            }
+            if (s.IndexOf(StringLookup.bp(-875366662)) >= 0)
+            {
+                s = s.Replace(StringLookup.bp(-875366662), string.Empty);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.GRASSETTO);
+                }
+                Emit(s);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.GRASSETTO);
+                }
+                return string.Empty;
+            }
+            if (s.IndexOf(StringLookup.bp(-875366884)) >= 0)
+            {
+                s = s.Replace(StringLookup.bp(-875366884), string.Empty);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.SOTTOLINEATO);
+                }
+                Emit(s);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.SOTTOLINEATO);
+                }
+                return string.Empty;
+            }
+            // Word deletion resets phrase state and drops any pending command and accumulated
+            // text.
+            if (s == StringLookup.bp(-875369492))
+            {
+                atPhraseStart = true;
+                // When bCancellazioneStar is set the listener is called without a null check, so a
+                // listener must be attached.
+                if (bCancellazioneStar)
+                {
+                    ee();
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
+                }
+                else
+                {
+                    // Otherwise the delete event is sent only when no phrases are queued.
+                    if (listener != null && pendingPhrases != null && pendingPhrases.Count <= 0)
+                    {
+                        listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
+                    }
+                    ee();
+                }
+                atPhraseStart = true;
+                pendingCommand = string.Empty;
+                accumulated = string.Empty;
+                return string.Empty;
+            }
+            if (s.IndexOf(StringLookup.bp(-875369810)) >= 0)
+            {
+                int num = s.IndexOf(StringLookup.bp(-875369810));
+                string text = s.Substring(0, num);
+                // The line-break marker is 7 characters; the text before it and after it are
+                // emitted separately with the break event between, each half starting a phrase.
+                string text2 = dx(s, s.Length - 7 - num);
+                Emit(text);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.A_CAPO);
+                }
+                atPhraseStart = true;
+                Emit(text2);
+                atPhraseStart = true;
+                return string.Empty;
+            }
+            if (s.StartsWith(StringLookup.bp(-875369774)))
+            {
+                s = s.Replace(StringLookup.bp(-875369774), string.Empty);
+                if (listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.ELIMINA_SPAZIO);
+                }
+            }
+            s = s.Replace(StringLookup.bp(-875368884), string.Empty);
+            if (s.IndexOf(StringLookup.bp(-875321810)) >= 0)
+            {
+                s = s.Replace(StringLookup.bp(-875321810), string.Empty);
+                isHandshakeDone = true;
+            }
+            if (s.IndexOf(StringLookup.bp(-875334899)) >= 0)
+            {
+                s = s.Replace(StringLookup.bp(-875334899), string.Empty);
+                isHandshakeDone = false;
+            }
+            // The capitalize marker sets capitalizeNextWord for a later token; once set, the next
+            // non-empty text has its first letter upper-cased and the flag cleared.
+            if (!capitalizeNextWord)
+            {
+                if (s.IndexOf(StringLookup.bp(-875368845)) >= 0)
+                {
+                    s = s.Replace(StringLookup.bp(-875368549), string.Empty);
+                    capitalizeNextWord = true;
+                }
+                else
+                {
+                    capitalizeNextWord = false;
+                }
+            }
+            else
+            {
+                int num2 = s.IndexOf(StringLookup.bp(-875368549));
+                s = s.Replace(StringLookup.bp(-875368549), string.Empty);
+                if (num2 >= 0)
+                {
+                    if (dx(s, s.Length - num2).Length > 0)
+                    {
+                        string text3 = s;
+                        text3 = text3.Trim();
+                        if (text3 != string.Empty)
+                        {
+                            s = s.Substring(0, 1).ToUpper() + dx(s, s.Length - 1);
+                            capitalizeNextWord = false;
+                        }
+                    }
+                }
+                else if (s != string.Empty)
+                {
+                    if (s.IndexOf(StringLookup.bp(-875368575)) >= 0)
+                    {
+                        // Inside a pending-command token the character 19 positions past the
+                        // command marker is capitalized, and the same letter is copied to 8 past
+                        // the second marker so both forms agree.
+                        int num3 = s.IndexOf(StringLookup.bp(-875368575)) + 19;
+                        string text4 = s.Substring(num3, 1);
+                        text4 = text4.ToUpper();
+                        s = s.Substring(0, num3) + text4 + s.Substring(num3 + 1);
+                        int num4 = s.IndexOf(StringLookup.bp(-875369528)) + 8;
+                        s = s.Substring(0, num4) + text4 + s.Substring(num4 + 1);
+                    }
+                    else
+                    {
+                        s = s.Substring(0, 1).ToUpper() + dx(s, s.Length - 1);
+                    }
+                    capitalizeNextWord = false;
+                }
+            }
+            // A token containing the command marker is held as pendingCommand instead of being
+            // output now.
+            if (s.IndexOf(StringLookup.bp(-875368575)) >= 0)
+            {
+                s = s.Replace(StringLookup.bp(-875368575), string.Empty);
+                pendingCommand = s;
+                atPhraseStart = true;
+                s = string.Empty;
+            }
+            UpdateFlags(s);
+            // Upper-case mode applies after flags are computed, so flag checks see the original
+            // case.
+            if (isHandshakeDone)
+            {
+                s = s.ToUpper();
+            }
+            return s;
+        }
+
+        /// <summary>
+        /// Sets phrase-start, digit and number-spacing flags from how the output ends; an empty
+        /// string counts as a phrase boundary.
+        /// </summary>
+        private void UpdateFlags(string s)
+        {
+            if (s.EndsWith(StringLookup.bp(-875308871)) || s.EndsWith(StringLookup.bp(-875366922)) || s.EndsWith(StringLookup.bp(-875366930)) || s.EndsWith(StringLookup.bp(-875366938)) || s.EndsWith(StringLookup.bp(-875367138)) || s.EndsWith(StringLookup.bp(-875318653)) || s.EndsWith(StringLookup.bp(-875367146)) || s.EndsWith(StringLookup.bp(-875367154)) || s.EndsWith(StringLookup.bp(-875367226)) || s.EndsWith(StringLookup.bp(-875367162)) || s.EndsWith(StringLookup.bp(-875367106)) || s.EndsWith(StringLookup.bp(-875367114)) || s.EndsWith(StringLookup.bp(-875367122)) || s.EndsWith(StringLookup.bp(-875367130)) || s.EndsWith(StringLookup.bp(-875367074)) || s.EndsWith(StringLookup.bp(-875367082)) || s.EndsWith(StringLookup.bp(-875367090)) || s.EndsWith(StringLookup.bp(-875356396)) || s.EndsWith(StringLookup.bp(-875310500)) || s.EndsWith(StringLookup.bp(-875367098)) || s.EndsWith(StringLookup.bp(-875367042)) || s.EndsWith(StringLookup.bp(-875367162)) || s.EndsWith(StringLookup.bp(-875330307)) || s.EndsWith(StringLookup.bp(-875358164)) || s.EndsWith(StringLookup.bp(-875367050)) || s.EndsWith(StringLookup.bp(-875367058)) || s.EndsWith(StringLookup.bp(-875367066)) || s.EndsWith(StringLookup.bp(-875369826)) || s.EndsWith(StringLookup.bp(-875369834)) || s.EndsWith(StringLookup.bp(-875369842)) || s.EndsWith(StringLookup.bp(-875369850)) || s.EndsWith(StringLookup.bp(-875369794)) || s == string.Empty)
+            {
+                if (s.Length == 1 && s == StringLookup.bp(-875366922))
+                {
+                    isSingleMark = true;
+                }
+                else
+                {
+                    isSingleMark = false;
+                }
+                if (s.EndsWith(StringLookup.bp(-875308871)) || isSingleMark)
+                {
+                    atPhraseStart = true;
+                    if (s.Contains(StringLookup.bp(-875366922)) || s.Contains(StringLookup.bp(-875366930)) || s.Contains(StringLookup.bp(-875369794)) || s.Contains(StringLookup.bp(-875367138)) || s.Contains(StringLookup.bp(-875367162)))
+                    {
+                        if (afterNumber)
+                        {
+                            isKeyboardEnabled = true;
+                            afterNumber = false;
+                            isStatusSent = false;
+                        }
+                        else
+                        {
+                            isKeyboardEnabled = false;
+                        }
+                    }
+                }
+                if (s.EndsWith(StringLookup.bp(-875330307)))
+                {
+                    isSimulated = true;
+                }
+            }
+            else
+            {
+                atPhraseStart = false;
+            }
+            endsWithDigit = false;
+            // endsWithDigit reflects only the last character; afterNumber stays set until a
+            // following non-digit output clears it in Emit.
+            if (!string.IsNullOrWhiteSpace(s))
+            {
+                char[] array = s.ToCharArray();
+                if (char.IsDigit(array[array.Length - 1]))
+                {
+                    endsWithDigit = true;
+                    afterNumber = true;
+                }
+            }
+            else
+            {
+                endsWithDigit = false;
+            }
+        }
+
+        /// <summary>
+        /// Every output passes through here: token processing, number spacing, end replacements,
+        /// then either to the listener or, while a command is pending, into accumulated.
+        /// </summary>
+        private void Emit(string s)
+        {
+            string text = ProcessToken(s);
+            if (spacingEnabled)
+            {
+                if (text == StringLookup.bp(-875330307) && !afterNumber && listener != null)
+                {
+                    listener.callbackEventoSpeciale(tipoEventoSpeciale.ELIMINA_SPAZIO);
+                }
+                if (isStatusSent && !afterNumber)
+                {
+                    text = StringLookup.bp(-875308871) + text;
+                    isStatusSent = false;
+                }
+                if (isKeyboardEnabled)
+                {
+                    isKeyboardEnabled = false;
+                    if (!text.Contains(StringLookup.bp(-875369794)))
+                    {
+                        if (!isSingleMark)
+                        {
+                            // Removes the trailing character after a number unless the text holds
+                            // the exempt mark or is a lone mark.
+                            text = text.Remove(text.Length - 1, 1);
+                        }
+                    }
+                    isStatusSent = true;
+                }
+                if (afterNumber && !endsWithDigit)
+                {
+                    afterNumber = false;
+                    isStatusSent = false;
+                    if (isSimulated)
+                    {
+                        isSimulated = false;
+                    }
+                    else
+                    {
+                        // A space-equivalent prefix separates text following a number unless
+                        // isSimulated suppressed it once.
+                        text = StringLookup.bp(-875308871) + text;
+                    }
+                }
+            }
+            if (applyReplacements)
+            {
+                // Each rule checks only the ending but Replace rewrites every occurrence in the
+                // text.
+                if (text.EndsWith(StringLookup.bp(-875338510)))
+                {
+                    text = text.Replace(StringLookup.bp(-875338510), StringLookup.bp(-875368537));
+                }
+                if (text.EndsWith(StringLookup.bp(-875368483)))
+                {
+                    text = text.Replace(StringLookup.bp(-875368483), StringLookup.bp(-875368494));
+                }
+                if (text.EndsWith(StringLookup.bp(-875358111)))
+                {
+                    text = text.Replace(StringLookup.bp(-875358111), StringLookup.bp(-875368494));
+                }
+                if (text.EndsWith(StringLookup.bp(-875357847)))
+                {
+                    text = text.Replace(StringLookup.bp(-875357847), StringLookup.bp(-875368504));
+                }
+                if (text.EndsWith(StringLookup.bp(-875356543)))
+                {
+                    text = text.Replace(StringLookup.bp(-875356543), StringLookup.bp(-875368450));
+                }
+                if (text.EndsWith(StringLookup.bp(-875338730)))
+                {
+                    text = text.Replace(StringLookup.bp(-875338730), StringLookup.bp(-875368460));
+                }
+                if (text.EndsWith(StringLookup.bp(-875368470)))
+                {
+                    text = text.Replace(StringLookup.bp(-875368470), StringLookup.bp(-875368477));
+                }
+                if (text.EndsWith(StringLookup.bp(-875368679)))
+                {
+                    text = text.Replace(StringLookup.bp(-875368679), StringLookup.bp(-875368690));
+                }
+                if (text.EndsWith(StringLookup.bp(-875368700)))
+                {
+                    text = text.Replace(StringLookup.bp(-875368700), StringLookup.bp(-875368690));
+                }
+                if (text.EndsWith(StringLookup.bp(-875368643)))
+                {
+                    text = text.Replace(StringLookup.bp(-875368643), StringLookup.bp(-875368654));
+                }
+                if (text.EndsWith(StringLookup.bp(-875368664)))
+                {
+                    text = text.Replace(StringLookup.bp(-875368664), StringLookup.bp(-875368671));
+                }
+                if (text.EndsWith(StringLookup.bp(-875368617)))
+                {
+                    text = text.Replace(StringLookup.bp(-875368617), StringLookup.bp(-875368628));
+                }
+            }
+            text = text.Replace(StringLookup.bp(-875369774), string.Empty);
+            if (text != string.Empty)
+            {
+                if (pendingCommand == string.Empty)
+                {
+                    if (listener != null)
+                    {
+                        listener.callbackStringa(text);
+                    }
+                }
+                else
+                {
+                    accumulated += text;
+                }
+            }
+            // ee runs after every emit, including empty ones.
+            ee();
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
+using Com.MelleRex.STROM.SettingsUtilityShrd;
+using System.IO;
+
+namespace ZalneLix
+{
+    public partial class FormSettings : Form
+    {
+        private bool _isForAdministrator;
+        public DataForConnect ConnectionData;
+
+
+        /// <summary>
+        /// Settings are loaded from the personal data for specName, and the form runs in
+        /// non-administrator mode.
+        /// </summary>
+        public
+        FormSettings(string specName)
+        {
+            InitializeComponent();
+            _isForAdministrator = false;
+
+            ConnectionData = DataForConnect.CreateFromPersonalData(specName);
+        }
+
+        public
+        FormSettings(string specName, bool _isForAdmin)
+        {
+            InitializeComponent();
+            // The flag only decides which argument of CambiaPassword receives the user name.
+            _isForAdministrator = _isForAdmin;
+
+            ConnectionData = DataForConnect.CreateFromPersonalData(specName);
+        }
+
+
+
+        // Control
+        void button_Cancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+
+        void button_TestConnection_Click(object sender, EventArgs e)
+        {
+            // The OK button is wired to this handler. It saves first, then closes with OK even if
+            // creating the folder failed.
+            button_OK_Click();
+
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        void button_OK_Click() {
+
+            // ConnectionData must hold the form's values before Store, or the old settings would
+            // be saved.
+            string oldDefaultDirectory = this.insertData();
+
+            ConnectionData.Store();
+
+            //if the new default directory doesn't exist, create it
+            if (!String.IsNullOrEmpty(oldDefaultDirectory) && !Directory.Exists(oldDefaultDirectory)) {
+                // A failed creation is only reported, and the settings stay saved.
+                try { 
+                    Directory.CreateDirectory(oldDefaultDirectory);
+                } catch (Exception e ) {
+                    MessageBox.Show(this, "Non ho potuto creare la directory predefinita di lavoro " + oldDefaultDirectory + "\nLeggere messaggio di errore: " + e.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    ConnectionData.Store();
+                }
+            }
+
+        }
+
+        string insertData() {
+            // An empty folder skips the later creation step.
+            string oldDefaultDirectory = this.textBox_DefaultDirectory.Text.Trim();
+            if (! String.IsNullOrEmpty(oldDefaultDirectory))
+            {   // La directory indicata dall’utente deve terminare con una barra
+                // For example, "C:/dati" becomes "C:\dati".
+                oldDefaultDirectory = oldDefaultDirectory.Replace('/', '\\');
+                if (!oldDefaultDirectory.EndsWith("\\")) {
+                    ConnectionData.defaultDirectory = oldDefaultDirectory + "\\";
+                }
+            }
+            ConnectionData.defaultDirectory = oldDefaultDirectory;
+
+            ConnectionData._indirizzo = this.textBox_Address.Text.Trim();
+            ConnectionData._nome = this.textBox_Name.Text.Trim();
+            ConnectionData._password = this.textBox_Password.Text.Trim();
+
+            ConnectionData._ftp_addressAndPort = this.textBox_FTPaddress.Text.Trim();
+            ConnectionData._servizioEventi = this.textBox_ServizioEventi.Text.Trim();
+
+            // The checkbox is kept as the strings "SI" or "NO".
+            ConnectionData._sbStromoChryne = this.cbSbChryne.Checked ? "SI" : "NO";
+
+            return oldDefaultDirectory;
+        }
+
+        void FormSettings_Load(object sender, EventArgs e)
+        {
+            this.version_Label.Text = "Versione " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
+
+            // The textbox is read-only, so only the browse dialog can change this value.
+            this.textBox_DefaultDirectory.Text = ConnectionData.getDefaultDirectoryParent();
+            this.textBox_Address.Text = ConnectionData._indirizzo;
+            this.textBox_Name.Text = ConnectionData._nome;
+            this.textBox_Password.Text = ConnectionData._password;
+
+            this.textBox_FTPaddress.Text = ConnectionData._ftp_addressAndPort;
+            this.textBox_ServizioEventi.Text = ConnectionData._servizioEventi;
+
+            // Any stored value other than "SI", including null, loads as unchecked.
+            Boolean sbcr = ConnectionData._sbStromoChryne == "SI";
+            cbSbChryne.Checked = sbcr;
+        }
+
+        void button_sfoglia_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog dlgFind = new FolderBrowserDialog();
+
+            dlgFind.ShowNewFolderButton = true;
+            dlgFind.Description = "Selezionare un percorso sotto la quale STROM può creare la directory di lavoro";
+            dlgFind.RootFolder = Environment.SpecialFolder.MyComputer;
+            if (dlgFind.ShowDialog(this) == DialogResult.OK)
+            {
+                this.textBox_DefaultDirectory.Text = dlgFind.SelectedPath;
+            }
+        }
+
+        private
+        void button_ScegliPassword_Click(object sender, EventArgs e)
+        {
+            // The current fields are copied into ConnectionData for the password dialog but are
+            // not stored here.
+            insertData();
+
+            CambiaPassword dlg;
+            if (!this._isForAdministrator)
+                dlg = new CambiaPassword(ConnectionData, null, textBox_Name.Text.Trim());
+            else
+                dlg = new CambiaPassword(ConnectionData, textBox_Name.Text.Trim(), null);
+
+            if (System.Windows.Forms.DialogResult.OK == dlg.ShowDialog(this))
+            {
+                // The new password stays in the textbox until OK saves it.
+                this.textBox_Password.Text = dlg.textBox1.Text.Trim();
+            }
+        }
+    }
+}
