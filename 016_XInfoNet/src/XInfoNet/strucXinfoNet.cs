@@ -39,6 +39,7 @@ namespace XInfoNet
 
 		public strucXinfoNet()
 		{
+			ResetValue();
 		}
 
 		public bool m_ExPost = false;
