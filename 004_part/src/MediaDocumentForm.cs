@@ -323,40 +323,6 @@ public sealed class MediaDocumentForm : Form
     }
 
 
-    /// <summary>
-    /// Returns the first time bookmark for the playing file whose start is after dblPos, in
-    /// document order; objLastDT ends as the last time bookmark seen before it, from any file. Null
-    /// when no later bookmark exists.
-    /// </summary>
-    private DocumentTarget getPreAndMatchingLink(double dblPos, out DocumentTarget objLastDT, string strPlayingName)
-    {
-        DocumentTarget objDT = null;
-        objLastDT = null;
-
-        foreach (object objTargetField in ((DocumentTargetCollection)textControl1.DocumentTargets))
-        {
-            objDT = (DocumentTarget)objTargetField;
-            if (IsTimeBookmark(objDT))
-            {
-                // start位置わかる
-                string strMedFileName;
-                double dblMedPosition = ParseBookmarkTime(objDT, out strMedFileName);
-
-                if (strMedFileName == strPlayingName)
-                {
-                    if (dblPos < dblMedPosition)
-                        return objDT;  // 渡したポジションの次の位置にあるドキュメントターゲットを返す
-                }
-
-                //  戻るのリンクとして、手前のリンクを保存しておく
-
-                objLastDT = objDT;
-            }
-        }
-
-        return null;
-    }
-
     internal void SyncHighlightToPosition(double dblPos)
     {
         DocumentTarget objLastDT;
@@ -373,10 +339,6 @@ public sealed class MediaDocumentForm : Form
         // redraw the same passage.
         if (objNextDocumentTarget != objCurrentDT)
         {
-            // With no earlier bookmark, the range for the default mode starts from position 1, the
-            // first character, since selections below subtract one.
-            if (objLastDT == null) intFindPos = 1;
-
             switch (intParseMode)
             {
                 // 見つかったリンクの行をハイライト
@@ -406,7 +368,9 @@ public sealed class MediaDocumentForm : Form
                 default:
                     if (blnHighLighted) RefreshHighlight();
 
-                    if (objLastDT != null) intFindPos = objLastDT.Start;
+                    // With no earlier bookmark, the range starts from position 1, the first
+                    // character, since selections below subtract one.
+                    if (objLastDT != null) intFindPos = objLastDT.Start; else intFindPos = 1;
                     // The range spans from the previous bookmark up to the next one, so its length
                     // is the difference of the two start positions.
                     intFindLength = objNextDocumentTarget.Start - intFindPos;
@@ -923,7 +887,7 @@ public sealed class MediaDocumentForm : Form
         // btsSelPrintView
         // 
         this.btsSelPrintView.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.btsSelPrintView.Image = (Image)resources.GetObject(ResourceStringResolver.ResolveString(-750131805));
+        this.btsSelPrintView.Image = (System.Drawing.Image)resources.GetObject(ResourceStringResolver.ResolveString(-750131805));
         this.btsSelPrintView.ImageScaling = ToolStripItemImageScaling.None;
         this.btsSelPrintView.ImageTransparentColor = Color.Magenta;
         this.btsSelPrintView.Name = ResourceStringResolver.ResolveString(-750131764);
@@ -949,7 +913,7 @@ public sealed class MediaDocumentForm : Form
         // tsdZoom
         // 
         this.tsdZoom.DropDownItems.AddRange(new ToolStripItem[] { this.tsmZoomOrg, this.toolStripSeparator2, this.tsmZoom50, this.tsmZoom75, this.tsmZoom150, this.tsmZoom200 });
-        this.tsdZoom.Image = (Image)resources.GetObject(ResourceStringResolver.ResolveString(-750131652));
+        this.tsdZoom.Image = (System.Drawing.Image)resources.GetObject(ResourceStringResolver.ResolveString(-750131652));
         this.tsdZoom.ImageScaling = ToolStripItemImageScaling.None;
         this.tsdZoom.ImageTransparentColor = Color.Magenta;
         this.tsdZoom.Name = ResourceStringResolver.ResolveString(-750131628);
