@@ -775,7 +775,11 @@ public sealed class DocumentEditor
                         }
                         else if (strFile.ToLower().EndsWith(ResourceStringResolver.ResolveString(-750130650)))
                         {
-                            m_vtxTextControl.Save(strFile, StreamType.InternalFormat);
+                            m_vtxTextControl.Save(strFile, StreamType.InternalFormat, Ss);
+                        }
+                        else
+                        {
+                            return;
                         }
 
                         // After saving, the file is reloaded with the saved stream type, so the
@@ -861,15 +865,9 @@ public sealed class DocumentEditor
 
         SFiled.Filter =
 
-        "TX Files|*.tx*" +
-        "|RTF Files|*.rtf" +
-        "|TTX (indici) Files|*.ttx" +
+        "Word-Dokumente|*.doc" +
         "|PDF Files|*.pdf" +
-        "|HTML Files|*.htm*" +
-        "|XML Files|*.xml" +
-        "|Formatted text (SGML) Files|*.sgml" +
-        "|Word-Dokumente|*.doc" +
-        "|Word 2007 Documents|*.docx";
+        "|CSS Files|*.css";
         SFiled.FilterIndex = 1;
 
         try
@@ -889,7 +887,7 @@ public sealed class DocumentEditor
 
 
                 // FilterIndex is 1-based and follows the position in the dialog filter, not the
-                // extension typed. Indexes above 3 save nothing.
+                // extension typed.
                 switch (SFiled.FilterIndex)
                 {
                     case 1:

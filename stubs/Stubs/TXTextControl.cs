@@ -205,8 +205,8 @@ namespace TXTextControl
 
         public Color TextBackColor
         {
-            get { return owner == null ? Color.Empty : owner.SelectionBackColor; }
-            set { if (owner != null) owner.SelectionBackColor = value; }
+            get { return owner == null ? Color.Empty : owner.BackColorAt(start); }
+            set { if (owner != null) owner.SetBackColor(start, length, value); }
         }
 
         /// <summary>Puts the document in the bytes in place of the selection.</summary>
@@ -247,6 +247,7 @@ namespace TXTextControl
         private static readonly Regex MarkerText = new Regex("@@TXBK([0-9]+)@@");
 
         private readonly DocumentTargetCollection documentTargets;
+        private readonly List<Color> backColors = new List<Color>();
         private StatusBar statusBar;
         private int zoomFactor = 100;
         private ViewMode viewMode;
@@ -359,6 +360,19 @@ namespace TXTextControl
             return new PageCollection(new Page { TextBounds = new Rectangle(PageMargins.Left * 144 / 10, PageMargins.Top * 144 / 10, Width * 15, Lines.Count * LineHeight) });
         }
 
+        /// <summary>The back colour of each character is kept here too, since the box only shows it.</summary>
+        internal Color BackColorAt(int index)
+        {
+            return index < backColors.Count ? backColors[index] : Color.Empty;
+        }
+
+        internal void SetBackColor(int start, int length, Color color)
+        {
+            while (backColors.Count < start + length) backColors.Add(Color.Empty);
+            for (int i = start; i < start + length; i++) backColors[i] = color;
+            SelectionBackColor = color;
+        }
+
         internal static bool IsRtf(string content)
         {
             return content.TrimStart().StartsWith(@"{\rtf");
@@ -368,6 +382,7 @@ namespace TXTextControl
         {
             Clear();
             documentTargets.Items.Clear();
+            backColors.Clear();
         }
 
         public void Load(string path, StreamType streamType)
@@ -475,6 +490,7 @@ namespace TXTextControl
         private void SetContent(string content, StreamType streamType)
         {
             documentTargets.Items.Clear();
+            backColors.Clear();
             if (!IsRtf(content))
             {
                 Text = content;

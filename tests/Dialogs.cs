@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+/// <summary>
+/// Answers the modal dialogs that the code under test opens, in order: a file dialog gets a path
+/// (optionally "path|filter text" to pick the filter entry), a message box gets the given result.
+/// A dialog with no answer left is cancelled and counted, so a test never hangs on it.
+/// </summary>
+sealed class Dialogs : IDisposable
+{
+    private readonly Queue<string> answers;
+    private readonly Timer timer = new Timer { Interval = 100 };
+    public readonly List<string> Seen = new List<string>();
+
+    public Dialogs(params string[] answers)
+    {
+        this.answers = new Queue<string>(answers);
+        timer.Tick += delegate { AnswerOpenDialog(); };
+        timer.Start();
+    }
+
+    private void AnswerOpenDialog()
+    {
+        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+        if (dialog == null) return;
+        Seen.Add(dialog.Text);
+        string answer = answers.Count > 0 ? answers.Dequeue() : "Cancel";
+        List<ComboBox> combos = dialog.Controls.OfType<ComboBox>().ToList();
+        if (combos.Count >= 2 && answer != "Cancel")
+        {
+            string[] parts = answer.Split('|');
+            if (parts.Length > 1)
+                combos[0].SelectedIndex = combos[0].Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(parts[1]));
+            combos[1].Text = parts[0];
+            ((Button)dialog.AcceptButton).PerformClick();
+        }
+        else
+        {
+            dialog.DialogResult = (DialogResult)Enum.Parse(typeof(DialogResult), answer);
+        }
+    }
+
+    public void Dispose()
+    {
+        timer.Dispose();
+    }
+}

@@ -1,0 +1,182 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using TXTextControl;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class ViewerTests : IDisposable
+{
+    // The hidden prefix of a time bookmark as its stand-in gives it: the id's own text.
+    const string TimePrefix = "-750132377";
+    const string Media = "/audio/udienza.mp3";
+    static readonly string[] Passages = { "PRESIDENTE - Buongiorno, iniziamo l'udienza.", "AVVOCATO - Grazie.", "TESTIMONE - Ero presente quella sera." };
+
+    readonly string dir = Path.Combine(Path.GetTempPath(), "viewer" + Guid.NewGuid().ToString("N"));
+    MediaDocumentForm form;
+
+    public ViewerTests()
+    {
+        Directory.CreateDirectory(dir);
+    }
+
+    public void Dispose()
+    {
+        if (form != null) form.Dispose();
+        Directory.Delete(dir, true);
+    }
+
+    string Transcript()
+    {
+        StringBuilder rtf = new StringBuilder(@"{\rtf1\ansi ");
+        for (int i = 0; i < Passages.Length; i++)
+            rtf.Append(@"{\*\bkmkstart " + TimePrefix + (i + 1) + "!" + Media + "}" + Passages[i] + @"\par ");
+        return Write("udienza.rtf", rtf.Append("}").ToString());
+    }
+
+    string Write(string name, string content)
+    {
+        string path = Path.Combine(dir, name);
+        File.WriteAllText(path, content);
+        return path;
+    }
+
+    TextControl Open(string path)
+    {
+        form = new MediaDocumentForm(new[] { path });
+        form.Show();
+        Application.DoEvents();
+        return Field<TextControl>("textControl1");
+    }
+
+    T Field<T>(string name)
+    {
+        return (T)typeof(MediaDocumentForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
+    void Call(string name, params object[] args)
+    {
+        typeof(MediaDocumentForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+    }
+
+    bool Yellow(TextControl tc, string text)
+    {
+        tc.Selection = new Selection(tc.Text.IndexOf(text) + 1, 1);
+        return tc.Selection.TextBackColor == System.Drawing.Color.Yellow;
+    }
+
+    [Theory]
+    [InlineData("atto.rtf", @"{\rtf1\ansi Verbale d'udienza\par}")]
+    [InlineData("atto.txt", "Verbale d'udienza")]
+    public void CommandLineFileIsShownReadOnlyWithItsPathInTheTitle(string name, string content)
+    {
+        string path = Write(name, content);
+        TextControl tc = Open(path);
+
+        Assert.StartsWith("Verbale d'udienza", tc.Text);
+        Assert.Equal(EditMode.ReadOnly, tc.EditMode);
+        Assert.StartsWith(form.ProductName, form.Text);
+        Assert.EndsWith(path, form.Text);
+    }
+
+    [Fact]
+    public void OpenButtonLoadsTheDocumentChosenInTheDialog()
+    {
+        TextControl tc = Open(Transcript());
+        string other = Write("altro.rtf", @"{\rtf1\ansi Seconda udienza\par}");
+
+        using (new Dialogs(other))
+            Field<ToolStripButton>("tsbReparse").PerformClick();
+
+        Assert.StartsWith("Seconda udienza", tc.Text);
+        Assert.EndsWith(other, form.Text);
+    }
+
+    [Fact]
+    public void ViewZoomAndFindButtons()
+    {
+        TextControl tc = Open(Transcript());
+
+        Field<ToolStripButton>("btsSelPrintView").PerformClick();
+        Assert.Equal(ViewMode.PrintLayout, tc.ViewMode);
+        Field<ToolStripButton>("btsSelTextView").PerformClick();
+        Assert.Equal(ViewMode.Draft, tc.ViewMode);
+
+        Field<ToolStripMenuItem>("tsmZoom150").PerformClick();
+        Assert.Equal(150, tc.ZoomFactor);
+        Call("TSCTOTS_MouseWheel", tc, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+        Assert.Equal(150, tc.ZoomFactor);
+        Call("rtxEngKor_KeyDown", tc, new KeyEventArgs(Keys.ControlKey));
+        Call("TSCTOTS_MouseWheel", tc, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+        Assert.Equal(156, tc.ZoomFactor);
+        Field<ToolStripMenuItem>("tsmZoomOrg").PerformClick();
+        Assert.Equal(100, tc.ZoomFactor);
+
+        Field<ToolStripButton>("tsbFind").PerformClick();
+        Application.DoEvents();
+        Form box = Application.OpenForms[Application.OpenForms.Count - 1];
+        box.Controls[0].Text = "udienza";
+        ((Button)box.AcceptButton).PerformClick();
+        Assert.Equal(tc.Text.IndexOf("udienza"), tc.SelectionStart);
+        Assert.Equal("udienza", tc.SelectedText);
+        box.Close();
+    }
+
+    [Fact]
+    public void ParseModeMenuAndHighlightOption()
+    {
+        Open(Transcript());
+        ToolStripMenuItem linkEnd = Field<ToolStripMenuItem>("chkLinkEnd"), noticeColored = Field<ToolStripMenuItem>("chkNoticeColored");
+
+        linkEnd.PerformClick();
+        Assert.Equal(0, Field<int>("intParseMode"));
+        Assert.True(linkEnd.Checked && !noticeColored.Checked && !Field<ToolStripMenuItem>("chkLinkPreEnd").Checked);
+        noticeColored.PerformClick();
+        Assert.Equal(2, Field<int>("intParseMode"));
+        Assert.True(noticeColored.Checked && !linkEnd.Checked);
+
+        ToolStripMenuItem highlight = Field<ToolStripMenuItem>("chkHighLightBook");
+        highlight.PerformClick();
+        Assert.False(highlight.Checked);
+    }
+
+    [Fact]
+    public void ClickingTextSeeksThePlayerAndPlaybackHighlightsThePassage()
+    {
+        TextControl tc = Open(Transcript());
+        form.LoadQueueToPlaylist(new Queue(new[] { Media }));
+        Field<ToolStripMenuItem>("chkHighLightBook").PerformClick();
+
+        tc.Select(tc.Text.IndexOf("Grazie"), 0);
+        Call("textControl1_MouseDown", tc, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+        // The bookmark's time is read after its one-character prefix, so the stand-in's prefix
+        // text leaves its last digits in front of the time: "-750132377" + "2" gives 7501323772.
+        double position = form.GetPlaybackPosition();
+        Assert.InRange(position, 7501323772, 7501323773);
+        Assert.Equal("udienza.mp3", Path.GetFileName(((AxWMPLib.AxWindowsMediaPlayer)Field<object>("axWindowsMediaPlayer1")).currentMedia.sourceURL));
+
+        form.SyncHighlightToPosition(position);
+        Assert.True(Yellow(tc, Passages[2]));
+    }
+
+    [Fact]
+    public void NewPassageClearsTheOldHighlightFirst()
+    {
+        TextControl tc = Open(Transcript());
+        form.LoadQueueToPlaylist(new Queue(new[] { Media }));
+        ((AxWMPLib.AxWindowsMediaPlayer)Field<object>("axWindowsMediaPlayer1")).Ctlcontrols.playItem(form.CurrentPlaylist[0]);
+        Field<ToolStripMenuItem>("chkHighLightBook").PerformClick();
+        Field<ToolStripMenuItem>("chkLinkEnd").PerformClick();
+
+        form.SyncHighlightToPosition(7501323772.5);
+        Assert.True(Yellow(tc, Passages[1]));
+
+        form.SyncHighlightToPosition(0);
+        Assert.False(Yellow(tc, Passages[1]));
+    }
+}
