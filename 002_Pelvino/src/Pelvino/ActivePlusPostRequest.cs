@@ -18,7 +18,7 @@ namespace Pelvino
          {
             httpServers = value;
             if (!httpServers.EndsWith("/")) httpServers += "/";
-            if (!httpServers.StartsWith(@"http://", StringComparison.InvariantCultureIgnoreCase)) httpServers = @"http://" + httpServers;
+            if (!httpServers.StartsWith(@"http://", StringComparison.InvariantCultureIgnoreCase) && !httpServers.StartsWith(@"https://", StringComparison.InvariantCultureIgnoreCase)) httpServers = @"http://" + httpServers;
          }
       }
       static readonly string urlFolder = @"WSAttivazioni/";
@@ -47,17 +47,17 @@ namespace Pelvino
 
       static string GetZipStr1F1(string version, string Societa)
       {
-         return "ver=" + version + "&SOCIETA=" + Societa;
+         return "ver=" + WebUtility.UrlEncode(version) + "&SOCIETA=" + WebUtility.UrlEncode(Societa);
       }
 
       static string GetZipStrF1(int op, string Seriale, string Chiave, string Societa, string Versione)
       {
-         return "SERIALESTAZIONE=" + Seriale + "&CHIAVE=" + Chiave + "&WS=" + op.ToString() + "&SOCIETA=" + Societa + "&VERSIONE=" + Versione;
+         return "SERIALESTAZIONE=" + WebUtility.UrlEncode(Seriale) + "&CHIAVE=" + WebUtility.UrlEncode(Chiave) + "&WS=" + op.ToString() + "&SOCIETA=" + WebUtility.UrlEncode(Societa) + "&VERSIONE=" + WebUtility.UrlEncode(Versione);
       }
 
       static string GetZipStrF1(int op, string Seriale, string Chiave, string Societa)
       {
-         return "SERIALESTAZIONE=" + Seriale + "&CHIAVE=" + Chiave + "&WS=" + op.ToString() + "&SOCIETA=" + Societa;
+         return "SERIALESTAZIONE=" + WebUtility.UrlEncode(Seriale) + "&CHIAVE=" + WebUtility.UrlEncode(Chiave) + "&WS=" + op.ToString() + "&SOCIETA=" + WebUtility.UrlEncode(Societa);
       }
 
       static string Post(string urlPostData, string sPostData)

@@ -52,7 +52,7 @@ namespace Pelvino
 
       public static string EncryptWithKey(string strToCrypt, string fileString)
       {
-         string keyStrength = fileString.Substring(0, fileString.IndexOf(Environment.NewLine) + 14);
+         string keyStrength = fileString.Substring(0, fileString.IndexOf(Environment.NewLine) + Environment.NewLine.Length);
          fileString = fileString.Replace(keyStrength, string.Empty);
          int stregth = Convert.ToInt32(keyStrength.Replace(@"keyStrength:", string.Empty).Replace(Environment.NewLine, string.Empty));
          return EncryptString(strToCrypt, stregth, fileString);
@@ -76,7 +76,7 @@ namespace Pelvino
 
       public static string DecryptWithKey(string strToDecrypt, string fileString)
       {
-         string keyStrength = fileString.Substring(0, fileString.IndexOf(Environment.NewLine) + 14);
+         string keyStrength = fileString.Substring(0, fileString.IndexOf(Environment.NewLine) + Environment.NewLine.Length);
          fileString = fileString.Replace(keyStrength, string.Empty);
          int stregth = Convert.ToInt32(keyStrength.Replace(@"keyStrength:", string.Empty).Replace(Environment.NewLine, string.Empty));
          return DecryptString(strToDecrypt, stregth, fileString);
