@@ -9,9 +9,36 @@ static class Program
     [STAThread]
     static void Main(string[] args)
     {
-        Application.EnableVisualStyles();
         switch (args.Length > 0 ? args[0] : string.Empty)
         {
+            case "chat":
+            {
+                // chat HUBURL APIURL UTENTE [MESSAGGIO]
+                var arrivato = new System.Threading.ManualResetEventSlim();
+                var chat = new TrsacrutilitiesClient.CWordHubConnHandler(
+                    () => Console.WriteLine("Connessione chiusa"),
+                    (id, u, m, c, i) => { Console.WriteLine(TrsacrutilitiesClient.InternalInfo.GetChunkStrDEBUG(id, u, m, c, i)); arrivato.Set(); },
+                    l => { foreach (var ch in l) Console.WriteLine(TrsacrutilitiesClient.InternalInfo.GetChunkStrDEBUG(ch)); if (l.Count > 0) arrivato.Set(); });
+                chat.ConnectAsync(args[1], args[2], TrsacrutilitiesClient.HubCfg.GetDefaulHub()).Wait();
+                arrivato.Reset();
+                if (args.Length > 4 && chat.SendMsg(args[3], args[4], false, null))
+                    arrivato.Wait(10000);
+                chat.Disconnect();
+                break;
+            }
+            case "pelvino":
+            {
+                // pelvino CARTELLA TESTO FILE URL_ATTIVAZIONI
+                string chiavi = System.IO.Path.Combine(args[1], "chiave");
+                Pelvino.AsymetricCryptHelper.GeneratePublicAndPrivateKey(chiavi, chiavi);
+                string cifrato = Pelvino.AsymetricCryptHelper.EncryptWithFileKey(args[2], chiavi + ".pbk");
+                Console.WriteLine(cifrato);
+                Console.WriteLine(Pelvino.AsymetricCryptHelper.DecryptWithFileKey(cifrato, chiavi + ".prv"));
+                Console.WriteLine(Pelvino.MD5SumHelper.GetMD5SumFile(args[3]));
+                Pelvino.ActivePlusPostRequest.HttpServers = args[4];
+                Console.WriteLine(Pelvino.ActivePlusPostRequest.QueryAttivaCWord(Environment.MachineName, cifrato, "", "1.0"));
+                break;
+            }
             default:
                 Application.Run(new MediaDocumentForm(args));
                 break;
