@@ -22,31 +22,31 @@ namespace ZalneLix
         }
 
         /// <summary>
-        /// The port is the text after the first '|'. With no '|' the FTP default "21" is returned,
-        /// so "host|2121" gives "2121". _ftp_addressAndPort must not be null.
+        /// The port is the text after the first ':'. With no ':' the FTP default "21" is returned,
+        /// so "host:2121" gives "2121". _ftp_addressAndPort must not be null.
         /// </summary>
         public string FTPPortNumber
         {
             get
             {
-                if (_ftp_addressAndPort.Contains("|"))
-                    return _ftp_addressAndPort.Substring(_ftp_addressAndPort.IndexOf("|") + 1);
+                if (_ftp_addressAndPort.Contains(":"))
+                    return _ftp_addressAndPort.Substring(_ftp_addressAndPort.IndexOf(":") + 1);
                 else
                     return "21";
             }
         }
 
         /// <summary>
-        /// The address is the text before the first '|', or the whole value when there is none, so
-        /// "host|2121" gives "host".
+        /// The address is the text before the first ':', or the whole value when there is none, so
+        /// "host:2121" gives "host".
         /// </summary>
         public string FTPOnlyAddress
         {
             get
             {
 
-                if (_ftp_addressAndPort.Contains("|"))
-                    return _ftp_addressAndPort.Substring(0, _ftp_addressAndPort.IndexOf("|"));
+                if (_ftp_addressAndPort.Contains(":"))
+                    return _ftp_addressAndPort.Substring(0, _ftp_addressAndPort.IndexOf(":"));
 
                 return _ftp_addressAndPort;
             }

@@ -115,8 +115,9 @@ namespace ZalneLix
             this.textBox_FTPaddress.Text = ConnectionData._ftp_addressAndPort;
             this.textBox_ServizioEventi.Text = ConnectionData._servizioEventi;
 
-            // Any stored value other than "SI", including null, loads as unchecked.
-            Boolean sbcr = ConnectionData._sbStromoChryne == "SI";
+            // "SI" as OK stores it, or "1" as the defaults of ZalneLixShrd give it, loads as checked;
+            // any other value, null included, as unchecked.
+            Boolean sbcr = ConnectionData._sbStromoChryne == "SI" || ConnectionData._sbStromoChryne == "1";
             cbSbChryne.Checked = sbcr;
         }
 

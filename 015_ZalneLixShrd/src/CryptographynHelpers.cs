@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace PELTAFEN.Infrastructure.Legacy
+namespace ZalneLixShrd
 {
     public class CryptographynHelpers
     {
