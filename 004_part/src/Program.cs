@@ -39,6 +39,9 @@ static class Program
                 Console.WriteLine(Pelvino.ActivePlusPostRequest.QueryAttivaCWord(Environment.MachineName, cifrato, "", "1.0"));
                 break;
             }
+            case "impostazioni":
+                new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
+                break;
             default:
                 Application.Run(new MediaDocumentForm(args));
                 break;
