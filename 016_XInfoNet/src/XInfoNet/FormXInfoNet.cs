@@ -381,7 +381,7 @@ namespace XInfoNet {
 					dgvGiudiceMilitari.Rows.Add(new object[] { _o.ToString() });
 	    
 			tbInterrogatorio.Text = StructDatiXInfo.m_sInterrogatorio;
-			txtPG.Text = StructDatiXInfo.m_sPG;
+			TbIPersInt.Text = StructDatiXInfo.m_sPersona_Interrogata;
 			if (DateTime.TryParse(StructDatiXInfo.m_sOrain, out _sDate))
 				dtOraDAInterrogatorio.Value = _sDate;
 			if (DateTime.TryParse(StructDatiXInfo.m_sOraFine, out _sDate))
@@ -777,7 +777,7 @@ namespace XInfoNet {
 	        int _prevCbEsito = cbEsito.SelectedIndex;
 
 	        cbStatoServizio.Items.Clear();
-	        cbEnte.Items.Clear();
+	        if (!mbIsOFT) cbEnte.Items.Clear(); //Per OFT l'ente resta quello cablato dal chiamante
 	        cbEsito.Items.Clear();
 
 	        cbStatoServizio.Items.Add(Strings.Decode(2020524109));
@@ -791,21 +791,23 @@ namespace XInfoNet {
 	            cbStatoServizio.SelectedIndex = _prevCbStato;
 	        }
 
-	        // The entity and outcome combos were already cleared above, so a GIP interrogation
-	        // leaves both with no items and Text empty.
+	        // The entity (outside OFT) and outcome combos were already cleared above, so a GIP
+	        // interrogation leaves them with no items and Text empty.
 	        if (IsInterrogatorioGIP()) return;
 
 	        //Non interrogatorio GIP
-	        cbEnte.Items.Add(Strings.Decode(2020532994));
-	        cbEnte.Items.Add(Strings.Decode(2020532623));
-	        cbEnte.Items.Add(Strings.Decode(2020532842));
-	        cbEnte.Items.Add(Strings.Decode(2020532803));
-	        cbEnte.Items.Add(Strings.Decode(2020532796));
+	        if (!mbIsOFT) {
+	            cbEnte.Items.Add(Strings.Decode(2020532994));
+	            cbEnte.Items.Add(Strings.Decode(2020532623));
+	            cbEnte.Items.Add(Strings.Decode(2020532842));
+	            cbEnte.Items.Add(Strings.Decode(2020532803));
+	            cbEnte.Items.Add(Strings.Decode(2020532796));
 
-	        if (bNewValue || _prevCbEnte < 0 || _prevCbEnte > cbEnte.Items.Count - 1) {
-	            cbEnte.SelectedIndex = 0;
-	        } else {
-	            cbEnte.SelectedIndex = _prevCbEnte;
+	            if (bNewValue || _prevCbEnte < 0 || _prevCbEnte > cbEnte.Items.Count - 1) {
+	                cbEnte.SelectedIndex = 0;
+	            } else {
+	                cbEnte.SelectedIndex = _prevCbEnte;
+	            }
 	        }
 
 	        cbEsito.Items.Add(Strings.Decode(2020533498));
@@ -968,10 +970,10 @@ namespace XInfoNet {
 
 					n = n + 1;
 
-					// The stream is rewritten from the start without truncating. A shorter new
-					// document leaves trailing bytes from the old one, and the next Deserialize
-					// may then fail, which resets the counter through the catch.
+					// The stream is emptied before it is rewritten, so no trailing bytes of a
+					// longer old document are left behind.
 					xmlCursorFile.Seek(0, SeekOrigin.Begin);
+					xmlCursorFile.SetLength(0);
 					xs.Serialize(xmlCursorFile, new String[] { strDataCorente, n.ToString(Strings.Decode(2020526855)) });
 					xmlCursorFile.Close();
 
@@ -979,7 +981,7 @@ namespace XInfoNet {
 				}
 			}
 			catch( System.Exception) {
-				using (IsolatedStorageFileStream xmlxsFile = new IsolatedStorageFileStream(Strings.Decode(2020527072), FileMode.OpenOrCreate, isoStore)) {
+				using (IsolatedStorageFileStream xmlxsFile = new IsolatedStorageFileStream(Strings.Decode(2020527072), FileMode.Create, isoStore)) {
 					xs.Serialize(xmlxsFile, new String[] { strDataCorente, Strings.Decode(2020527027) });
 					xmlxsFile.Close();
 
