@@ -39,6 +39,23 @@ static class Program
                 Console.WriteLine(Pelvino.ActivePlusPostRequest.QueryAttivaCWord(Environment.MachineName, cifrato, "", "1.0"));
                 break;
             }
+            case "xinfo":
+            {
+                var datiXInfo = XInfoNet.strucXinfoNet.ExtractFromCWX(args[1]);
+                if (datiXInfo == null)
+                {
+                    MessageBox.Show("Impossibile leggere il file " + args[1], "XInfoNet", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    break;
+                }
+                var form = new XInfoNet.FormXInfoNet(datiXInfo);
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    XInfoNet.strucXinfoNet.mergeTwoXINFO(datiXInfo, form.StructDatiXInfo);
+                    if (!XInfoNet.strucXinfoNet.ReplaceDatiPraticaIntoCWX(args[1], form.StructDatiXInfo))
+                        MessageBox.Show("File non corretto: " + args[1], "XInfoNet", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                break;
+            }
             case "impostazioni":
                 new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
                 break;
