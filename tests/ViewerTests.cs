@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -178,5 +179,65 @@ public class ViewerTests : IDisposable
 
         form.SyncHighlightToPosition(0);
         Assert.False(Yellow(tc, Passages[1]));
+    }
+
+    [Fact]
+    public void SaveInPlaceAppendAndReload()
+    {
+        string path = Transcript();
+        TextControl tc = Open(path);
+        DocumentEditor editor = form.DocumentLoader;
+
+        tc.EditMode = EditMode.Edit;
+        tc.Select(0, 0);
+        tc.SelectedText = "VERBALE ";
+        editor.SaveDocument();
+        Assert.Contains("VERBALE PRESIDENTE", File.ReadAllText(path));
+
+        string other = Write("aggiunta.txt", "CANCELLIERE - Si chiude il verbale.");
+        using (new Dialogs(other))
+            editor.AppendDocument();
+        Assert.EndsWith("CANCELLIERE - Si chiude il verbale.", tc.Text);
+        Assert.True(editor.IsModified());
+
+        Assert.True(editor.ReloadDocument());
+        Assert.DoesNotContain("CANCELLIERE", tc.Text);
+        Assert.StartsWith("VERBALE PRESIDENTE", tc.Text);
+        Assert.False(editor.IsModified());
+    }
+
+    [Fact]
+    public void XmlPackageHoldsTheDocumentAndTheHearingRecord()
+    {
+        TextControl tc = Open(Transcript());
+        string package = Path.Combine(dir, "udienza.pkg");
+        byte[] document;
+        tc.Save(out document, BinaryStreamType.WordprocessingML);
+
+        form.DocumentLoader.SaveXmlPackage(package);
+
+        string xml = File.ReadAllText(package);
+        Assert.Contains(Convert.ToBase64String(document), xml);
+        Assert.Contains("<TIPO_SERVIZIO", xml);
+        Assert.Contains(">" + (tc.Text.Length - 3) + "<", xml);
+    }
+
+    [Fact]
+    public void ExportWritesTheFormatChosenInTheDialog()
+    {
+        Open(Transcript());
+        string pdf = Path.Combine(dir, "udienza.pdf");
+
+        using (Dialogs dialogs = new Dialogs(pdf + "|PDF", "OK"))
+        {
+            form.DocumentLoader.ExportDocument();
+            Assert.Equal(2, dialogs.Seen.Count);
+        }
+        Assert.False(File.Exists(pdf));
+
+        form.DocumentLoader.SetEmbeddableFontsOnly(true);
+        using (new Dialogs(pdf + "|PDF"))
+            form.DocumentLoader.ExportDocument();
+        Assert.True(File.Exists(pdf));
     }
 }
