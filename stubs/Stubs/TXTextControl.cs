@@ -392,7 +392,7 @@ namespace TXTextControl
 
         public void Load(string path, StreamType streamType, LoadSettings settings)
         {
-            SetContent(File.ReadAllText(path), streamType);
+            SetContent(File.ReadAllText(path));
             settings.LoadedFile = path;
             settings.LoadedStreamType = streamType;
         }
@@ -409,7 +409,7 @@ namespace TXTextControl
 
         public void Load(byte[] data, BinaryStreamType type)
         {
-            SetContent(Encoding.UTF8.GetString(data), StreamType.RichTextFormat);
+            SetContent(Encoding.UTF8.GetString(data));
         }
 
         public void Save(string path, StreamType streamType)
@@ -445,12 +445,8 @@ namespace TXTextControl
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 if (dialog.ShowDialog() != DialogResult.OK) return;
-                string content = File.ReadAllText(dialog.FileName);
                 Select(TextLength, 0);
-                if (IsRtf(content))
-                    SelectedRtf = content;
-                else
-                    SelectedText = content;
+                Selection.Load(File.ReadAllBytes(dialog.FileName), BinaryStreamType.InternalFormat);
                 settings.LoadedFile = dialog.FileName;
                 settings.LoadedStreamType = TypeOfFile(dialog.FileName);
             }
@@ -487,7 +483,7 @@ namespace TXTextControl
         }
 
         /// <summary>Shows the content; the bookmarks of an RTF become the document targets.</summary>
-        private void SetContent(string content, StreamType streamType)
+        private void SetContent(string content)
         {
             documentTargets.Items.Clear();
             backColors.Clear();
