@@ -56,6 +56,22 @@ static class Program
                 }
                 break;
             }
+            case "indice":
+            {
+                // indice RECORDS.json CARTELLA
+                var registrazioni = CwxNfoTs.CwxNfoTsUtilities.DeserializeNfoTsListJson(args[1]);
+                string cartella = CwxNfoTs.CwxNfoTsUtilities.GetFullTextDbFolderUpToParagrah(args[2]);
+                new CwxNfoTs.Lucene3DBCreatorFileDirectory(registrazioni, cartella, true, true).Dispose();
+                Console.WriteLine(cartella);
+                break;
+            }
+            case "cerca":
+            {
+                // cerca CARTELLA TESTO
+                using (var cerca = new CwxNfoTs.Lucene3DBSearcherFileDirectory(CwxNfoTs.CwxNfoTsUtilities.GetFullTextDbFolderUpToParagrah(args[1])))
+                    Console.WriteLine(CwxNfoTs.CwxNfoTsUtilities.SerializeSearchResultToJsonString(cerca.Search(args[2])));
+                break;
+            }
             case "impostazioni":
                 new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
                 break;

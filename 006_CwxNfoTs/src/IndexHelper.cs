@@ -13,7 +13,7 @@ internal sealed class IndexHelper
     /// </summary>
     internal static Analyzer CreateAnalyzer()
     {
-        return new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_30);
+        return new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_30);
     }
 
     /// <summary>
@@ -37,6 +37,6 @@ internal sealed class IndexHelper
     /// </summary>
     public static string EscapeQuery(string query)
     {
-        return QueryParser.Escape(query);
+        return Lucene.Net.QueryParsers.Classic.QueryParser.Escape(query);
     }
 }
