@@ -124,9 +124,6 @@ namespace AldaNex
 				m_SerialPort.PortName = nomePortaSeriale;
 				m_SerialPort.ReadBufferSize = 8192;
 				m_SerialPort.Parity = Parity.None;
-				// A threshold of 1 raises DataReceived for every byte, but the data is read by
-				// polling in the receiver task.
-				m_SerialPort.ReceivedBytesThreshold = 1;
 				m_SerialPort.DtrEnable = true;
 				m_SerialPort.WriteTimeout = 1500;
 

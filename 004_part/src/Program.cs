@@ -56,6 +56,9 @@ static class Program
                 }
                 break;
             }
+            case "stentura":
+                Application.Run(new FormStentura(new System.Collections.Generic.List<StenotypeInterfaceUtilities.ClassBattute>()));
+                break;
             case "impostazioni":
                 new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
                 break;

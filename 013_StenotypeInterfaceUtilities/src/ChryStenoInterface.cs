@@ -7,15 +7,15 @@ using AldaNex;
 
 namespace StenotypeInterfaceUtilities
 {
-    public partial class ChryStenoInterface : IDisposable
+    public partial class ObvetecStenoInterface : IDisposable
     {
         /// <summary>
         /// Starts null, so any use before a port is assigned must check for null first.
         /// </summary>
         SerialPort serialPort = null;
-        public ChrySTENTURA _stentura;
+        public ObvetecSTENTURA _stentura;
         public bool bstenturaUSA_STENOTYPE = false;
-        IChryStenoInterface listener = null;
+        IObvetecStenoInterface listener = null;
         string portName = "";
         int    baudRate = 0;
         /// <summary>

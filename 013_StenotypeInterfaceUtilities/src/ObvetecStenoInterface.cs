@@ -5,19 +5,6 @@ namespace StenotypeInterfaceUtilities
 
     public partial class ObvetecStenoInterface : IDisposable
     {
-        private IObvetecStenoInterface listener;
-        private bool atPhraseStart;
-        private bool endsWithDigit;
-        private bool afterNumber;
-        private bool isKeyboardEnabled;
-        private bool isStatusSent;
-        private bool isSingleMark;
-        private bool isSimulated;
-        private bool isHandshakeDone;
-        private bool capitalizeNextWord;
-        private bool isFlushing;
-        private List<ClassBattute> pendingPhrases;
-        private string accumulated;
         private bool useAltSuffixes;
         private bool applyReplacements;
         private bool spacingEnabled;
