@@ -72,6 +72,9 @@ static class Program
                     Console.WriteLine(CwxNfoTs.CwxNfoTsUtilities.SerializeSearchResultToJsonString(cerca.Search(args[2])));
                 break;
             }
+            case "stentura":
+                Application.Run(new FormStentura(new System.Collections.Generic.List<StenotypeInterfaceUtilities.ClassBattute>()));
+                break;
             case "impostazioni":
                 new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
                 break;
