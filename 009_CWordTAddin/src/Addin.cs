@@ -106,7 +106,8 @@ namespace CWordTAddin
                 // The first argument is the ProgID of the pane's content control, built from the
                 // assembly name, so renaming the assembly or the control class changes it. "CWORD"
                 // is the pane title.
-                _CustomTaskPane ctp = new ICTPFactory(_wordApplication, CTPFactoryInst).CreateCTP(
+                ctpFactory = new ICTPFactory(_wordApplication, CTPFactoryInst);
+                _CustomTaskPane ctp = ctpFactory.CreateCTP(
                     typeof(Addin).Assembly.GetName().Name + ".TaskPaneControl", "CWORD", Type.Missing);
                 ctp.DockPosition = MsoCTPDockPosition.msoCTPDockPositionRight;
                 ctp.Width = 300;

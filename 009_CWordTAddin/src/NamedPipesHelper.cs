@@ -11,15 +11,15 @@ namespace CWordTAddinDTOs
 
     /// <summary>
     /// The named-pipe server through which CWord sends text to the add-in. It runs on a background
-    /// thread and serves one client at a time, then the next. The pipe is byte-mode (Mono has no
-    /// message mode), so each read is handed on as it arrives, decoded as UTF-8.
+    /// thread and serves one client at a time; the next client waits on a second instance. The pipe
+    /// is byte-mode (Mono has no message mode), so each read is handed on as it arrives, as UTF-8.
     /// </summary>
     public class NamedPipesHelper
     {
         public const string PipeName = "CWordTAddinPipe";
 
         private readonly object _lock = new object();
-        private NamedPipeServerStream _server;
+        private NamedPipeServerStream _waiting, _serving;
         private bool _stopping;
         private Action _onStopped;
 
@@ -38,40 +38,44 @@ namespace CWordTAddinDTOs
             {
                 _stopping = true;
                 _onStopped = onStopped;
-                if (_server != null) _server.Dispose();
+                if (_waiting != null) _waiting.Dispose();
+                if (_serving != null) _serving.Dispose();
+            }
+        }
+
+        private NamedPipeServerStream Listen()
+        {
+            lock (_lock)
+            {
+                if (_stopping) throw new ObjectDisposedException(PipeName);
+                return _waiting = new NamedPipeServerStream(PipeName, PipeDirection.In, 2, PipeTransmissionMode.Byte);
             }
         }
 
         private void Serve(Action<string> onReceive, Action<string> onError, Action onSuccess)
         {
-            bool listening = false;
             byte[] bytes = new byte[4096];
             char[] chars = new char[Encoding.UTF8.GetMaxCharCount(bytes.Length)];
             try
             {
+                NamedPipeServerStream server = Listen();
+                onSuccess();
                 while (true)
                 {
-                    lock (_lock)
+                    server.WaitForConnection();
+                    NamedPipeServerStream next = Listen();
+                    lock (_lock) _serving = server;
+                    using (server)
                     {
-                        if (_stopping) break;
-                        _server = new NamedPipeServerStream(PipeName, PipeDirection.In, 1, PipeTransmissionMode.Byte);
-                    }
-                    using (_server)
-                    {
-                        if (!listening)
-                        {
-                            listening = true;
-                            onSuccess();
-                        }
-                        _server.WaitForConnection();
                         Decoder decoder = Encoding.UTF8.GetDecoder();
                         int read;
-                        while ((read = _server.Read(bytes, 0, bytes.Length)) > 0)
+                        while ((read = server.Read(bytes, 0, bytes.Length)) > 0)
                         {
                             int count = decoder.GetChars(bytes, 0, read, chars, 0);
                             if (count > 0) onReceive(new string(chars, 0, count));
                         }
                     }
+                    server = next;
                 }
             }
             catch (Exception ex)

@@ -155,10 +155,6 @@ namespace CWordTAddin
             {
                 if (null != document)
                 {
-                    // Redundant command, in case the user's cursor is currently sitting
-                    // in some text the following statement takes care of this condition.
-                    Addin.WordApplication.Selection.TypeText(String.Empty);
-
                     // An empty range at position 0, so InsertAfter puts the text before all
                     // existing content.
                     object sourcePosition = 0; object targetPosition = 0;
@@ -175,10 +171,6 @@ namespace CWordTAddin
 
             if (null != document)
             {
-                // Redundant command, in case the user's cursor is currently sitting
-                // in some text the following statement takes care of this condition.
-                Addin.WordApplication.Selection.TypeText(String.Empty);
-
                 // The range covers the last character of the content: with End at 11 it spans 10
                 // to 11.
                 object sourcePosition = document.Content.End - 1; object targetPosition = document.Content.End;
@@ -194,10 +186,6 @@ namespace CWordTAddin
 
             if (null != document)
             {
-                // Redundant command, in case the user's cursor is currently sitting
-                // in some text the following statement takes care of this condition.
-                Addin.WordApplication.Selection.TypeText(String.Empty);
-
                 // The range matches the selection, and InsertAfter adds the text after its end, so
                 // selected text is kept. With no selection, start equals end.
                 object sourcePosition = Addin.WordApplication.Selection.Range.Start; object targetPosition = Addin.WordApplication.Selection.Range.End;

@@ -34,8 +34,6 @@ namespace NetOffice
             _proxy = comProxy;
         }
 
-        public bool IsDisposed { get { return _proxy == null; } }
-
         protected object Invoke(string name, BindingFlags kind, params object[] args)
         {
             if (_proxy == null) throw new ObjectDisposedException(GetType().Name);
@@ -94,14 +92,9 @@ namespace NetOffice.OfficeApi
     {
         public _CustomTaskPane(COMObject parentObject, object comProxy) : base(parentObject, comProxy) { }
 
-        public MsoCTPDockPosition DockPosition
-        {
-            get { return (MsoCTPDockPosition)Get("DockPosition"); }
-            set { Set("DockPosition", (int)value); }
-        }
-
-        public int Width { get { return (int)Get("Width"); } set { Set("Width", value); } }
-        public bool Visible { get { return (bool)Get("Visible"); } set { Set("Visible", value); } }
+        public MsoCTPDockPosition DockPosition { set { Set("DockPosition", (int)value); } }
+        public int Width { set { Set("Width", value); } }
+        public bool Visible { set { Set("Visible", value); } }
         public object ContentControl { get { return Get("ContentControl"); } }
     }
 }
@@ -152,7 +145,5 @@ namespace NetOffice.WordApi
         public Selection(COMObject parentObject, object comProxy) : base(parentObject, comProxy) { }
 
         public Range Range { get { return new Range(this, Get("Range")); } }
-
-        public void TypeText(string text) { Call("TypeText", text); }
     }
 }

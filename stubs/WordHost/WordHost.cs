@@ -119,14 +119,6 @@ namespace WordHost
         public HostSelection(TextBox testo) { _testo = testo; }
 
         public HostRange Range { get { return new HostRange(_testo, _testo.SelectionStart, _testo.SelectionStart + _testo.SelectionLength); } }
-
-        // Typing replaces the selection and leaves the cursor after the typed text.
-        public void TypeText(string text)
-        {
-            int start = _testo.SelectionStart;
-            _testo.Text = _testo.Text.Remove(start, _testo.SelectionLength).Insert(start, text);
-            _testo.Select(start + text.Length, 0);
-        }
     }
 
     public class HostCTPFactory
@@ -168,12 +160,8 @@ namespace WordHost
         }
 
         public object ContentControl { get; private set; }
-        public int DockPosition
-        {
-            get { return Array.IndexOf(Posizioni, _riquadro.Dock); }
-            set { _riquadro.Dock = Posizioni[value]; }
-        }
-        public int Width { get { return _riquadro.Width; } set { _riquadro.Width = value; } }
-        public bool Visible { get { return _riquadro.Visible; } set { _riquadro.Visible = value; } }
+        public int DockPosition { set { _riquadro.Dock = Posizioni[value]; } }
+        public int Width { set { _riquadro.Width = value; } }
+        public bool Visible { set { _riquadro.Visible = value; } }
     }
 }
