@@ -59,6 +59,27 @@ static class Program
             case "impostazioni":
                 new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
                 break;
+            case "client":
+            {
+                // client PROFILO
+                var pannello = new ClientClasses.ClientConnect
+                {
+                    specialName = args.Length > 1 ? args[1] : string.Empty,
+                    showSettingsButton = true,
+                    labelModuloInterno = args.Length > 1 ? args[1] : string.Empty,
+                    isDocClient = false,
+                    Dock = DockStyle.Fill
+                };
+                var form = new Form { Text = "Client " + pannello.specialName, ClientSize = pannello.Size };
+                pannello.OnClientConnected += () => form.Text = "Client " + pannello.specialName + " (" + pannello.userID + ")";
+                pannello.OnClientClosed += () => form.Text = "Client " + pannello.specialName;
+                pannello.OnRequestOpenFile += (file, mp3) => new MediaDocumentForm(new[] { file }).Show();
+                pannello.OnRequestAnnexOpenFile += file => System.Diagnostics.Process.Start(file);
+                form.FormClosing += delegate { pannello.Disconnetti(); };
+                form.Controls.Add(pannello);
+                Application.Run(form);
+                break;
+            }
             default:
                 Application.Run(new MediaDocumentForm(args));
                 break;

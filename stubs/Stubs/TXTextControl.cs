@@ -26,7 +26,7 @@ namespace TXTextControl
     public enum DocumentAccessPermissions { AllowAll }
     public enum PDFImportSettings { GenerateLines, GenerateTextFrames }
     public enum AppendSettings { None, StartWithNewSection }
-    public enum ViewMode { Draft, PrintLayout }
+    public enum ViewMode { Draft, PrintLayout, WebLayout }
     public enum EditMode { Edit, ReadOnly }
 
     public class LoadSettings
