@@ -1,6 +1,7 @@
 -- Schema of the operator's panel (ClientClasses): operators, states, items to transcribe, login log.
 -- States: 0 to assign, 1 assigned, 2 downloaded, 3 in transcription (below 4: to transcribe),
--- 4 transcribed, 5 downloaded for control, 6/7 outcomes of the control.
+-- 4 transcribed, 5 in control, 6/7 outcomes of the control. DATA_SCARICATO and
+-- DATA_SCARICATO_CONTROLLO mark an item downloaded by its transcriber and by its checker.
 CREATE TABLE OPERATOREESTERO (
     ID_OPERATORE bigserial PRIMARY KEY,
     NOME text NOT NULL,
@@ -13,7 +14,7 @@ CREATE TABLE STATO (
 );
 
 INSERT INTO STATO VALUES (0, 'Da assegnare'), (1, 'Assegnato'), (2, 'Scaricato'), (3, 'In trascrizione'),
-    (4, 'Trascritto'), (5, 'Scaricato per controllo'), (6, 'Controllato'), (7, 'Da rivedere');
+    (4, 'Trascritto'), (5, 'In controllo'), (6, 'Controllato'), (7, 'Da rivedere');
 
 CREATE TABLE ELEMENTIPERSCARICARE (
     ID_BROGLIACCIO bigserial PRIMARY KEY,

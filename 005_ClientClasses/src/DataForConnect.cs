@@ -246,7 +246,8 @@ public class DataForConnect
                 {
                     // Version-tagged saves hold a number in slot 0, read as hundredths: a stored
                     // 110 gives 1.1 and 101 gives 1.01. Double.Parse uses the current culture.
-                    double num = Double.Parse(lineRead[0]) / 100.0d;
+                    // Store's marker stands for the encrypted format 1.1.
+                    double num = lineRead[0] == identifierString ? 1.1 : Double.Parse(lineRead[0]) / 100.0d;
                     // Only saves marked 1.1 or above are encrypted. Below 1.01, none of the fields
                     // are set.
                     if (num >= 1.1)

@@ -1,24 +1,33 @@
 using System;
 using System.IO;
-using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace ChryFTPLib
 {
     /// <summary>
-    /// FTP client of the panel over the framework's FtpWebRequest: one transfer at a time, opened
-    /// with OpenUpload/OpenDownload, moved on a block per DoUpload/DoDownload call (bytes moved,
-    /// negative on error) and closed with CloseDownload. With resume, a download goes on from the
-    /// local file's length and an upload from the server file's size.
+    /// FTP client of the panel over a TCP control connection (binary mode, passive data
+    /// connections): one transfer at a time, opened with OpenUpload/OpenDownload, moved on a block
+    /// per DoUpload/DoDownload call (bytes moved, negative on error) and closed with CloseDownload.
+    /// With resume, a download goes on from the local file's length (REST) and an upload from the
+    /// server file's size (APPE).
     /// </summary>
     public class ChryFTPClient
     {
         private const int Blocco = 32768;
 
         private readonly string m_host;
-        private readonly NetworkCredential m_credenziali;
+        private readonly int m_port;
+        private readonly string m_user;
+        private readonly string m_password;
+        private TcpClient m_controllo;
+        private StreamReader m_risposte;
+        private Stream m_comandi;
+        private TcpClient m_dati;
         private Stream m_remoto;
         private Stream m_locale;
-        private FtpWebRequest m_richiesta;
         private readonly byte[] m_buffer = new byte[Blocco];
 
         public bool IsConnected { get; private set; }
@@ -29,31 +38,53 @@ namespace ChryFTPLib
         /// host may carry its port ("host:port"); without one the FTP port 21 is used.
         /// </summary>
         public ChryFTPClient(string host, string user, string password)
+            : this(host.Split(':')[0], host.Contains(":") ? int.Parse(host.Substring(host.IndexOf(':') + 1)) : 21, user, password)
         {
-            m_host = host;
-            m_credenziali = new NetworkCredential(user, password);
         }
 
         public ChryFTPClient(string host, int port, string user, string password)
-            : this(host + ":" + port, user, password)
         {
+            m_host = host;
+            m_port = port;
+            m_user = user;
+            m_password = password;
         }
 
         /// <summary>
-        /// Logs in (a listing of the root); throws when the server refuses.
+        /// Logs in and sets binary mode; throws when the server refuses.
         /// </summary>
         public void Connect()
         {
-            using (Richiesta("/", WebRequestMethods.Ftp.PrintWorkingDirectory).GetResponse())
+            m_controllo = new TcpClient(m_host, m_port);
+            m_comandi = m_controllo.GetStream();
+            m_risposte = new StreamReader(m_comandi, Encoding.UTF8);
+            Atteso(Risposta(), 220);
+            string risposta = Comando("USER " + m_user);
+            if (!risposta.StartsWith("230"))
             {
+                Atteso(risposta, 331);
+                Atteso(Comando("PASS " + m_password), 230);
             }
+            Atteso(Comando("TYPE I"), 200);
             IsConnected = true;
         }
 
         public void Disconnect()
         {
             CloseDownload();
-            IsConnected = false;
+            if (m_controllo != null)
+            {
+                try
+                {
+                    Comando("QUIT");
+                }
+                finally
+                {
+                    m_controllo.Close();
+                    m_controllo = null;
+                    IsConnected = false;
+                }
+            }
         }
 
         /// <summary>
@@ -62,27 +93,18 @@ namespace ChryFTPLib
         public void MakeDir(string path)
         {
             string cartella = string.Empty;
-            foreach (string parte in path.Replace('\\', '/').Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string parte in Remoto(path).Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 cartella += "/" + parte;
-                try
-                {
-                    using (Richiesta(cartella, WebRequestMethods.Ftp.MakeDirectory).GetResponse())
-                    {
-                    }
-                }
-                catch (WebException)
-                {
-                }
+                Comando("MKD " + cartella);
             }
         }
 
         public long GetFileSize(string remotePath)
         {
-            using (FtpWebResponse risposta = (FtpWebResponse)Richiesta(remotePath, WebRequestMethods.Ftp.GetFileSize).GetResponse())
-            {
-                return risposta.ContentLength;
-            }
+            string risposta = Comando("SIZE " + Remoto(remotePath));
+            Atteso(risposta, 213);
+            return long.Parse(risposta.Substring(4).Trim());
         }
 
         public void OpenUpload(string localPath, string remotePath, bool resume)
@@ -95,7 +117,7 @@ namespace ChryFTPLib
                 {
                     inizio = GetFileSize(remotePath);
                 }
-                catch (WebException)
+                catch (IOException)
                 {
                 }
             }
@@ -103,8 +125,7 @@ namespace ChryFTPLib
             FileSize = m_locale.Length;
             m_locale.Seek(inizio, SeekOrigin.Begin);
             BytesTotal = inizio;
-            m_richiesta = Richiesta(remotePath, inizio > 0 ? WebRequestMethods.Ftp.AppendFile : WebRequestMethods.Ftp.UploadFile);
-            m_remoto = m_richiesta.GetRequestStream();
+            m_remoto = ApriDati((inizio > 0 ? "APPE " : "STOR ") + Remoto(remotePath));
         }
 
         public int DoUpload()
@@ -117,9 +138,11 @@ namespace ChryFTPLib
             CloseDownload();
             long inizio = resume && File.Exists(localPath) ? new FileInfo(localPath).Length : 0;
             FileSize = GetFileSize(remotePath);
-            m_richiesta = Richiesta(remotePath, WebRequestMethods.Ftp.DownloadFile);
-            m_richiesta.ContentOffset = inizio;
-            m_remoto = m_richiesta.GetResponse().GetResponseStream();
+            if (inizio > 0)
+            {
+                Atteso(Comando("REST " + inizio), 350);
+            }
+            m_remoto = ApriDati("RETR " + Remoto(remotePath));
             m_locale = new FileStream(localPath, inizio > 0 ? FileMode.Append : FileMode.Create, FileAccess.Write);
             BytesTotal = inizio;
         }
@@ -130,13 +153,39 @@ namespace ChryFTPLib
         }
 
         /// <summary>
-        /// Moves one block; the bytes moved, -1 on error.
+        /// Ends the open transfer, download or upload, and reads the server's closing answer: an
+        /// upload is complete on the server only once its data connection is closed.
+        /// </summary>
+        public void CloseDownload()
+        {
+            if (m_locale != null)
+            {
+                m_locale.Close();
+                m_locale = null;
+            }
+            if (m_dati != null)
+            {
+                m_remoto.Close();
+                m_dati.Close();
+                m_dati = null;
+                m_remoto = null;
+                Risposta();
+            }
+        }
+
+        /// <summary>
+        /// Moves one block; the bytes moved, -1 on error or when the server's data end before the
+        /// file's size.
         /// </summary>
         private int Sposta(Stream da, Stream a)
         {
             try
             {
                 int letti = da.Read(m_buffer, 0, Blocco);
+                if (letti == 0 && BytesTotal < FileSize)
+                {
+                    return -1;
+                }
                 a.Write(m_buffer, 0, letti);
                 BytesTotal += letti;
                 return letti;
@@ -148,44 +197,63 @@ namespace ChryFTPLib
         }
 
         /// <summary>
-        /// Ends the open transfer, download or upload: an upload is complete on the server only
-        /// once its stream is closed and the server has answered.
+        /// Opens a passive data connection and starts the transfer command on it.
         /// </summary>
-        public void CloseDownload()
+        private Stream ApriDati(string comando)
         {
-            if (m_locale != null)
+            string pasv = Comando("PASV");
+            Atteso(pasv, 227);
+            string[] n = Regex.Match(pasv, @"(\d+),(\d+),(\d+),(\d+),(\d+),(\d+)").Groups.Cast<Group>().Skip(1).Select(g => g.Value).ToArray();
+            m_dati = new TcpClient(string.Join(".", n, 0, 4), int.Parse(n[4]) * 256 + int.Parse(n[5]));
+            string risposta = Comando(comando);
+            if (!risposta.StartsWith("150") && !risposta.StartsWith("125"))
             {
-                m_locale.Close();
-                m_locale = null;
+                m_dati.Close();
+                m_dati = null;
+                throw new IOException(risposta);
             }
-            if (m_remoto != null)
+            return m_dati.GetStream();
+        }
+
+        private string Comando(string comando)
+        {
+            byte[] riga = Encoding.UTF8.GetBytes(comando + "\r\n");
+            m_comandi.Write(riga, 0, riga.Length);
+            return Risposta();
+        }
+
+        /// <summary>
+        /// The server's answer; of a multi-line one ("123-" … "123 "), its last line.
+        /// </summary>
+        private string Risposta()
+        {
+            string riga = m_risposte.ReadLine();
+            if (riga != null && riga.Length > 3 && riga[3] == '-')
             {
-                m_remoto.Close();
-                m_remoto = null;
+                string fine = riga.Substring(0, 3) + " ";
+                while (riga != null && !riga.StartsWith(fine))
+                {
+                    riga = m_risposte.ReadLine();
+                }
             }
-            if (m_richiesta != null)
+            if (riga == null)
             {
-                try
-                {
-                    m_richiesta.GetResponse().Close();
-                }
-                catch (WebException)
-                {
-                }
-                m_richiesta = null;
+                throw new IOException("FTP: connessione chiusa");
+            }
+            return riga;
+        }
+
+        private static void Atteso(string risposta, int codice)
+        {
+            if (!risposta.StartsWith(codice.ToString()))
+            {
+                throw new IOException(risposta);
             }
         }
 
-        private FtpWebRequest Richiesta(string remotePath, string metodo)
+        private static string Remoto(string path)
         {
-            FtpWebRequest richiesta = (FtpWebRequest)WebRequest.Create(
-                new Uri("ftp://" + m_host + "/" + remotePath.Replace('\\', '/').TrimStart('/')));
-            richiesta.Method = metodo;
-            richiesta.Credentials = m_credenziali;
-            richiesta.UsePassive = true;
-            richiesta.UseBinary = true;
-            richiesta.KeepAlive = false;
-            return richiesta;
+            return path.Replace('\\', '/');
         }
     }
 }

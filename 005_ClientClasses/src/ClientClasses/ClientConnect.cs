@@ -513,12 +513,11 @@ namespace ClientClasses {
         }
 
         /// <summary>
-        /// Downloads the selected in-progress rows. The parameter is not passed on, so the
-        /// in-progress entries never include the descriptor.
+        /// Downloads the selected in-progress rows; in correction their descriptors too.
         /// </summary>
         private void m_startCaricamentolista(bool isInCorrection)
         {
-            List<string> permittedMane = m_startUploadSingolo(StringTable.cs(394838396), false, -1);
+            List<string> permittedMane = m_startUploadSingolo(StringTable.cs(394838396), isInCorrection, -1);
             if (permittedMane.Count < 1)
             {
                 MessageBox.Show(this, StringTable.cs(394839318), StringTable.cs(394840010));
@@ -595,7 +594,7 @@ namespace ClientClasses {
             this.aDocUploadBindingSource.RaiseListChangedEvents = true;
             this.aDocUploadBindingSource_Correzione.RaiseListChangedEvents = true;
 
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 m_progress.Style = ProgressBarStyle.Continuous;
                 m_progress.Value = 100;
@@ -647,13 +646,12 @@ namespace ClientClasses {
 
             else if (fileType == StringTable.cs(394838396))
             {
-                // In the in-progress branch, i counts the selected rows and is used as the row
-                // index.
-                int i = 0;
+                // In the in-progress branch, i is the row's index in the in-progress table.
                 foreach (DataGridViewRow rowSelected in this.m_lista.SelectedRows)
                 {
                     DataSet1.ELEMENTIPERSCARICARERow row =
                         (DataSet1.ELEMENTIPERSCARICARERow)((DataRowView)rowSelected.DataBoundItem).Row;
+                    int i = this.DataSet1_Correzione.ELEMENTIPERSCARICARE.Rows.IndexOf(row);
                     if (!row.IsPATH_FILE_AUDIONull())
                     {
                         toUploadFiles.Add(fileType + StringTable.cs(394838391) +
@@ -713,7 +711,6 @@ namespace ClientClasses {
                                               StringTable.cs(394838383) + i.ToString());
                         }
                     }
-                    i++;
                 }
             }
             
@@ -1545,6 +1542,10 @@ namespace ClientClasses {
 
         private void m_backgroundWorkerUploadSingoloTerminated(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (this.exceptionOnTransfer != null)
+            {
+                MessageBox.Show(this, this.exceptionOnTransfer, StringTable.cs(394838757));
+            }
             if (!e.Cancelled)
             {
                 this.m_progress.Value = 100;

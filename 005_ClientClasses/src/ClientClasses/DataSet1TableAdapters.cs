@@ -85,9 +85,9 @@ namespace ClientClasses.DataSet1TableAdapters
     }
 
     /// <summary>
-    /// The items of an operator. Below state 4 an item is his to transcribe (FK_OPERATORE), from 4
-    /// on his to check (FK_OPERATORE_CONTROLLO); downloading moves it from 1 to 2 or from 4 to 5,
-    /// the upload to 4 or to the control's outcome.
+    /// The items of an operator. Below state 4 an item is his to transcribe (FK_OPERATORE), in state
+    /// 5 his to check (FK_OPERATORE_CONTROLLO); the download date of each kind tells the items to
+    /// download from those in charge. The upload moves it to 4 or to the control's outcome.
     /// </summary>
     public class ELEMENTIPERSCARICARETableAdapter : AdapterBase
     {
@@ -99,7 +99,8 @@ namespace ClientClasses.DataSet1TableAdapters
         public int FillByIDOpNoScaricat(DataSet1.ELEMENTIPERSCARICAREDataTable dataTable, long idOperatore)
         {
             return Riempi(dataTable, Select +
-                "(FK_OPERATORE = @op AND FK_STATO = 1) OR (FK_OPERATORE_CONTROLLO = @op AND FK_STATO = 4) ORDER BY ID_BROGLIACCIO",
+                "(FK_OPERATORE = @op AND FK_STATO < 4 AND DATA_SCARICATO IS NULL) OR " +
+                "(FK_OPERATORE_CONTROLLO = @op AND FK_STATO = 5 AND DATA_SCARICATO_CONTROLLO IS NULL) ORDER BY ID_BROGLIACCIO",
                 "op", idOperatore);
         }
 
@@ -109,7 +110,8 @@ namespace ClientClasses.DataSet1TableAdapters
         public int FillInCarico(DataSet1.ELEMENTIPERSCARICAREDataTable dataTable, long idOperatore)
         {
             return Riempi(dataTable, Select +
-                "(FK_OPERATORE = @op AND FK_STATO IN (2, 3)) OR (FK_OPERATORE_CONTROLLO = @op AND FK_STATO = 5) ORDER BY ID_BROGLIACCIO",
+                "(FK_OPERATORE = @op AND FK_STATO < 4 AND DATA_SCARICATO IS NOT NULL) OR " +
+                "(FK_OPERATORE_CONTROLLO = @op AND FK_STATO = 5 AND DATA_SCARICATO_CONTROLLO IS NOT NULL) ORDER BY ID_BROGLIACCIO",
                 "op", idOperatore);
         }
 
@@ -139,13 +141,13 @@ namespace ClientClasses.DataSet1TableAdapters
 
         public int UpdateQuerySetScaricato(long idBrogliaccio)
         {
-            return Esegui("UPDATE ELEMENTIPERSCARICARE SET FK_STATO = 2, DATA_SCARICATO = @data WHERE ID_BROGLIACCIO = @id AND FK_STATO < 4",
+            return Esegui("UPDATE ELEMENTIPERSCARICARE SET FK_STATO = 2, DATA_SCARICATO = @data WHERE ID_BROGLIACCIO = @id",
                 "data", DateTime.Now, "id", idBrogliaccio);
         }
 
         public int UpdateQuerySetScaricatoControllo(long idBrogliaccio)
         {
-            return Esegui("UPDATE ELEMENTIPERSCARICARE SET FK_STATO = 5, DATA_SCARICATO_CONTROLLO = @data WHERE ID_BROGLIACCIO = @id AND FK_STATO = 4",
+            return Esegui("UPDATE ELEMENTIPERSCARICARE SET DATA_SCARICATO_CONTROLLO = @data WHERE ID_BROGLIACCIO = @id",
                 "data", DateTime.Now, "id", idBrogliaccio);
         }
 
@@ -159,7 +161,7 @@ namespace ClientClasses.DataSet1TableAdapters
         }
 
         /// <summary>
-        /// Gives the item back to the control: no checking operator, state 4 (transcribed).
+        /// Gives the item back to the control: no checking operator, state 4 (transcribed, to check).
         /// </summary>
         public int TogliAssegnazioneControllo(long idBrogliaccio)
         {
