@@ -22,6 +22,8 @@ public class ClientTests : IDisposable
     readonly string profilo = "ClientTests_" + Guid.NewGuid().ToString("N");
     readonly string cartella = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
     readonly string cs = Pg.NewDatabase("clientclasses", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ClientClasses.sql"));
+    readonly string predefinita = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Amanetto..");
+    readonly bool cera;
     readonly Form form = new Form();
     readonly ClientConnect pannello;
     readonly long mario;
@@ -31,6 +33,7 @@ public class ClientTests : IDisposable
     public ClientTests()
     {
         Directory.CreateDirectory(cartella);
+        cera = Directory.Exists(predefinita);
         pannello = new ClientConnect { specialName = profilo, Dock = DockStyle.Fill };
         pannello.OnClientConnected += () => { };
         pannello.OnClientClosed += () => { };
@@ -53,12 +56,17 @@ public class ClientTests : IDisposable
         Directory.Delete(cartella, true);
         IsolatedStorageDelete("myIso" + profilo);
         NpgsqlConnection.ClearAllPools();
+        // A new profile starts from the code's default folder, which it makes.
+        if (!cera && Directory.Exists(predefinita) && !Directory.EnumerateFileSystemEntries(predefinita).Any())
+            Directory.Delete(predefinita);
     }
 
+    // The profile sits in ClientClasses' isolated storage, which Mono keeps under ~/.config.
     static void IsolatedStorageDelete(string nome)
     {
-        var store = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForAssembly();
-        if (store.FileExists(nome)) store.DeleteFile(nome);
+        string radice = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".isolated-storage");
+        foreach (string f in Directory.GetFiles(radice, nome, SearchOption.AllDirectories))
+            File.Delete(f);
     }
 
     object Sql(string sql)
