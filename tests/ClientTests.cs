@@ -119,6 +119,9 @@ public class ClientTests : IDisposable
         bw.RunWorkerCompleted -= h;
     }
 
+    static readonly object LogoGrigio = typeof(ClientConnect).Assembly.GetType("ClientClasses.ImageResources")
+        .GetField("logo_gray", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
     void Clicca(string nome) => Campo<Button>(nome).PerformClick();
 
     // Runs a transfer from its menu item or button and waits for its end and the refresh after it.
@@ -185,8 +188,7 @@ public class ClientTests : IDisposable
         Attendi(() => !Campo<System.ComponentModel.BackgroundWorker>("bwCheck").IsBusy);
         Application.DoEvents();
         Assert.Equal(-1, pannello.userID);
-        Assert.Same(Campo<PictureBox>("m_pbLogo").Image, typeof(ClientConnect).Assembly.GetType("ClientClasses.ImageResources")
-            .GetField("logo_gray", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+        Assert.Same(LogoGrigio, Campo<PictureBox>("m_pbLogo").Image);
         // The refresh after the failed connect fails too, and is not shown as done.
         Assert.Equal(0, Campo<ProgressBar>("m_progress").Value);
 
@@ -202,17 +204,21 @@ public class ClientTests : IDisposable
     [Fact]
     public void LoginPausaELogoutScrittiAllaDisconnessione()
     {
+        Elemento("PROGR, FK_OPERATORE, FK_STATO, DATA_SCARICATO", "1, " + mario + ", 2, '2026-01-01'");
         Collega();
+        Assert.Equal(1, Campo<DataGridView>("m_lista").Rows.Count);
         Chiama("m_startConnessione");
         long login = pannello.GetType().GetField("loginLogId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pannello) is long l ? l : 0;
         Assert.Equal(mario, (long)Sql("SELECT FK_UTENTE FROM LOG_LOGINOUT WHERE ID = " + login + " AND DATA_LOGOUT IS NULL"));
 
         pannello.m_startInattivita = DateTime.Now.AddMinutes(-20);
+        Campo<PictureBox>("m_pbLogo").Image = null;
         pannello.Disconnetti();
 
         Assert.Equal(1L, (long)Sql("SELECT COUNT(*) FROM LOG_LOGINOUT WHERE ID = " + login + " AND DATA_LOGOUT IS NOT NULL"));
         Assert.InRange((long)Sql("SELECT DELTA_TIME FROM LOG_PAUSA WHERE FK_LOG_LOGINOUT = " + login), 1200, 1210);
         Assert.Equal(0, Campo<DataGridView>("m_lista").Rows.Count);
+        Assert.Same(LogoGrigio, Campo<PictureBox>("m_pbLogo").Image);
     }
 
     [Fact]
@@ -252,7 +258,7 @@ public class ClientTests : IDisposable
         Collega();
 
         using (new Dialogs())
-            Trasferisci(() => Chiama("m_menu_ScaricaTutti_Click", null, EventArgs.Empty), false);
+            Trasferisci(() => Campo<ToolStripMenuItem>("m_menu_ScaricaTutti").PerformClick(), false);
 
         Assert.Null(Campo<string>("exceptionOnTransfer"));
         Assert.Equal(audio, File.ReadAllBytes(Path.Combine(cartella, DaScaricare(Tag, "/a/1.mp3").Substring(1))));
@@ -291,7 +297,7 @@ public class ClientTests : IDisposable
         Assert.All(voci, v => Assert.EndsWith("394838383" + "1", v));
 
         using (new Dialogs())
-            Trasferisci(() => Chiama("m_menu_ScaricaCorrezione_Click", null, EventArgs.Empty), false);
+            Trasferisci(() => Campo<ToolStripMenuItem>("m_menu_ScaricaCorrezione").PerformClick(), false);
 
         foreach (string f in new[] { "/b/2.mp3", "/b/2.cwx" })
             Assert.Equal("<cwx>" + f + "</cwx>", File.ReadAllText(Path.Combine(cartella, DaScaricare(InCarico, f).Substring(1))));
@@ -320,7 +326,7 @@ public class ClientTests : IDisposable
         long tolto = Elemento("PROGR, FK_OPERATORE, FK_STATO, DATA_SCARICATO", "3, " + mario + ", 2, " + adesso);
         Aggiorna();
         Campo<DataGridView>("m_lista").Rows[0].Selected = true;
-        Chiama("m_menu_TogliAssegnazione_Click", null, EventArgs.Empty);
+        Campo<ToolStripMenuItem>("m_menu_TogliAssegnazione").PerformClick();
         Attendi(() => !Campo<System.ComponentModel.BackgroundWorker>("bwCheck").IsBusy);
         Assert.Equal(0L, Convert.ToInt64(Sql("SELECT FK_STATO FROM ELEMENTIPERSCARICARE WHERE FK_OPERATORE IS NULL AND ID_BROGLIACCIO = " + tolto)));
     }
