@@ -59,6 +59,14 @@ static class Program
             case "impostazioni":
                 new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
                 break;
+            case "eventi":
+            {
+                // eventi IDEVENTO PORTA INDIRIZZO INDIRIZZO_SMISTATORE PORTA_SMISTATORE CONNECTION_STRING
+                var evento = new EThreadLib.EThreadClass(long.Parse(args[1]), int.Parse(args[2]), args[3], args[4], int.Parse(args[5]), args[6]);
+                Console.CancelKeyPress += (s, e) => { e.Cancel = true; evento.CloseTaskFromOutside(); };
+                evento.StartTask().Wait();
+                break;
+            }
             default:
                 Application.Run(new MediaDocumentForm(args));
                 break;

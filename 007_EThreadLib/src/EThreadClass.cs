@@ -86,7 +86,7 @@ namespace EThreadLib
             ReportInfo("Server " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
             ReportInfo("Connection evento:"+ _IDEVENTO.ToString());
 
-            EThreadLib.Properties.Settings.Default["CONNECTION_STRING"] = connectionString;
+            EThreadLib.Properties.Settings.GetInstance()["CONNECTION_STRING"] = connectionString;
             clients = new Dictionary<long, SessionInfo>();
 
 
@@ -238,6 +238,7 @@ namespace EThreadLib
 
                     if ((kontatore % 2) == 1)
                     {
+                        lock (clients)
                         loopAggiornamentoClients();
                     }
 
@@ -332,7 +333,7 @@ namespace EThreadLib
 
                     try
                     {
-                        destinationFolder = ((string)global::EThreadLib.Properties.Settings.Default["AUDIO_FOLDER"]);
+                        destinationFolder = ((string)global::EThreadLib.Properties.Settings.GetInstance()["AUDIO_FOLDER"]);
                         if (!System.IO.Directory.Exists(System.IO.Path.Combine(destinationFolder, yearMonthDir)))
                         {
                             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(destinationFolder, yearMonthDir));
@@ -417,7 +418,7 @@ namespace EThreadLib
                     if (tbranoD == null || tbranoD.Count < 1 || tbranoD[0].XMLID != "AUTORE")
                     {
                         ReportInfo("Nessun record BRANO trovato -> Inserisco");
-                        idFK_BRANO = Convert.ToInt64(tbrano.SCALAR_InsertQuery(fkAudio, "AUTORE", ev.ORA_INIZIO.Date.ToString("yyMMdd"), ev.ORA_INIZIO.Date.ToString("HHmm"), "AUTORE", 1, "DEP." + ev.ID_EVENTO.ToString() + "-"+ev.ORA_INIZIO.Date.Year.ToString(), "Reg evento " + ev.ID_EVENTO.ToString() + " ", ev.ORA_INIZIO.Date, null, ev.ORA_INIZIO, "", "Dunno", false, true, null, null));
+                        idFK_BRANO = Convert.ToInt64(tbrano.SCALAR_InsertQuery(fkAudio, "AUTORE", ev.ORA_INIZIO.Date.ToString("yyMMdd"), ev.ORA_INIZIO.ToString("HHmm"), "AUTORE", 1, "DEP." + ev.ID_EVENTO.ToString() + "-"+ev.ORA_INIZIO.Date.Year.ToString(), "Reg evento " + ev.ID_EVENTO.ToString() + " ", ev.ORA_INIZIO.Date, null, ev.ORA_INIZIO, "", "Dunno", false, true, null, null));
                         ReportInfo("...Inserendo BRANO: " + idFK_BRANO.ToString());
                     }
                     else
@@ -470,6 +471,7 @@ namespace EThreadLib
             string stringData = buff.StringData;
 
 
+            lock (clients)
             if (stringData.StartsWith("GASU#" + idEvento.ToString() + "#"))
             {
 
@@ -735,7 +737,7 @@ namespace EThreadLib
             long longest = -1;
             foreach (long zz in clients.Keys)
             {
-                if (((clients[zz].dataLostTime - DateTime.Now).TotalSeconds <= 4) && (zz != bestClient) && ((clients[zz].totalOckets < min)))
+                if (((DateTime.Now - clients[zz].dataLostTime).TotalSeconds <= 4) && (zz != bestClient) && ((clients[zz].totalOckets < min)))
                 {
                     longest = zz;
                     min = clients[zz].totalOckets;

@@ -23,5 +23,16 @@ namespace EThreadLib.Properties
         [DefaultSettingValue("Data Source=10.18.0.1,1433;Initial Catalog=STROM_DB;User ID=strom_admin")]
         [SpecialSetting(SpecialSetting.ConnectionString)]
         public string STROM_DBConnectionString => (string)this[StringResources.cl(-526646009)];
+
+        [ApplicationScopedSetting]
+        [DebuggerNonUserCode]
+        [DefaultSettingValue("")]
+        [SpecialSetting(SpecialSetting.ConnectionString)]
+        public string CONNECTION_STRING => (string)this["CONNECTION_STRING"];
+
+        [ApplicationScopedSetting]
+        [DebuggerNonUserCode]
+        [DefaultSettingValue("AUDIO")]
+        public string AUDIO_FOLDER => (string)this["AUDIO_FOLDER"];
     }
 }
