@@ -28,6 +28,8 @@ public class EThreadTests : IDisposable
 
     public EThreadTests()
     {
+        // the server's loops hold pool threads for their whole life: don't let them wait for new ones
+        ThreadPool.SetMinThreads(16, 16);
         Sql("INSERT INTO EVENTI VALUES (7, 3, 'Aula/Uno', '2026-12-13 09:35', 42, 11, NULL)");
         EThreadLib.Properties.Settings.GetInstance()["AUDIO_FOLDER"] = audio;
     }
@@ -154,12 +156,13 @@ public class EThreadTests : IDisposable
     public void ClientsComingAndGoingWhileHeadIsSentLeaveTheEventRunning()
     {
         Start();
-        for (int i = 100; i < 400; i++)
+        // client ids have two digits: the code reads the address four characters after "_>"
+        for (int i = 10; i < 100; i++)
             Send("GASU#7#hello_>" + i + "//127.0.0.1~" + Port(client[12]) + "_//");
         DateTime fine = DateTime.Now.AddSeconds(5);
-        for (int i = 0; DateTime.Now < fine; i = (i + 1) % 300)
-            Send("GASU#7#" + (i % 2 == 0 ? "vedo_>" : "hello_>") + (100 + i) + "//127.0.0.1~" + Port(client[12]) + "_//");
-        Assert.False(task.IsCompleted);
+        for (int i = 0; DateTime.Now < fine; i = (i + 1) % 90)
+            Send("GASU#7#" + (i % 2 == 0 ? "vedo_>" : "hello_>") + (10 + i) + "//127.0.0.1~" + Port(client[12]) + "_//");
+        Assert.False(task.Wait(3000));
     }
 
     [Fact]
