@@ -112,6 +112,7 @@ public class EThreadTests : IDisposable
         return null;
     }
 
+    // The first HEAD follows the event's records: a client that says hello before waits longer.
     void WaitRecords()
     {
         for (int i = 0; i < 100 && Convert.ToInt64(Sql("SELECT count(*) FROM SUBBRANO")) == 0; i++) Thread.Sleep(100);
@@ -137,6 +138,7 @@ public class EThreadTests : IDisposable
     public void HelloRegistersHeartbeatKeepsLiveSilentIsStaleThenDropped()
     {
         Start();
+        WaitRecords();
         Hello(11, 12);
         Assert.NotNull(Receive(client[12], s => s == "GASU#12#HEAD#~11>!~12>!~#"));
         for (int i = 0; i < 6; i++)
