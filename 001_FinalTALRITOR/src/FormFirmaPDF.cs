@@ -251,12 +251,12 @@ namespace FinalTALRITOR
 			openFileDialog.Filter = "Immagini di firma|*.jpg;*.jpeg;*.png";
 			openFileDialog.Title = "Selezionare l\'immagine da utilizzare";
 			openFileDialog.RestoreDirectory = true;
-			openFileDialog.InitialDirectory = Properties.Settings1.GetInstance().ultimafigura;
+			openFileDialog.InitialDirectory = Properties.Settings1.GetInstance().ultimacartellafigura;
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.txtImagePath.Text = openFileDialog.FileName;
 				this.PictureBox1.Image = new Bitmap(openFileDialog.FileName);
-				Properties.Settings1.GetInstance().ultimafigura = Path.GetDirectoryName(openFileDialog.FileName);
+				Properties.Settings1.GetInstance().ultimacartellafigura = Path.GetDirectoryName(openFileDialog.FileName);
 				Properties.Settings1.GetInstance().Save();
 				Properties.Settings1.GetInstance().Reload();
 			}
@@ -301,7 +301,7 @@ namespace FinalTALRITOR
 		}
 		private void chkSoloimmagine_CheckedChanged(object sender, EventArgs e)
 		{
-			this.txtFilePDF.ReadOnly = this.chkSoloimmagine.Checked;
+			this.txtFirmaText.ReadOnly = this.chkSoloimmagine.Checked;
 			Properties.Settings1.GetInstance().soloimmagine = this.chkSoloimmagine.Checked;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();

@@ -4,6 +4,7 @@ using System.Text;
 using System.Threading;
 using System.Diagnostics;
 using DevExpress.XtraRichEdit;
+using PDFSignDll;
 
 namespace FinalTALRITOR
 {

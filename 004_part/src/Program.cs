@@ -59,6 +59,16 @@ static class Program
             case "impostazioni":
                 new ZalneLix.FormSettings(args.Length > 1 ? args[1] : null).ShowDialog();
                 break;
+            case "firma":
+                new FinalTALRITOR.FormFirmaPDF().ShowDialog();
+                break;
+            case "pagine":
+            {
+                int pagine;
+                Console.WriteLine("PdfSharp: " + FinalTALRITOR.UtilityFinalizz.ControllaFileAccessibileEContaPagine_PdfSharp(args[1], out pagine) + " " + pagine);
+                Console.WriteLine("iPDFSign: " + FinalTALRITOR.UtilityFinalizz.ControllaFileAccessibileEContaPagine_iPDFSign(args[1], out pagine) + " " + pagine);
+                break;
+            }
             default:
                 Application.Run(new MediaDocumentForm(args));
                 break;
