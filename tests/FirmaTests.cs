@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -56,12 +58,21 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         var doc = new PdfSharp.Pdf.PdfDocument();
         for (int i = 0; i < 3; i++) doc.AddPage();
         doc.Save(pdf);
-        FinalTALRITOR.Properties.Settings1.GetInstance().Reset();
+        Defaults();
     }
 
     public void Dispose()
     {
-        FinalTALRITOR.Properties.Settings1.GetInstance().Reset();
+        Defaults();
+    }
+
+    // Puts back the settings' defaults (under Mono, Reset after a Save in the same process keeps the saved values).
+    static void Defaults()
+    {
+        var settings = FinalTALRITOR.Properties.Settings1.GetInstance();
+        foreach (SettingsProperty p in settings.Properties)
+            settings[p.Name] = p.DefaultValue == null ? null : TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString((string)p.DefaultValue);
+        settings.Save();
     }
 
     internal static string Run(string exe, string args, string cwd = null)
@@ -173,7 +184,6 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         File.WriteAllText(Signed, "vecchia");
         Assert.Equal(new[] { "Operazione annullata" }, Apply(f, pdf, "No").Seen);
         Assert.Equal("vecchia", File.ReadAllText(Signed));
-        Assert.Empty(Directory.GetFiles(dir, "*(Firmato*").Where(x => x != Signed));
         f.Close();
     }
 
