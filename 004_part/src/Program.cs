@@ -107,6 +107,16 @@ static class Program
                 evento.StartTask().Wait();
                 break;
             }
+            case "firma":
+                new FinalTALRITOR.FormFirmaPDF().ShowDialog();
+                break;
+            case "pagine":
+            {
+                int pagine;
+                Console.WriteLine("PdfSharp: " + FinalTALRITOR.UtilityFinalizz.ControllaFileAccessibileEContaPagine_PdfSharp(args[1], out pagine) + " " + pagine);
+                Console.WriteLine("iPDFSign: " + FinalTALRITOR.UtilityFinalizz.ControllaFileAccessibileEContaPagine_iPDFSign(args[1], out pagine) + " " + pagine);
+                break;
+            }
             default:
                 Application.Run(new MediaDocumentForm(args));
                 break;
