@@ -25,9 +25,13 @@ sealed class Dialogs : IDisposable
     {
         Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
         if (dialog == null) return;
-        Seen.Add(dialog.Text);
-        string answer = answers.Count > 0 ? answers.Dequeue() : "Cancel";
+        string answer = answers.Count > 0 ? answers.Peek() : "Cancel";
         List<ComboBox> combos = dialog.Controls.OfType<ComboBox>().ToList();
+        DialogResult result;
+        // A file dialog may show before its boxes are made (a slow machine): answer it at a later tick.
+        if (combos.Count < 2 && !Enum.TryParse(answer, out result)) return;
+        Seen.Add(dialog.Text);
+        if (answers.Count > 0) answers.Dequeue();
         if (combos.Count >= 2 && answer != "Cancel")
         {
             string[] parts = answer.Split('|');
