@@ -29,6 +29,17 @@ public class ClientTests : IDisposable
     readonly long mario;
     Process ftp;
     string ftpRadice;
+    readonly SynchronizationContext prima = SynchronizationContext.Current;
+
+    // Mono's WindowsFormsSynchronizationContext posts to the thread that first made one, which may be
+    // another test class's, and each new control puts one in: the panel's workers post to this form.
+    sealed class SulForm : SynchronizationContext
+    {
+        readonly Control form;
+        public SulForm(Control form) { this.form = form; }
+        public override void Post(SendOrPostCallback d, object stato) => form.BeginInvoke(d, stato);
+        public override SynchronizationContext CreateCopy() => this;
+    }
 
     public ClientTests()
     {
@@ -39,20 +50,24 @@ public class ClientTests : IDisposable
         pannello.OnClientClosed += () => { };
         form.Controls.Add(pannello);
         form.Show();
+        WindowsFormsSynchronizationContext.AutoInstall = false;
+        SynchronizationContext.SetSynchronizationContext(new SulForm(form));
         pannello.setDataForConnect("Mario", "pw", cartella, "127.0.0.1", "127.0.0.1:21");
         mario = (long)Sql("INSERT INTO OPERATOREESTERO (NOME, PASSWORD) VALUES ('Mario', 'pw') RETURNING ID_OPERATORE");
     }
 
     public void Dispose()
     {
-        Attendi(() => !Campo<System.ComponentModel.BackgroundWorker>("bwCheck").IsBusy);
-        form.Dispose();
+        SynchronizationContext.SetSynchronizationContext(prima);
+        WindowsFormsSynchronizationContext.AutoInstall = true;
         if (ftp != null)
         {
             ftp.Kill();
             ftp.WaitForExit();
             Directory.Delete(ftpRadice, true);
         }
+        Attendi(() => !Campo<System.ComponentModel.BackgroundWorker>("bwCheck").IsBusy);
+        form.Dispose();
         Directory.Delete(cartella, true);
         IsolatedStorageDelete("myIso" + profilo);
         NpgsqlConnection.ClearAllPools();

@@ -12,6 +12,8 @@ static class Pg
 
     public static string NewDatabase(string name, string schemaFile)
     {
+        // The drop ends the database's open connections, so none may stay in a pool.
+        NpgsqlConnection.ClearAllPools();
         using (var conn = new NpgsqlConnection(Server + "Database=postgres"))
         {
             conn.Open();
