@@ -89,10 +89,21 @@ public class EThreadTests : IDisposable
 
     void Send(byte[] frame) => client[11].Send(frame, frame.Length, new IPEndPoint(IPAddress.Loopback, porta));
 
+    Dictionary<long, SessionInfo> Clients => (Dictionary<long, SessionInfo>)typeof(EThreadClass).GetField("clients", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
+
+    // Each hello is registered before the next frame: frames sent back to back may be handled out of order.
     void Hello(params long[] ids)
     {
         foreach (long id in ids)
+        {
             Send("GASU#7#hello_>" + id + "//127.0.0.1~" + Port(client[id]) + "_//");
+            for (int i = 0; i < 1000 && !Registered(id); i++) Thread.Sleep(10);
+        }
+    }
+
+    bool Registered(long id)
+    {
+        lock (Clients) return Clients.ContainsKey(id);
     }
 
     // The first frame u gets whose text passes ok, or null after 10 s.
@@ -149,8 +160,7 @@ public class EThreadTests : IDisposable
         }
         Assert.NotNull(Receive(client[12], s => s == "GASU#12#HEAD#~11>?~12>!~#"));
 
-        var clients = (Dictionary<long, SessionInfo>)typeof(EThreadClass).GetField("clients", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
-        lock (clients) clients[11].dataLostTime -= TimeSpan.FromMinutes(30);
+        lock (Clients) Clients[11].dataLostTime -= TimeSpan.FromMinutes(30);
         Assert.NotNull(Receive(client[12], s => s.StartsWith("GASU#12#HEAD#~12>")));
     }
 
