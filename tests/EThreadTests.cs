@@ -17,8 +17,7 @@ using Xunit;
 public class EThreadTests : IDisposable
 {
     const string Cartella = "3_Aula_Uno_202612_13_7_20261213";
-    // a database per checkout: a run in another worktree drops its own, not this one
-    readonly string conn = Pg.NewDatabase("ethreadlib" + (uint)AppDomain.CurrentDomain.BaseDirectory.GetHashCode(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../007_EThreadLib/EThreadLib.sql"));
+    readonly string conn = Pg.NewDatabase("ethreadlib", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../007_EThreadLib/EThreadLib.sql"));
     readonly string audio = Path.Combine(Path.GetTempPath(), "ethread" + Guid.NewGuid().ToString("N"));
     readonly UdpClient smistatore = Socket();
     readonly Dictionary<long, UdpClient> client = new long[] { 11, 12, 13 }.ToDictionary(id => id, id => Socket());
