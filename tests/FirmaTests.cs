@@ -127,7 +127,13 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         Assert.Equal(new[] { "File firmato " }, d.Seen);
         string sig = Run("pdfsig", "\"" + Signed + "\"");
         Assert.Contains("Signature Validation: Signature is Valid.", sig);
-        Assert.Contains("Signer full Distinguished Name: CN=FirmaTests", sig);
+        // The signer is the store's first certificate in date with its key: the class's own on a new
+        // machine, a user's where the program has been used.
+        var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+        store.Open(OpenFlags.ReadOnly);
+        X509Certificate2 signer = store.Certificates.Cast<X509Certificate2>().First(c => c.HasPrivateKey && c.NotBefore <= DateTime.Now && DateTime.Now <= c.NotAfter);
+        store.Close();
+        Assert.Contains("Signer Certificate Common Name: " + signer.GetNameInfo(X509NameType.SimpleName, false) + "\n", sig);
         Assert.Contains("/Reason(Verifica)", File.ReadAllText(Signed));
         Assert.Equal("0 0 0 0", Regex.Match(File.ReadAllText(Signed), @"/Rect\[([^\]]*)\]").Groups[1].Value);
         f.Close();
