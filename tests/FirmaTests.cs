@@ -7,25 +7,24 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using FinalTALRITOR;
 using PDFSignDll;
 using Xunit;
 
-// Adds a self-signed RSA certificate with its key to the current user's store for the class's tests
-// (as a user would, with certmgr) and takes it away afterwards.
+// Gives the class's tests a certificate store of their own (Mono keeps the current user's under
+// XDG_CONFIG_HOME/.mono), so a user's certificates and keys take no part, and adds to it a
+// self-signed RSA certificate with its key, as a user would with certmgr.
 public class FirmaCertificato : IDisposable
 {
     public readonly string Dir = Path.Combine(Path.GetTempPath(), "FirmaTests_" + Guid.NewGuid().ToString("N"));
-    readonly string keys = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "keypairs");
-    readonly string[] keysBefore;
+    readonly string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
     public FirmaCertificato()
     {
         Directory.CreateDirectory(Dir);
-        keysBefore = Directory.Exists(keys) ? Directory.GetFiles(keys) : new string[0];
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
         FirmaTests.Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=FirmaTests -keyout k.pem -out c.pem", Dir);
         FirmaTests.Run("openssl", "pkcs12 -export -in c.pem -inkey k.pem -out c.pfx -passout pass:prova -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1", Dir);
         FirmaTests.Run("certmgr", "-add -c -p prova My c.pfx", Dir);
@@ -33,13 +32,7 @@ public class FirmaCertificato : IDisposable
 
     public void Dispose()
     {
-        var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-        store.Open(OpenFlags.ReadWrite);
-        foreach (X509Certificate2 c in store.Certificates.Cast<X509Certificate2>().Where(c => c.Subject == "CN=FirmaTests").ToList())
-            store.Remove(c);
-        store.Close();
-        if (Directory.Exists(keys))
-            foreach (string f in Directory.GetFiles(keys).Except(keysBefore)) File.Delete(f);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         Directory.Delete(Dir, true);
     }
 }
@@ -127,13 +120,7 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         Assert.Equal(new[] { "File firmato " }, d.Seen);
         string sig = Run("pdfsig", "\"" + Signed + "\"");
         Assert.Contains("Signature Validation: Signature is Valid.", sig);
-        // The signer is the store's first certificate in date with its key: the class's own on a new
-        // machine, a user's where the program has been used.
-        var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-        store.Open(OpenFlags.ReadOnly);
-        X509Certificate2 signer = store.Certificates.Cast<X509Certificate2>().First(c => c.HasPrivateKey && c.NotBefore <= DateTime.Now && DateTime.Now <= c.NotAfter);
-        store.Close();
-        Assert.Contains("Signer Certificate Common Name: " + signer.GetNameInfo(X509NameType.SimpleName, false) + "\n", sig);
+        Assert.Contains("Signer full Distinguished Name: CN=FirmaTests", sig);
         Assert.Contains("/Reason(Verifica)", File.ReadAllText(Signed));
         Assert.Equal("0 0 0 0", Regex.Match(File.ReadAllText(Signed), @"/Rect\[([^\]]*)\]").Groups[1].Value);
         f.Close();
