@@ -106,7 +106,7 @@ public class SettingsTests : IDisposable
         Assert.Equal("segreta1", F<TextBox>(g, "textBox_Password").Text);
         Assert.Equal("127.0.0.1", F<TextBox>(g, "textBox_Address").Text);
         Assert.Equal("127.0.0.1:8080", F<TextBox>(g, "textBox_ServizioEventi").Text);
-        Assert.Equal(folder.Replace('/', '\\'), F<TextBox>(g, "textBox_DefaultDirectory").Text);
+        Assert.Equal(folder.Replace('/', '\\') + "\\", F<TextBox>(g, "textBox_DefaultDirectory").Text);
         Assert.False(F<CheckBox>(g, "cbSbChryne").Checked);
         Assert.Equal("127.0.0.1", g.ConnectionData.FTPOnlyAddress);
         Assert.Equal("2121", g.ConnectionData.FTPPortNumber);
@@ -168,6 +168,16 @@ public class SettingsTests : IDisposable
         Assert.Equal("mario.rossi", e._nome);
         Assert.Equal("NO", e._sbStromoChryne);
         Assert.Equal(Path.Combine(tmp, "UD_20240305_TK1_12.2024\\"), e.getDefaultDirectory(new DateTime(2024, 3, 5), "TK1", "12/2024"));
+    }
+
+    [Fact]
+    public void ConnectionPasswordsComeFromTheProgramSettings()
+    {
+        ZalneLix.DataForConnect d = ZalneLix.DataForConnect.CreateFromPersonalData(profile);
+        Assert.Equal("pw-db", new System.Data.SqlClient.SqlConnectionStringBuilder(d.GetConnectionString()).Password);
+        Assert.Equal("pw-ftpwar", d.GetNetworkCredentialsForFTPwar().Password);
+        Assert.Equal("pw-iis", d.GetNetworkCredentialsForIIS_FTP().Password);
+        Assert.Equal("pw-perizie", d.GetNetworkCredentialsForPERIZIE().Password);
     }
 
     [Fact]

@@ -54,13 +54,14 @@ namespace ZalneLix
 
 
         /// <summary>
-        /// Restituisce la connectionString pronta per la connessione al db remoto
+        /// Restituisce la connectionString pronta per la connessione al db remoto; la password
+        /// si legge dalla chiave "ZalneLix.PasswordDB" degli appSettings del programma.
         /// </summary>
         public String GetConnectionString()
         {
             System.Data.SqlClient.SqlConnectionStringBuilder dmb = new System.Data.SqlClient.SqlConnectionStringBuilder();
 
-            dmb.Password = "erdfvgh678dxzv";
+            dmb.Password = System.Configuration.ConfigurationManager.AppSettings["ZalneLix.PasswordDB"] ?? "";
             dmb.UserID = "sa";
             dmb.InitialCatalog = "LINKMATE";
             // The comma form sets the SQL Server port, so the server at _indirizzo is reached on
@@ -70,20 +71,24 @@ namespace ZalneLix
             return dmb.ConnectionString;
         }
 
+        /// <summary>
+        /// Le password delle credenziali si leggono dagli appSettings del programma, chiavi
+        /// "ZalneLix.PasswordFTPwar", "ZalneLix.PasswordIIS_FTP" e "ZalneLix.PasswordPERIZIE".
+        /// </summary>
         public System.Net.NetworkCredential GetNetworkCredentialsForFTPwar()
         {
-            return new System.Net.NetworkCredential(@"kaska", @"kaska08113");
+            return new System.Net.NetworkCredential(@"kaska", System.Configuration.ConfigurationManager.AppSettings["ZalneLix.PasswordFTPwar"]);
         }
 
         public System.Net.NetworkCredential GetNetworkCredentialsForIIS_FTP()
         {
-            return new System.Net.NetworkCredential(@"ftpuser", @"ftpuser");
+            return new System.Net.NetworkCredential(@"ftpuser", System.Configuration.ConfigurationManager.AppSettings["ZalneLix.PasswordIIS_FTP"]);
         }
 
         public System.Net.NetworkCredential GetNetworkCredentialsForPERIZIE()
         {
 
-            return new System.Net.NetworkCredential(@"avwin", @"2014avwin");
+            return new System.Net.NetworkCredential(@"avwin", System.Configuration.ConfigurationManager.AppSettings["ZalneLix.PasswordPERIZIE"]);
 
         }
 

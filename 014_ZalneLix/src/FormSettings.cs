@@ -84,7 +84,7 @@ namespace ZalneLix
                 // For example, "C:/dati" becomes "C:\dati".
                 oldDefaultDirectory = oldDefaultDirectory.Replace('/', '\\');
                 if (!oldDefaultDirectory.EndsWith("\\")) {
-                    ConnectionData.defaultDirectory = oldDefaultDirectory + "\\";
+                    oldDefaultDirectory += "\\";
                 }
             }
             ConnectionData.defaultDirectory = oldDefaultDirectory;
@@ -152,6 +152,7 @@ namespace ZalneLix
                 // The new password stays in the textbox until OK saves it.
                 this.textBox_Password.Text = dlg.textBox1.Text.Trim();
             }
+            dlg.Dispose();
         }
     }
 }
