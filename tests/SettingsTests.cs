@@ -27,6 +27,7 @@ public class SettingsTests : IDisposable
 
     public void Dispose()
     {
+        if (Directory.Exists(SettingsFile)) Directory.Delete(SettingsFile);
         File.Delete(SettingsFile);
         Directory.Delete(tmp, true);
         if (!hadWorkData && Directory.Exists(workData) && !Directory.EnumerateFileSystemEntries(workData).Any())
@@ -114,6 +115,22 @@ public class SettingsTests : IDisposable
     }
 
     [Fact]
+    public void OkThatCannotStoreSaysSoAndStaysOpen()
+    {
+        Directory.CreateDirectory(SettingsFile); // where the settings file goes, so it can't be written
+        var f = Open();
+        F<TextBox>(f, "textBox_Name").Text = "mario.rossi";
+        using (var dialogs = new Dialogs("OK"))
+        {
+            F<Button>(f, "button_OK").PerformClick();
+            Assert.Equal(new[] { "ATTENZIONE" }, dialogs.Seen);
+        }
+        Assert.NotEqual(DialogResult.OK, f.DialogResult);
+        Assert.True(f.Visible);
+        f.Close();
+    }
+
+    [Fact]
     public void PasswordButtonPutsTheNewPasswordInTheBox()
     {
         var f = Open();
@@ -163,6 +180,7 @@ public class SettingsTests : IDisposable
         d._sbStromoChryne = "NO";
         d.defaultDirectory = tmp;
         d.Store(appData);
+        Assert.ThrowsAny<IOException>(() => d.Store(Path.Combine(tmp, "manca", "1.0")));
         DataForConnectHttp e;
         Assert.True(DataForConnectHttp.CreateDataForConnectHttpFromPersonalData(profile, appData, out e));
         Assert.Equal("mario.rossi", e._nome);

@@ -48,8 +48,13 @@ namespace ZalneLix
         void button_TestConnection_Click(object sender, EventArgs e)
         {
             // The OK button is wired to this handler. It saves first, then closes with OK even if
-            // creating the folder failed.
-            button_OK_Click();
+            // creating the folder failed; if the settings can't be written it says so and stays open.
+            try {
+                button_OK_Click();
+            } catch (Exception ex) {
+                MessageBox.Show(this, "Non ho potuto salvare le impostazioni\nLeggere messaggio di errore: " + ex.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
 
             this.DialogResult = DialogResult.OK;
             this.Close();

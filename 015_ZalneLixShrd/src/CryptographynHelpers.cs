@@ -17,8 +17,10 @@ namespace ZalneLixShrd
         {
             Random rand = new Random();
             byte[] salt = new byte[rand.Next(10, 18)];
-            RNGCryptoServiceProvider gen = new RNGCryptoServiceProvider();
-            gen.GetNonZeroBytes(salt);
+            using (RNGCryptoServiceProvider gen = new RNGCryptoServiceProvider())
+            {
+                gen.GetNonZeroBytes(salt);
+            }
             return salt;
         }
 
@@ -88,7 +90,10 @@ namespace ZalneLixShrd
                 baSalt.CopyTo(baHash, baPwd.Length);
             }
 
-            return Convert.ToBase64String(ha.ComputeHash(baHash));
+            using (ha)
+            {
+                return Convert.ToBase64String(ha.ComputeHash(baHash));
+            }
         }
 
 

@@ -160,7 +160,7 @@ namespace ZalneLixShrd
 			}
 			catch
 			{
-				return;
+				throw;
 			}		
 		}		
 
