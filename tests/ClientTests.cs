@@ -197,6 +197,14 @@ public class ClientTests : IDisposable
     }
 
     [Fact]
+    public void LePasswordVengonoDallaConfigurazione()
+    {
+        DataForConnect dati = pannello.getDataForConnect();
+        Assert.Equal("dbprova", new System.Data.SqlClient.SqlConnectionStringBuilder(dati.GetConnectionString()).Password);
+        Assert.Equal("ftpprova", dati.GetNetworkCredentialsForIIS_FTP().Password);
+    }
+
+    [Fact]
     public void ConnectSiFermaAllaStringaNascostaMentreGliAdapterTrovanoOperatoreEStati()
     {
         Clicca("m_button_Connect");
@@ -264,7 +272,7 @@ public class ClientTests : IDisposable
     public void ScaricaTuttiPortaGliAudioNellaCartellaESegnaScaricati()
     {
         AvviaFtp();
-        long trascrivere = Elemento("PROGR, FK_OPERATORE, FK_STATO, PATH_FILE_AUDIO", "1, " + mario + ", 1, '/a/1.mp3'");
+        long trascrivere = Elemento("PROGR, FK_OPERATORE, FK_STATO, PATH_FILE_AUDIO, NOTE", "1, " + mario + ", 1, '/a/1.mp3', 'A & B < C'");
         long controllare = Elemento("PROGR, FK_OPERATORE_CONTROLLO, FK_STATO, PATH_FILE_AUDIO", "2, " + mario + ", 5, '/a/2.mp3'");
         string remoto = Path.Combine(ftpRadice, DaScaricare(Tag, "/a/1.mp3"));
         Directory.CreateDirectory(Path.GetDirectoryName(remoto));
@@ -280,6 +288,9 @@ public class ClientTests : IDisposable
         // The tag the download reads back is two characters of the placeholder, so the run marks no
         // row; the panel's marking, by the row's state:
         var righe = Campo<DataSet1>("DataSet1").ELEMENTIPERSCARICARE;
+        // The descriptor made for the row without one keeps its notes as text.
+        string descrittore = (string)Chiama("GetFullPathFromUploadPath", Chiama("findPathFileNameCwx", righe.First(r => r.ID_BROGLIACCIO == trascrivere)));
+        Assert.Contains(">A &amp; B &lt; C<", File.ReadAllText(descrittore));
         Chiama("m_segnaCdeAsScaricato", righe[0]);
         Chiama("m_segnaCdeAsScaricato", righe[1]);
         Aggiorna();

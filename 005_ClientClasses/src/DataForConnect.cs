@@ -5,6 +5,7 @@ using System.IO.IsolatedStorage;
 using System.Security.Cryptography;
 using System.Text;
 using System.Data.SqlClient;
+using System.Configuration;
 
 /// <summary>
 /// Questa classe raccoglie i dati per una connessione di un certo operatore.
@@ -144,7 +145,8 @@ public class DataForConnect
     public string GetConnectionString()
     {
         SqlConnectionStringBuilder connBuilder = new SqlConnectionStringBuilder();
-        connBuilder.Password = "<password>";
+        // The password comes from the application's configuration, not from the code.
+        connBuilder.Password = ConfigurationManager.AppSettings["ClientClasses.PasswordDatabase"] ?? string.Empty;
         connBuilder.UserID = "sa";
         connBuilder.InitialCatalog = "amanetto";
         // The server is always reached on port 1433, the default SQL Server port.
@@ -160,7 +162,7 @@ public class DataForConnect
 
     public NetworkCredential GetNetworkCredentialsForIIS_FTP()
     {
-        return new NetworkCredential("sa", "<password>");
+        return new NetworkCredential("sa", ConfigurationManager.AppSettings["ClientClasses.PasswordFtp"]);
     }
 
     private static string GetInitialVector()

@@ -910,9 +910,8 @@ namespace ClientClasses {
 
                     if (!row.IsNOTENull())
                     {
-                        // Notes are written raw, so markup stored in NOTE becomes part of the XML.
-                        // Text that is not well formed makes the file unreadable later.
-                        w.WriteRaw(row.NOTE);
+                        // Notes are written as text, escaped, as the rewrite after download does.
+                        w.WriteString(row.NOTE);
                     }
 
                     w.WriteEndElement();
@@ -938,6 +937,10 @@ namespace ClientClasses {
             }
             catch (Exception ex)
             {
+                if (w != null)
+                {
+                    w.Close();
+                }
                 MessageBox.Show(this, 
                     StringTable.cs(394839924) +
                     xmlPathCompleta +
@@ -1279,6 +1282,7 @@ namespace ClientClasses {
                 canGoWithUpload = false;
             }
 
+            localTXTControl.Dispose();
             return canGoWithUpload;
         }
 
@@ -1822,8 +1826,8 @@ namespace ClientClasses {
 
         /// <summary>
         /// Rewrites the downloaded descriptor with the row's current fields, creating the data
-        /// element or the notes element if missing. Notes go in as plain text here, unlike the raw
-        /// write at creation. Load or save failures are swallowed, leaving the file as downloaded.
+        /// element or the notes element if missing. Notes go in as plain text here, as at creation.
+        /// Load or save failures are swallowed, leaving the file as downloaded.
         /// </summary>
         private void m_riscriviCwx(string temp, DataSet1.ELEMENTIPERSCARICARERow row)
         {
