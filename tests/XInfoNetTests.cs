@@ -18,13 +18,22 @@ public class XInfoNetTests
 
     // Il .cwx più piccolo: il nodo ChryMarkers con un campo per riga (ReadFromXml salta l'elemento
     // che segue subito un altro senza spazi, e i .cwx veri sono scritti indentati).
-    static string NuovoCwx(string tipoServizio, string ente = "2020532623")
+    static string NuovoCwx(string tipoServizio, string ente = "2020532623", string altri = "")
     {
         var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cwx");
         File.WriteAllText(path, "<ChryMarkers>\n<TIPO_SERVIZIO>" + tipoServizio + "</TIPO_SERVIZIO>\n<ENTE>" + ente + "</ENTE>\n"
             + "<IMPUTATO>ROSSI</IMPUTATO>\n<GIUDICE>VERDI</GIUDICE>\n<PERSONA_INTERROGATA>BIANCHI</PERSONA_INTERROGATA>\n"
-            + "<GIUDICI_ALATERE>\n<Elemento_1>GIALLI</Elemento_1>\n</GIUDICI_ALATERE>\n</ChryMarkers>");
+            + "<GIUDICI_ALATERE>\n<Elemento_1>GIALLI</Elemento_1>\n</GIUDICI_ALATERE>\n" + altri + "</ChryMarkers>");
         return path;
+    }
+
+    // ReadFromXml con le uscite che i test guardano.
+    static bool Leggi(string path, strucXinfoNet letto, out double tempo, out int righe, Wiretap perizia)
+    {
+        byte[] dati = null; var audio = new System.Collections.Queue(); string cron = "", stri = null, timing = null, parser = "", versione = "", av = "";
+        bool gz = true; int colonne = 0, cursore = 0; double pos = 0;
+        tempo = 0; righe = 0;
+        return strucXinfoNet.ReadFromXml(path, letto, ref dati, ref audio, ref cron, ref stri, ref timing, ref gz, ref righe, ref colonne, ref parser, ref tempo, perizia, ref versione, ref av, ref pos, ref cursore);
     }
 
     // Come `part.exe xinfo FILE`: estrae il record e mostra il form (qui non modale).
@@ -50,7 +59,7 @@ public class XInfoNetTests
     [Fact]
     public void OkWritesFieldsOfSeveralTabsAndSecondOpenShowsThem()
     {
-        var cwx = NuovoCwx("2020524120");
+        var cwx = NuovoCwx("2020524120", altri: "<TIMEWORK>2.5</TIMEWORK>\n<PDFxmlversion iRows=\"3\" />\n<WIRETAP textBoxRIT=\"RIT 12\" />\n");
         var dati = strucXinfoNet.ExtractFromCWX(cwx);
         using (var form = Apri(dati))
         {
@@ -72,6 +81,12 @@ public class XInfoNetTests
             Assert.Equal("BIANCHI", C<TextBox>(form, "TbIPersInt").Text);
             Assert.Equal("VERDI", C<TextBox>(form, "txtGiudice").Text);
         }
+        // Gli altri figli del nodo ChryMarkers restano.
+        double tempo; int righe; var perizia = new Wiretap();
+        Assert.True(Leggi(cwx, new strucXinfoNet(), out tempo, out righe, perizia));
+        Assert.Equal(2.5, tempo);
+        Assert.Equal(3, righe);
+        Assert.Equal("RIT 12", perizia.textBoxRIT);
     }
 
     [Fact]
@@ -185,16 +200,26 @@ public class XInfoNetTests
     public void WriteInXmlThenReadFromXmlGivesTheRecordBack()
     {
         var path = Path.GetTempFileName();
-        using (var w = new XmlTextWriter(path, null) { Formatting = Formatting.Indented })
+        // Scritto con la virgola come separatore decimale, letto come su ogni sistema.
+        var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+        try
         {
-            w.WriteStartElement("ChryMarkers");
-            strucXinfoNet.WriteInXml(w, Record(), 2.5);
-            w.WriteEndElement();
+            using (var w = new XmlTextWriter(path, null) { Formatting = Formatting.Indented })
+            {
+                w.WriteStartElement("ChryMarkers");
+                strucXinfoNet.WriteInXml(w, Record(), 2.5);
+                w.WriteEndElement();
+            }
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
         }
         var letto = new strucXinfoNet();
-        byte[] dati = null; var audio = new System.Collections.Queue(); string cron = "", stri = null, timing = null, parser = "", versione = "", av = "";
-        bool gz = true; int righe = 0, colonne = 0, cursore = 0; double tempo = 0, pos = 0;
-        Assert.True(strucXinfoNet.ReadFromXml(path, letto, ref dati, ref audio, ref cron, ref stri, ref timing, ref gz, ref righe, ref colonne, ref parser, ref tempo, new Wiretap(), ref versione, ref av, ref pos, ref cursore));
+        double tempo; int righe;
+        using (new Dialogs())
+            Assert.True(Leggi(path, letto, out tempo, out righe, new Wiretap()));
         Assert.Equal("ROSSI <ex> MARIO", letto.m_sGiudice);
         Assert.True(letto.isPresidente);
         Assert.Equal(new[] { "GIALLI", "ARANCI" }, letto.m_vStrGiudiceALatere);
@@ -235,6 +260,9 @@ public class XInfoNetTests
         Assert.Equal("perché", letto.m_sNote);
         Assert.True(letto.isPresidente);
         Assert.Equal(new[] { "GIALLI", "ARANCI" }, letto.m_vStrGiudiceALatere);
+        letto.RecuperaDati(Record().EsportaStringaDati2());
+        Assert.Equal("perché", letto.m_sNote);
+        Assert.Equal(new[] { "GIALLI", "ARANCI" }, letto.m_vStrGiudiceALatere);
     }
 
     [Fact]
@@ -245,7 +273,13 @@ public class XInfoNetTests
         Assert.Equal("ROSSI  MARIO (Presidente)" + nl + "GIALLI (Giudice a latere)" + nl + "ARANCI (Giudice a latere)" + nl + "VIOLA (Giudice popolare)" + nl, r.GIUDICI_PRESENTI);
         Assert.Equal("NERI (P.G.)" + nl, r.PUBBLICO_MINISTERO);
         Assert.Equal("GIP", r.RITO);
-        Assert.Equal("Rinviata a 01/02/2020", r.ESITO);
+        Assert.Equal("Verbale di udienza che non risulta essere un rinvio", r.ESITO);
         Assert.Equal("il Decrittore", r.VERBALE_REDATTO_DA);
+        r.m_sEsito = Rinvio;
+        Assert.Equal("Rinviata a 01/02/2020", r.ESITO);
+        r.m_sEnte = "T.CIVILE DI TORINO";
+        Assert.Equal("civile", r.RITO);
+        r.m_sPG = "NERI[sost.] <i>BLU</i>";
+        Assert.Equal("NERI BLU (P.G.)" + nl, r.PUBBLICO_MINISTERO);
     }
 }

@@ -988,6 +988,9 @@ namespace XInfoNet {
 					return Strings.Decode(2020527049);
 				}
 			}
+			finally {
+				isoStore.Dispose();
+			}
 		}
 
 		private void tpgDatiDopo_Click(object sender, System.EventArgs e) {

@@ -221,7 +221,7 @@ namespace XInfoNet
 				}
 				if (this.m_sRito.ToUpper().Contains("T.CIVILE"))
 				{
-					sVal = "penale";
+					sVal = "civile";
 				}
 				if (this.m_sRito.ToUpper().Contains("T.LAVORO"))
 				{
@@ -354,9 +354,10 @@ namespace XInfoNet
 			{
 				string esito = string.Empty;
 				
-				// This fixed text is shown as an adjournment to the stored date, and any other
-				// outcome is returned as it is.
-				if (this.m_sEsito.Trim().ToUpper().Equals("VERBALE DI UDIENZA CHE NON RISULTA ESSERE UN RINVIO"))
+				// The adjournment outcome of FormXInfoNet (RINVIO, the only one stored with a date) is
+				// shown as an adjournment to the stored date, and any other outcome is returned as
+				// it is.
+				if (this.m_sEsito.Trim().Equals(Strings.Decode(2020533263), StringComparison.InvariantCultureIgnoreCase))
 				{
 					esito = "Rinviata a " + this.m_sDataRinvio;
 				}
@@ -1459,10 +1460,17 @@ namespace XInfoNet
                 }
 
                 var MarkerString = System.Text.Encoding.UTF8.GetString(s.ToArray());
-				// Replaces everything under the first ChryMarkers node with the newly written
-				// fields. Any other children that node had, such as audio or wiretap entries, are
-				// lost.
+				// Replaces the fields under the first ChryMarkers node with the newly written ones.
+				// Its other children, such as audio, wiretap, layout or time worked entries, are
+				// kept after them.
+				List<XmlNode> altriNodi = new List<XmlNode>();
+				foreach (XmlNode n in nodeMarkers.ChildNodes) altriNodi.Add(n);
 				nodeMarkers.InnerXml = MarkerString;				
+				foreach (XmlNode n in altriNodi)
+				{
+					if (nodeMarkers[n.LocalName, n.NamespaceURI] == null)
+						nodeMarkers.AppendChild(n);
+				}
 				
 				// The file is saved only when the marker node exists. A missing node returns false
 				// and leaves the file untouched.
@@ -1703,11 +1711,11 @@ String sPathFiles = System.IO.Path.GetDirectoryName(DocumentFileName);//c:\temp
 							else if (textReader.Name == "GIUDICE")
 							{
 								string giudice = textReader.ReadElementContentAsString();
-								// An empty GIUDICE means the name was written as presiding judge,
-								// so the flag is set back to true.
+								// An empty GIUDICE means the name, if any, was written as
+								// presiding judge, so the flag follows the name already read.
 								if (string.IsNullOrWhiteSpace(giudice))
 								{
-									nuovaStruttura.isPresidente = true;
+									nuovaStruttura.isPresidente = !string.IsNullOrWhiteSpace(nuovaStruttura.m_sGiudice);
 								}
 								else
 								{
@@ -2162,12 +2170,11 @@ String sPathFiles = System.IO.Path.GetDirectoryName(DocumentFileName);//c:\temp
 			}
 			textWriter.WriteEndElement();
 
-			// TIMEWORK is written only when positive and uses current-culture formatting, so a
-			// file saved with a comma decimal may not parse as a double when read in the
-			// ReadFromXml TIMEWORK branch.
+			// TIMEWORK is written only when positive, in the invariant format that the
+			// ReadFromXml TIMEWORK branch parses.
 			if (m_dTimeWork > 0)
 			{
-				textWriter.WriteElementString("TIMEWORK", m_dTimeWork.ToString());
+				textWriter.WriteElementString("TIMEWORK", m_dTimeWork.ToString(CultureInfo.InvariantCulture));
 			}
 		}
 
@@ -2180,10 +2187,9 @@ String sPathFiles = System.IO.Path.GetDirectoryName(DocumentFileName);//c:\temp
 			{
 				return;
 			}
-			// ASCII turns every byte above 127 into '?', so this only reads back strings made up
-			// solely of 7-bit characters; strings from EsportaStringaDati2 should go through
-			// RecuperaDati2.
-			MemoryStream memStream = new MemoryStream(Encoding.ASCII.GetBytes(p));
+			// The same single-byte encoding as EsportaStringaDati2: it gives back every byte of the
+			// binary payload, and the same bytes as ASCII for 7-bit strings.
+			MemoryStream memStream = new MemoryStream(encoder.GetBytes(p));
 			IFormatter formatter = new BinaryFormatter();
 			formatter.Binder = new TipiConsentitiBinder();
 			// SetValue appends the lists instead of replacing them, so the ResetValue above must
@@ -2223,10 +2229,10 @@ String sPathFiles = System.IO.Path.GetDirectoryName(DocumentFileName);//c:\temp
 		//per il cwx
 		public static string TogliQuadre(string nome)
 		{
-            // Removes every span from '<' to the next '>' that holds no ']', together with the
-            // brackets. For example "ROSSI <PM> MARIO" becomes "ROSSI  MARIO"; the double space is
-            // kept. A null name throws.
-            Regex pattern = new Regex(@"\<[^\]]+\>");			
+            // Removes every span from '[' to the next ']' and from '<' to the next '>', together
+            // with the brackets. For example "ROSSI [PM] MARIO" becomes "ROSSI  MARIO"; the double
+            // space is kept. A null name throws.
+            Regex pattern = new Regex(@"\[[^\]]+\]|\<[^\>]+\>");			
 			return pattern.Replace(nome, string.Empty);
 		}
 
