@@ -12,15 +12,15 @@ using Npgsql;
 using Xunit;
 
 // EThreadClass (007) as the eventi verb starts it, against a PostgreSQL database of its own. The test
-// plays the dispatcher and the clients (11 is the event's fonico, 12 and 13 transcribers) with UDP
-// sockets on 127.0.0.1.
+// plays the dispatcher and the clients (11 is the event's fonico, 12, 13, 5 and 123 transcribers) with
+// UDP sockets on 127.0.0.1.
 public class EThreadTests : IDisposable
 {
     const string Cartella = "3_Aula_Uno_202612_13_7_20261213";
     readonly string conn = Pg.NewDatabase("ethreadlib", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../007_EThreadLib/EThreadLib.sql"));
     readonly string audio = Path.Combine(Path.GetTempPath(), "ethread" + Guid.NewGuid().ToString("N"));
     readonly UdpClient smistatore = Socket();
-    readonly Dictionary<long, UdpClient> client = new long[] { 11, 12, 13 }.ToDictionary(id => id, id => Socket());
+    readonly Dictionary<long, UdpClient> client = new long[] { 11, 12, 13, 5, 123 }.ToDictionary(id => id, id => Socket());
     int porta;
     EThreadClass server;
     Task task;
@@ -164,10 +164,19 @@ public class EThreadTests : IDisposable
     }
 
     [Fact]
+    public void HelloOfIdsOfOneOrThreeDigitsRegistersTheirAddress()
+    {
+        Start();
+        WaitRecords();
+        Hello(5, 123);
+        Assert.NotNull(Receive(client[5], s => s == "GASU#5#HEAD#~5>!~123>!~#"));
+        Assert.NotNull(Receive(client[123], s => s == "GASU#123#HEAD#~5>!~123>!~#"));
+    }
+
+    [Fact]
     public void ClientsComingAndGoingWhileHeadIsSentLeaveTheEventRunning()
     {
         Start();
-        // client ids have two digits: the code reads the address four characters after "_>"
         for (int i = 10; i < 100; i++)
             Send("GASU#7#hello_>" + i + "//127.0.0.1~" + Port(client[12]) + "_//");
         DateTime fine = DateTime.Now.AddSeconds(5);

@@ -109,6 +109,8 @@ namespace EThreadLib
                 catch (Exception e)
                 {
                     ooc2 = null;
+                    ooc1.Close();
+                    throw;
                 }
 
                 serverAddr = address;
@@ -131,6 +133,7 @@ namespace EThreadLib
             catch (Exception excp)
             {
                 ReportInfo(excp.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             endValidityDate = oraInizio.Add(TimeSpan.FromDays(1.0));
         }
@@ -754,10 +757,11 @@ namespace EThreadLib
         {
             int k = query.IndexOf("_>");
             int k1 = query.IndexOf("_//");
-            if ((k >= 0) && (k1 > 0) && (k1 > (k + 8)))
+            int k2 = query.IndexOf("//", k + 1);
+            if ((k >= 0) && (k1 > 0) && (k2 < k1) && (k1 > (k + 8)))
             {
 
-                String addressString = query.Substring(k + 6, k1 - k - 6);
+                String addressString = query.Substring(k2 + 2, k1 - k2 - 2);
                 try
                 {
                     return convertToEndPoint(addressString);

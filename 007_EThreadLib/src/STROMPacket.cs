@@ -124,6 +124,7 @@ namespace EThreadLib
                 messageCount = -1;
                 packetID = null;
             }
+            SPl.Dispose();
 
             return;
         }
@@ -151,6 +152,7 @@ namespace EThreadLib
             messageCount = counter;
             MD5CryptoServiceProvider hashProvider = new MD5CryptoServiceProvider();
             packetID = hashProvider.ComputeHash(rawData);
+            hashProvider.Dispose();
         }
 
         public string StringData { get { return Encoding.UTF8.GetString(myData); } }
