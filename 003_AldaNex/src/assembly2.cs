@@ -243,12 +243,12 @@ namespace AldaNex
 		{
 			try
 			{
-				// The stop flag is set before the wait. The loop reads it only once per poll, and
-				// the wait is limited to 200 ms.
+				// The stop flag is set before the wait. The loop reads it only once per poll, so the
+				// wait lasts until the current poll ends and the port and sequence are free.
 				m_terminate = true; // terminiamo il thread di lettura
 				if (receiveThread != null)
 				{
-					receiveThread.Wait(200);
+					receiveThread.Wait();
 					receiveThread = null;
 				}
 
@@ -303,9 +303,9 @@ namespace AldaNex
 		/// <param name="e"></param>
 		void btnSetting_Click(object sender, EventArgs e)
 		{
-			FormSettings form = new FormSettings();
-			if (DialogResult.OK == form.ShowDialog(this))
-				nomePortaSeriale = form.comboBoxPort.Text;
+			using (FormSettings form = new FormSettings())
+				if (DialogResult.OK == form.ShowDialog(this))
+					nomePortaSeriale = form.comboBoxPort.Text;
 		}
 
 		/// <summary>
@@ -382,9 +382,21 @@ namespace AldaNex
 				// before the next request. Blank answers wait 80 ms and missing answers wait 100
 				// ms, which limits how hard a silent machine is polled.
 				StenturaPACKET command = StenturaPACKET.CreateREADC(ref fNSeq);
-				command.WriteOnSerialPort(m_SerialPort);
+				StenturaPACKET response;
+				try
+				{
+					command.WriteOnSerialPort(m_SerialPort);
 
-				StenturaPACKET response = StenturaPACKET.ReadAnswer(m_SerialPort);
+					response = StenturaPACKET.ReadAnswer(m_SerialPort);
+				}
+				catch (Exception)
+				{
+					// A write timeout or a read error (writer busy or unplugged) ends the polling and
+					// turns the status red, unless Disconnetti has asked the loop to stop.
+					if (!m_terminate)
+						pbStatus.BeginInvoke((MethodInvoker)delegate { pbStatus.BackColor = Color.Red; });
+					return;
+				}
 
 				if (response != null)
 				{
