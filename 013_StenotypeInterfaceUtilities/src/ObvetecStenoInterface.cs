@@ -474,12 +474,14 @@ namespace StenotypeInterfaceUtilities
             if (s == StringLookup.bp(-875369492))
             {
                 atPhraseStart = true;
-                // When bCancellazioneStar is set the listener is called without a null check, so a
-                // listener must be attached.
+                // When bCancellazioneStar is set the delete event is sent whatever is queued.
                 if (bCancellazioneStar)
                 {
                     ee();
-                    listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
+                    if (listener != null)
+                    {
+                        listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
+                    }
                 }
                 else
                 {
