@@ -70,6 +70,30 @@ public class CwxNfoTsTests : IDisposable
         }
     }
 
+    // A searcher or a second creator opening the folder leaves the lock of a writer at work to it;
+    // the lock file a writer that ended abruptly leaves behind doesn't stop the next one.
+    [Fact]
+    public void AWriterAtWorkKeepsItsLock()
+    {
+        var records = CwxNfoTsUtilities.DeserializeNfoTsListJson(Esempio);
+        string cartella = Path.Combine(tmp, "P");
+        new Lucene3DBCreatorFileDirectory(records, cartella, false, false).Dispose();
+        using (var dir = Lucene.Net.Store.FSDirectory.Open(cartella))
+        using (var writer = new Lucene.Net.Index.IndexWriter(dir, new Lucene.Net.Index.IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48,
+            new Lucene.Net.Analysis.Standard.StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_48))))
+        {
+            using (var searcher = new Lucene3DBSearcherFileDirectory(cartella))
+                Assert.Equal(@"C:\Trascrizioni\RIT-2001-23\0001.cwx#0", Cerca(searcher, "EURO"));
+            Assert.True(Lucene.Net.Index.IndexWriter.IsLocked(dir));
+            Assert.Throws<Lucene.Net.Store.LockObtainFailedException>(() => new Lucene3DBCreatorFileDirectory(records, cartella, false, false));
+            writer.Commit();
+        }
+        File.WriteAllText(Path.Combine(cartella, "write.lock"), "");
+        new Lucene3DBCreatorFileDirectory(records, cartella, false, false).Dispose();
+        using (var searcher = new Lucene3DBSearcherFileDirectory(cartella))
+            Assert.Equal(@"C:\Trascrizioni\RIT-2001-23\0001.cwx#0|C:\Trascrizioni\RIT-2001-23\0001.cwx#0", Cerca(searcher, "EURO"));
+    }
+
     [Fact]
     public void RamPairFindsWhatTheFolderIndexFinds()
     {

@@ -53,6 +53,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_pragraphPositionStart = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -65,6 +66,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_pragraphPositionEnd = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -77,6 +79,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_paragraph = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -89,6 +92,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_pragraphIndex = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -101,6 +105,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_xcwxFile = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -113,6 +118,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaProgressivo = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -125,6 +131,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaNumero = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -137,6 +144,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaIdentificativo = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -149,6 +157,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaRit = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -161,6 +170,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioProgressivo = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -173,6 +183,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioVerso = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -185,6 +196,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioTipo = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -197,6 +209,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioData = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -209,6 +222,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenti = value;
+			OnPropertyChanged();
 		}
 	}
 
@@ -221,6 +235,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_interlocutori = value;
+			OnPropertyChanged();
 		}
 	}
 

@@ -17,13 +17,12 @@ internal sealed class IndexHelper
     }
 
     /// <summary>
-    /// Clears any lock left on the folder before returning it, so a new writer can open it.
+    /// Leaves the index lock alone: a writer at work keeps it, and one that ended abruptly holds
+    /// none (its native lock goes with its process), so a new writer can open the folder.
     /// </summary>
     internal static Lucene.Net.Store.Directory OpenIndexDirectory(string path)
     {
         FSDirectory directory = FSDirectory.Open(new DirectoryInfo(path));
-        if (IndexWriter.IsLocked(directory))
-            IndexWriter.Unlock(directory);
 
         string text = Path.Combine(path, EmbeddedStringLoader.LoadString(-1461894335));
         if (File.Exists(text))
