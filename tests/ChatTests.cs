@@ -117,6 +117,53 @@ public class ChatTests : IDisposable
         Assert.Equal("many 2 due,3 tre", anna.Next());
     }
 
+    // A chunk pushed while the backlog fetch after Start is loading waits for it and, being in
+    // the backlog already, is not shown again. Here the Web API holds that fetch until the push is in.
+    [Fact]
+    public void ChunkPushedWhileTheBacklogLoadsIsShownOnce()
+    {
+        var anna = Connetti();
+        anna.Next();
+        Invia(anna, "anna", "uno");
+        string api = "http://127.0.0.1:" + FreePort();
+        var arrivata = new ManualResetEventSlim();
+        var rilascia = new ManualResetEventSlim();
+        var listener = new HttpListener();
+        listener.Prefixes.Add(api + "/");
+        listener.Start();
+        new Thread(() =>
+        {
+            for (int n = 0; ; n++)
+            {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); }
+                catch { return; }
+                bool prima = n == 0;
+                Task.Run(() =>
+                {
+                    if (prima) { arrivata.Set(); rilascia.Wait(Attesa); }
+                    byte[] b = new WebClient().DownloadData(_url + ctx.Request.Url.AbsolutePath);
+                    ctx.Response.OutputStream.Write(b, 0, b.Length);
+                    ctx.Response.Close();
+                });
+            }
+        }) { IsBackground = true }.Start();
+        using ((IDisposable)listener)
+        {
+            var carla = new Utente();
+            _utenti.Add(carla);
+            var t = Task.Run(() => carla.Chat.ConnectAsync(_url, api, HubCfg.GetDefaulHub()));
+            Assert.True(arrivata.Wait(Attesa));
+            Assert.Equal("msg 2 anna due False ", Invia(anna, "anna", "due"));
+            Thread.Sleep(2000); // the push of 2 reaches carla meanwhile
+            rilascia.Set();
+            Assert.True(t.Wait(Attesa) && t.Result);
+            Assert.Equal("many 1 uno,2 due", carla.Next());
+            string altro;
+            Assert.False(carla.Visti.TryTake(out altro, TimeSpan.FromSeconds(3)), altro);
+        }
+    }
+
     [Fact]
     public void DisconnectCallsOnClose()
     {

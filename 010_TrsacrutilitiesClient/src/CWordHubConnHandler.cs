@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 namespace TrsacrutilitiesClient
@@ -51,14 +52,19 @@ namespace TrsacrutilitiesClient
             });
             await _hubConnection.Start();
             // The backlog is fetched after Start, so chunks pushed while it loads still go through
-            // RetrieveShowMessage.
-            return RetrieveAllPastMsgs(_lastMsgChunck, serverWebApiUrl);
+            // RetrieveShowMessage, once it is done.
+            lock (this)
+                return RetrieveAllPastMsgs(_lastMsgChunck, serverWebApiUrl);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private bool RetrieveShowMessage(long chunkMsgId, string user, string msg, bool isComment, string internalInfo)
         {
             // A chunk with an id beyond the next expected one means some were missed, so it is
-            // buffered and the gap fetched; ids at or below the next expected are shown directly.
+            // buffered and the gap fetched; the next expected id is shown directly, and ids
+            // already shown (by a fetch) are skipped.
+            if (chunkMsgId <= _lastMsgChunck)
+                return true;
             if ((_lastMsgChunck + 1) < chunkMsgId)
             {
                 _tmpDicChunks[chunkMsgId] = ChunkMsgDTO.FromUserMsg(chunkMsgId, user, msg, isComment, internalInfo);
@@ -85,7 +91,7 @@ namespace TrsacrutilitiesClient
             {
                 try
                 {
-                    _hubProxy.Invoke("Send", user, msg, isComment, internalInfo ?? "");
+                    _hubProxy.Invoke("Send", user, msg, isComment, internalInfo ?? "").Wait();
                     return true;
                 }
                 catch
@@ -94,6 +100,7 @@ namespace TrsacrutilitiesClient
             return false;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool RetrieveAllPastMsgs(long chunkMsg, string srvAddress)
         {
             // The URI uses _lastMsgChunck, not chunkMsg, so the server is asked for everything
@@ -104,11 +111,14 @@ namespace TrsacrutilitiesClient
             bool ret = false;
             try
             {
-                var client = new HttpClient();
-                var result = client.GetStringAsync(requestUri);
-                // Blocks until the download ends; calling this from a thread with a
-                // synchronization context can deadlock.
-                result.Wait();
+                Task<string> result;
+                using (var client = new HttpClient())
+                {
+                    result = client.GetStringAsync(requestUri);
+                    // Blocks until the download ends; calling this from a thread with a
+                    // synchronization context can deadlock.
+                    result.Wait();
+                }
                 lMsgs = RetrieveAllPastMessagesInner(chunkMsg, lMsgs, result);
 
                 // Buffered and fetched chunks are shown together in ascending id order, then the
