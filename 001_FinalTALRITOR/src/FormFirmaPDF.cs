@@ -138,7 +138,7 @@ namespace FinalTALRITOR
 						{
 							try
 							{
-								this.Cursor = Cursors.Default;
+								this.Cursor = Cursors.WaitCursor;
 								// The page choice is passed as two flags. Last page is meant when
 								// both are false: first page is (true, false), all pages is
 								// (false, true), last page is (false, false).
@@ -255,7 +255,9 @@ namespace FinalTALRITOR
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.txtImagePath.Text = openFileDialog.FileName;
+				Image image = this.PictureBox1.Image;
 				this.PictureBox1.Image = new Bitmap(openFileDialog.FileName);
+				if (image != null) image.Dispose();
 				Properties.Settings1.GetInstance().ultimacartellafigura = Path.GetDirectoryName(openFileDialog.FileName);
 				Properties.Settings1.GetInstance().Save();
 				Properties.Settings1.GetInstance().Reload();

@@ -84,12 +84,18 @@ namespace FinalTALRITOR
                             // on them after WaitForExit makes sure the async handlers have
                             // appended all output. Each of the three waits gets its own 240 s, so
                             // a slow tool can hold the caller up to 720 s. If any wait times out,
-                            // strOutput stays empty and the result is -3.
+                            // strOutput stays empty and the result is -3; a tool still running is
+                            // killed, and its streams are let end before the handles go.
                             if (p.WaitForExit((int)span.TotalMilliseconds) && outputWaitHandle.WaitOne(span) && errorWaitHandle.WaitOne(span))
                             {
                                 // Process Exited within a reasonable time
                                 strOutput = outputBuilder.ToString();
                                 strError = errorBuilder.ToString();
+                            }
+                            else if (!p.HasExited)
+                            {
+                                p.Kill();
+                                p.WaitForExit();
                             }
 
                         }
