@@ -69,8 +69,11 @@ namespace Pelvino
          }
          finally
          {
-            Key.Close();
-            Key.Dispose();
+            if (Key != null)
+            {
+               Key.Close();
+               Key.Dispose();
+            }
          }
       }
 
@@ -93,8 +96,11 @@ namespace Pelvino
          }
          finally
          {
-            Key.Close();
-            Key.Dispose();
+            if (Key != null)
+            {
+               Key.Close();
+               Key.Dispose();
+            }
          }
       }
 
