@@ -119,8 +119,8 @@ namespace CWordTAddin
                 InsertTextAtEnd("Comunicazione con CWord fermata!");
 
                 // A topmost owner keeps the box above the Word window.
-                Form f = new Form() { TopMost = true };
-                MessageBox.Show(f, "Comunicazione con CWord fermata!");
+                using (Form f = new Form() { TopMost = true })
+                    MessageBox.Show(f, "Comunicazione con CWord fermata!");
             }));
         }
 
