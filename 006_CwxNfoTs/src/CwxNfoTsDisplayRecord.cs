@@ -53,7 +53,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_pragraphPositionStart = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -66,7 +65,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_pragraphPositionEnd = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -79,7 +77,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_paragraph = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -92,7 +89,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_pragraphIndex = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -105,7 +101,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_xcwxFile = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -118,7 +113,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaProgressivo = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -131,7 +125,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaNumero = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -144,7 +137,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaIdentificativo = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -157,7 +149,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenzaRit = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -170,7 +161,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioProgressivo = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -183,7 +173,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioVerso = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -196,7 +185,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioTipo = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -209,7 +197,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_brogliaccioData = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -222,7 +209,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_utenti = value;
-			OnPropertyChanged();
 		}
 	}
 
@@ -235,7 +221,6 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		set
 		{
 			_interlocutori = value;
-			OnPropertyChanged();
 		}
 	}
 
