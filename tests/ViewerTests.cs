@@ -87,8 +87,19 @@ public class ViewerTests : IDisposable
     [Fact]
     public void OpenButtonLoadsTheDocumentChosenInTheDialog()
     {
-        TextControl tc = Open(Transcript());
+        string path = Transcript();
+        TextControl tc = Open(path);
         string other = Write("altro.rtf", @"{\rtf1\ansi Seconda udienza\par}");
+
+        // A file of a format the editor doesn't load leaves the document, its path and title alone,
+        // so the next save doesn't write the old document over it.
+        string html = Write("verbale.htm", "<html><body>Verbale</body></html>");
+        using (new Dialogs(html))
+            Field<ToolStripButton>("tsbReparse").PerformClick();
+        Assert.StartsWith(Passages[0], tc.Text);
+        Assert.EndsWith(path, form.Text);
+        form.DocumentLoader.SaveDocument();
+        Assert.Equal("<html><body>Verbale</body></html>", File.ReadAllText(html));
 
         using (new Dialogs(other))
             Field<ToolStripButton>("tsbReparse").PerformClick();
@@ -239,5 +250,12 @@ public class ViewerTests : IDisposable
         using (new Dialogs(pdf + "|PDF"))
             form.DocumentLoader.ExportDocument();
         Assert.True(File.Exists(pdf));
+
+        // A target that can't be written, here in a folder not even root may write to, is reported.
+        using (Dialogs dialogs = new Dialogs("/proc/udienza.doc|Word", "OK"))
+        {
+            form.DocumentLoader.ExportDocument();
+            Assert.Equal(2, dialogs.Seen.Count);
+        }
     }
 }

@@ -280,6 +280,7 @@ public sealed class DocumentEditor
             Ls.PDFImportSettings = m_vIntPDFImportSettings;
             // Both flags are reset before loading, so a failed load still leaves the editor out of
             // package mode.
+            bool blnWasUntitled = isUntitled;
             isUntitled = false;
             isImported = false;
 
@@ -340,7 +341,7 @@ public sealed class DocumentEditor
                             // way a later SaveXmlPackage writes bytes in a format LoadDocument can
                             // read again.
                             documentFormat = ResourceStringResolver.ResolveString(-750131186);
-                            m_vtxTextControl.Selection.Load(streamBytes, BinaryStreamType.WordprocessingML);
+                            m_vtxTextControl.Load(streamBytes, BinaryStreamType.WordprocessingML);
                         }
                     }
 
@@ -385,12 +386,16 @@ public sealed class DocumentEditor
                     m_vMode = CssSaveMode.None;
                     blnIsOk = true;
                 }
-                else
+                else if (strFile.ToLower().EndsWith(strEstesione))
                 {
-                    // This branch also runs when no extension matched and nothing was loaded. The
-                    // title then shows the chosen path anyway.
                     m_vStrInputFile = strFile;
                     blnIsOk = true;
+                }
+                else
+                {
+                    // No extension matched and nothing was loaded: the document, its path, its
+                    // title and its package mode stay as they were.
+                    isUntitled = blnWasUntitled;
                 }
 
                 if (blnIsOk)
@@ -406,7 +411,7 @@ public sealed class DocumentEditor
                 // give the TX Text Control
                 // the focus again
                 m_vtxTextControl.Focus();
-                return true;
+                return blnIsOk;
             }
 
             catch (Exception exc)
@@ -779,6 +784,7 @@ public sealed class DocumentEditor
                         }
                         else
                         {
+                            MessageBox.Show(DesErrNotSaveDocument, DescSaveDoc, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
 
@@ -930,7 +936,7 @@ public sealed class DocumentEditor
         }
         catch (System.Exception ex)
         {
-            Console.WriteLine(ex.ToString());
+            MessageBox.Show(ex.Message, DescErrSaveDoc, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 

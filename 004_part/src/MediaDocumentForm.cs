@@ -360,6 +360,8 @@ public sealed class MediaDocumentForm : Form
                             intFindPos = textControl1.Lines[objLine.Number - 1].Start;
                         if (objLine.Number < textControl1.Lines.Count - 2)
                             intFindLength = textControl1.Lines[objLine.Number + 2].Start + textControl1.Lines[objLine.Number + 2].Length - intFindPos;
+                        else
+                            intFindLength = objLine.Start + objLine.Length - intFindPos;
                     }
 
                     HighLight(intFindPos, intFindLength, objNextDocumentTarget);
@@ -407,6 +409,7 @@ public sealed class MediaDocumentForm : Form
                 // Converts pixels to twips at the current zoom: 1440 twips per inch divided by the
                 // DPI, scaled by 100/zoom. At 96 DPI and 100 % zoom this gives 15.
                 int intScale = (int)((1440f / gr.DpiX) / textControl1.ZoomFactor * 100);
+                gr.Dispose();
 
                 textControl1.ScrollLocation =
                     new Point(intX, objDT.Bounds.Y - intHalfScreenHeight / 2 * intScale);
@@ -469,6 +472,7 @@ public sealed class MediaDocumentForm : Form
 
         shadow.Dispose();
         brush.Dispose();
+        gr.Dispose();
     }
 
     private void RelivedLight(DocumentTarget objDT)
