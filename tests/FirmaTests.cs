@@ -37,7 +37,7 @@ public class FirmaCertificato : IDisposable
     }
 }
 
-// FormFirmaPDF (001) as `part.exe firma` opens it, and UtilityFinalizz as `part.exe pagine` runs it.
+// FormFirmaPDF (FinalTALRITOR) as `part.exe firma` opens it, and UtilityFinalizz as `part.exe pagine` runs it.
 public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
 {
     readonly string dir;
