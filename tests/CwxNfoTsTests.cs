@@ -8,13 +8,13 @@ using System.Runtime.Serialization.Formatters.Binary;
 using CwxNfoTs;
 using Xunit;
 
-// 006 CwxNfoTs: the paragraph index of the example records (004_part/examples/registrazioni.json),
+// 006 CwxNfoTs: the paragraph index of the example records (part/examples/registrazioni.json),
 // built and searched through the `indice` and `cerca` verbs and the searcher classes, and the
 // JSON and binary persistence of records, flat rows and word lists.
 public class CwxNfoTsTests : IDisposable
 {
     static readonly string Esempio = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-        "..", "..", "..", "..", "004_part", "examples", "registrazioni.json"));
+        "..", "..", "..", "..", "part", "examples", "registrazioni.json"));
     readonly string tmp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
     public CwxNfoTsTests() { Directory.CreateDirectory(tmp); }
