@@ -12,7 +12,7 @@ using ClientClasses.DataSet1TableAdapters;
 using Npgsql;
 using Xunit;
 
-// The operator's panel (005): ClientConnect on its own form, its profile (DataForConnect) in a
+// The operator's panel (ClientClasses): ClientConnect on its own form, its profile (DataForConnect) in a
 // profile of the test, the database made anew from ClientClasses.sql, and for the transfers a
 // pyftpdlib server whose user is the placeholder of the hidden FTP credentials. The connection
 // string comes from a hidden format, so the tests set the one it would have built.
