@@ -8,7 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using CwxNfoTs;
 using Xunit;
 
-// 006 CwxNfoTs: the paragraph index of the example records (part/examples/registrazioni.json),
+// CwxNfoTs: the paragraph index of the example records (part/examples/registrazioni.json),
 // built and searched through the `indice` and `cerca` verbs and the searcher classes, and the
 // JSON and binary persistence of records, flat rows and word lists.
 public class CwxNfoTsTests : IDisposable
