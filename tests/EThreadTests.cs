@@ -11,13 +11,13 @@ using EThreadLib;
 using Npgsql;
 using Xunit;
 
-// EThreadClass (007) as the eventi verb starts it, against a PostgreSQL database of its own. The test
+// EThreadClass (EThreadLib) as the eventi verb starts it, against a PostgreSQL database of its own. The test
 // plays the dispatcher and the clients (11 is the event's fonico, 12, 13, 5 and 123 transcribers) with
 // UDP sockets on 127.0.0.1.
 public class EThreadTests : IDisposable
 {
     const string Cartella = "3_Aula_Uno_202612_13_7_20261213";
-    readonly string conn = Pg.NewDatabase("ethreadlib", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../007_EThreadLib/EThreadLib.sql"));
+    readonly string conn = Pg.NewDatabase("ethreadlib", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../EThreadLib/EThreadLib.sql"));
     readonly string audio = Path.Combine(Path.GetTempPath(), "ethread" + Guid.NewGuid().ToString("N"));
     readonly UdpClient smistatore = Socket();
     readonly Dictionary<long, UdpClient> client = new long[] { 11, 12, 13, 5, 123 }.ToDictionary(id => id, id => Socket());
