@@ -2,7 +2,7 @@
 // NetOffice.WordApi) and for the Office add-in interfaces (namespace Extensibility), which can't be
 // had here. As in NetOffice, each wrapper holds an object of the host (here stubs/WordHost, which
 // plays Word) and reaches its members late-bound by name; Dispose releases it. Only the members
-// the Word add-in (009) calls are here.
+// the Word add-in (CWordTAddin) calls are here.
 using System;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
