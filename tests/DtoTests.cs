@@ -5,7 +5,7 @@ using Beltato.TrascrSrvrDB.Entities;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-// DTOs of the chat store (Beltato.TrascrSrvrDB.DTO) with their entities (012) and display names (Beltato.TrascrSrvrDB.Db).
+// DTOs of the chat store (Beltato.TrascrSrvrDB.DTO) with their entities (Beltato.TrascrSrvrDB.Entities) and display names (Beltato.TrascrSrvrDB.Db).
 public class DtoTests
 {
     static ChunkMsg Chunk()
