@@ -9,7 +9,7 @@ using AldaNex;
 using StenotypeInterfaceUtilities;
 using Xunit;
 
-// The Stentura control (AldaNex) and the steno engine (013) as the verb stentura joins them. The tests
+// The Stentura control (AldaNex) and the steno engine (StenotypeInterfaceUtilities) as the verb stentura joins them. The tests
 // play the editor (a listener that writes down each callback) and the writer's answer bytes.
 public class StenturaTests
 {
