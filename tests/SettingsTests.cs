@@ -10,7 +10,7 @@ using Xunit;
 using ZalneLix;
 using ZalneLixShrd;
 
-// FormSettings (ZalneLix) over DataForConnectHttp (015). Each test has its own profile, so the settings
+// FormSettings (ZalneLix) over DataForConnectHttp (ZalneLixShrd). Each test has its own profile, so the settings
 // file goes where the code puts it without touching a user's profile, and is deleted afterwards.
 public class SettingsTests : IDisposable
 {
