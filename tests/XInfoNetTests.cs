@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 using Xunit;
 using XInfoNet;
 
-// 016 XInfoNet: the hearing data of a .cwx edited through FormXInfoNet, and strucXinfoNet as a
+// XInfoNet: the hearing data of a .cwx edited through FormXInfoNet, and strucXinfoNet as a
 // library. The form's lists and formats are hidden strings: their ids stand for the texts here.
 public class XInfoNetTests
 {
