@@ -128,16 +128,14 @@ namespace Beltato.TrascrSrvrDB.DTO {
                                                   JsonTextWriter jtw,
                                                   Action<App> customPropsCb = null,
                                                   Action customColCb = null,
-                                                  Action customColNamesAsArryCb = null
+                                                  Action customTitlesCb = null
                                                  )
         {
             jtw.WritePropertyName("cols");
-                // The callback named customColCb feeds the column array and customColNamesAsArryCb
-                // feeds the titles object; the names are swapped relative to their use.
                 WriteJsonColumnNamesAsArray(jtw, customColCb);
 
             jtw.WritePropertyName("titles");
-                WriteJsonColumnNamesDefaultTitles(jtw, customColNamesAsArryCb);
+                WriteJsonColumnNamesDefaultTitles(jtw, customTitlesCb);
 
             jtw.WritePropertyName("items");
             jtw.WriteStartArray();
@@ -208,15 +206,15 @@ namespace Beltato.TrascrSrvrDB.DTO {
         /// Maps each key to its display title from AppDb; a custom callback must write property
         /// name/value pairs inside this object.
         /// </summary>
-        public static void WriteJsonColumnNamesDefaultTitles(JsonTextWriter jtw, Action customColCb = null) {
+        public static void WriteJsonColumnNamesDefaultTitles(JsonTextWriter jtw, Action customTitlesCb = null) {
             jtw.WriteStartObject();
             jtw.WritePropertyName("appIId");
             jtw.WriteValue(AppDb.AppIIdDisplayName());
             jtw.WritePropertyName("appName");
             jtw.WriteValue(AppDb.AppNameDisplayName());
 
-            if (customColCb != null) {
-                customColCb();
+            if (customTitlesCb != null) {
+                customTitlesCb();
             }
             jtw.WriteEndObject();
         }

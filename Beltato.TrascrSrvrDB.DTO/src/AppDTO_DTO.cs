@@ -56,7 +56,7 @@ namespace Beltato.TrascrSrvrDB.DTO {
                                                   JsonTextWriter jtw,
                                                   Action<AppDTO> customPropsCb = null,
                                                   Action customColCb = null,
-                                                  Action customColNamesAsArryCb = null
+                                                  Action customTitlesCb = null
                                                  )
         {
             jtw.WritePropertyName("cols");
@@ -65,9 +65,9 @@ namespace Beltato.TrascrSrvrDB.DTO {
                 WriteJsonColumnNamesAsArrayDTO(jtw, customColCb);
 
             jtw.WritePropertyName("titles");
-                // customColNamesAsArryCb goes to the titles object; it must write name/value
+                // customTitlesCb goes to the titles object; it must write name/value
                 // pairs, not bare values.
-                WriteJsonColumnNamesDefaultTitlesDTO(jtw, customColNamesAsArryCb);
+                WriteJsonColumnNamesDefaultTitlesDTO(jtw, customTitlesCb);
 
             jtw.WritePropertyName("items");
             jtw.WriteStartArray();
@@ -139,15 +139,15 @@ namespace Beltato.TrascrSrvrDB.DTO {
         /// Titles come from AppDb, shared with the entity version so both outputs show the same
         /// labels.
         /// </summary>
-        public static void WriteJsonColumnNamesDefaultTitlesDTO(JsonTextWriter jtw, Action customColCb = null) {
+        public static void WriteJsonColumnNamesDefaultTitlesDTO(JsonTextWriter jtw, Action customTitlesCb = null) {
             jtw.WriteStartObject();
             jtw.WritePropertyName("appIId");
             jtw.WriteValue(AppDb.AppIIdDisplayName());
             jtw.WritePropertyName("appName");
             jtw.WriteValue(AppDb.AppNameDisplayName());
 
-            if (customColCb != null) {
-                customColCb();
+            if (customTitlesCb != null) {
+                customTitlesCb();
             }
             jtw.WriteEndObject();
         }

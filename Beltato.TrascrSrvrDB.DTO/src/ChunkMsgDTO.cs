@@ -145,14 +145,14 @@ namespace Beltato.TrascrSrvrDB.DTO {
                                                   JsonTextWriter jtw,
                                                   Action<Entities.ChunkMsg> customPropsCb = null,
                                                   Action customColCb = null,
-                                                  Action customColNamesAsArryCb = null
+                                                  Action customTitlesCb = null
                                                  )
         {
             jtw.WritePropertyName("cols");
                 WriteJsonColumnNamesAsArray(jtw, customColCb);
 
             jtw.WritePropertyName("titles");
-                WriteJsonColumnNamesDefaultTitles(jtw, customColNamesAsArryCb);
+                WriteJsonColumnNamesDefaultTitles(jtw, customTitlesCb);
 
             jtw.WritePropertyName("items");
             jtw.WriteStartArray();
@@ -238,7 +238,7 @@ namespace Beltato.TrascrSrvrDB.DTO {
         /// Each key maps to a title from ChunkMsgDb; the callback adds extra name/title pairs
         /// before the object closes.
         /// </summary>
-        public static void WriteJsonColumnNamesDefaultTitles(JsonTextWriter jtw, Action customColCb = null) {
+        public static void WriteJsonColumnNamesDefaultTitles(JsonTextWriter jtw, Action customTitlesCb = null) {
             jtw.WriteStartObject();
             jtw.WritePropertyName("chungMsgId");
             jtw.WriteValue(ChunkMsgDb.ChungMsgIdDisplayName());
@@ -253,8 +253,8 @@ namespace Beltato.TrascrSrvrDB.DTO {
             jtw.WritePropertyName("fkApp");
             jtw.WriteValue(ChunkMsgDb.FkAppDisplayName());
 
-            if (customColCb != null) {
-                customColCb();
+            if (customTitlesCb != null) {
+                customTitlesCb();
             }
             jtw.WriteEndObject();
         }

@@ -56,7 +56,7 @@ namespace Beltato.TrascrSrvrDB.DTO {
                                                   JsonTextWriter jtw,
                                                   Action<ChunkMsgDTO> customPropsCb = null,
                                                   Action customColCb = null,
-                                                  Action customColNamesAsArryCb = null
+                                                  Action customTitlesCb = null
                                                  )
         {
             jtw.WritePropertyName("cols");
@@ -67,7 +67,7 @@ namespace Beltato.TrascrSrvrDB.DTO {
             jtw.WritePropertyName("titles");
                 // The titles callback must write name/value pairs, unlike the column callback,
                 // which writes bare values.
-                WriteJsonColumnNamesDefaultTitlesDTO(jtw, customColNamesAsArryCb);
+                WriteJsonColumnNamesDefaultTitlesDTO(jtw, customTitlesCb);
 
             jtw.WritePropertyName("items");
             jtw.WriteStartArray();
@@ -152,7 +152,7 @@ namespace Beltato.TrascrSrvrDB.DTO {
         /// <summary>
         /// Titles come from ChunkMsgDb, the same source as the entity version.
         /// </summary>
-        public static void WriteJsonColumnNamesDefaultTitlesDTO(JsonTextWriter jtw, Action customColCb = null) {
+        public static void WriteJsonColumnNamesDefaultTitlesDTO(JsonTextWriter jtw, Action customTitlesCb = null) {
             jtw.WriteStartObject();
             jtw.WritePropertyName("chungMsgId");
             jtw.WriteValue(ChunkMsgDb.ChungMsgIdDisplayName());
@@ -167,8 +167,8 @@ namespace Beltato.TrascrSrvrDB.DTO {
             jtw.WritePropertyName("fkApp");
             jtw.WriteValue(ChunkMsgDb.FkAppDisplayName());
 
-            if (customColCb != null) {
-                customColCb();
+            if (customTitlesCb != null) {
+                customTitlesCb();
             }
             jtw.WriteEndObject();
         }
