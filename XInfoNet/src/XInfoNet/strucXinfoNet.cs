@@ -1514,9 +1514,7 @@ namespace XInfoNet
 				String sLastAudioVideoFilename = String.Empty;
 				double lLastAudioVideoPosition = 0;
 				int iLastCursorposition = 0;
-				bool bResult;
-				bResult = ReadFromXml(nomefilecwx, XInfoNet, ref unGZnewDocumentMarkers, ref ListaFileAudio, ref sFileCronologia, ref sFileStrisciata, ref sTimingStrisciata, ref gZippa, ref iRows, ref iCols, ref sParserXML, ref m_dTimeWork, Perizia, ref dCWXFileVersion, ref sLastAudioVideoFilename, ref lLastAudioVideoPosition, ref iLastCursorposition);
-				if (bResult)
+				if (ReadFromXml(nomefilecwx, XInfoNet, ref unGZnewDocumentMarkers, ref ListaFileAudio, ref sFileCronologia, ref sFileStrisciata, ref sTimingStrisciata, ref gZippa, ref iRows, ref iCols, ref sParserXML, ref m_dTimeWork, Perizia, ref dCWXFileVersion, ref sLastAudioVideoFilename, ref lLastAudioVideoPosition, ref iLastCursorposition))
 				{
 					return true;
 				}
@@ -1953,8 +1951,7 @@ String sPathFiles = System.IO.Path.GetDirectoryName(DocumentFileName);//c:\temp
 								if (!string.IsNullOrEmpty(sTemp) && !string.IsNullOrWhiteSpace(sTemp))
 								{
 									// Invalid Base64 throws and the load fails as a whole.
-									byte[] array = System.Convert.FromBase64String(sTemp);
-									binaryData = array;
+									binaryData = System.Convert.FromBase64String(sTemp);
 								}
 							}
 							else if (textReader.Name == "STRISCIATA_COMPLETA")
