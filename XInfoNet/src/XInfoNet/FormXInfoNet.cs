@@ -498,46 +498,46 @@ namespace XInfoNet {
 
 				// Every non-null cell is appended. The new-row placeholder has a null value and is
 				// skipped, so it adds no entry.
-				foreach (System.Windows.Forms.DataGridViewRow row1 in dgvGiudiceALatere.Rows) {
-					foreach (System.Windows.Forms.DataGridViewCell cell1 in row1.Cells)
-						if (cell1.Value != null)
-							StructDatiXInfo.m_vStrGiudiceALatere.Add(cell1.Value.ToString());
+				foreach (System.Windows.Forms.DataGridViewRow row in dgvGiudiceALatere.Rows) {
+					foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+						if (cell.Value != null)
+							StructDatiXInfo.m_vStrGiudiceALatere.Add(cell.Value.ToString());
 				}
 	            
-				foreach (System.Windows.Forms.DataGridViewRow row1 in dgvGiudicePopolari.Rows) {
-					foreach (System.Windows.Forms.DataGridViewCell cell1 in row1.Cells)
-						if (cell1.Value != null)
-							StructDatiXInfo.m_vStrGiudicePopolare.Add(cell1.Value.ToString());
+				foreach (System.Windows.Forms.DataGridViewRow row in dgvGiudicePopolari.Rows) {
+					foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+						if (cell.Value != null)
+							StructDatiXInfo.m_vStrGiudicePopolare.Add(cell.Value.ToString());
 				}
 	            
-				foreach (System.Windows.Forms.DataGridViewRow row1 in dgvGiudiceRelatori.Rows) {
-					foreach (System.Windows.Forms.DataGridViewCell cell1 in row1.Cells)
-						if (cell1.Value != null)
-							StructDatiXInfo.m_vStrGiudiceRelatore.Add(cell1.Value.ToString());
+				foreach (System.Windows.Forms.DataGridViewRow row in dgvGiudiceRelatori.Rows) {
+					foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+						if (cell.Value != null)
+							StructDatiXInfo.m_vStrGiudiceRelatore.Add(cell.Value.ToString());
 				}
 	            
-				foreach (System.Windows.Forms.DataGridViewRow row1 in dgvConsiglieri.Rows) {
-					foreach (System.Windows.Forms.DataGridViewCell cell1 in row1.Cells)
-						if (cell1.Value != null)
-							StructDatiXInfo.m_vStrConsigliere.Add(cell1.Value.ToString());
+				foreach (System.Windows.Forms.DataGridViewRow row in dgvConsiglieri.Rows) {
+					foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+						if (cell.Value != null)
+							StructDatiXInfo.m_vStrConsigliere.Add(cell.Value.ToString());
 				}
 	            
-				foreach (System.Windows.Forms.DataGridViewRow row1 in dgvCompPriv.Rows) {
-					foreach (System.Windows.Forms.DataGridViewCell cell1 in row1.Cells)
-						if (cell1.Value != null)
-							StructDatiXInfo.m_vStrCompPriv.Add(cell1.Value.ToString());
+				foreach (System.Windows.Forms.DataGridViewRow row in dgvCompPriv.Rows) {
+					foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+						if (cell.Value != null)
+							StructDatiXInfo.m_vStrCompPriv.Add(cell.Value.ToString());
 				}
 	            
-				foreach (System.Windows.Forms.DataGridViewRow row1 in dgvGiudiceOnorario.Rows) {
-					foreach (System.Windows.Forms.DataGridViewCell cell1 in row1.Cells)
-						if (cell1.Value != null)
-							StructDatiXInfo.m_vStrGiudiceOnorario.Add(cell1.Value.ToString());
+				foreach (System.Windows.Forms.DataGridViewRow row in dgvGiudiceOnorario.Rows) {
+					foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+						if (cell.Value != null)
+							StructDatiXInfo.m_vStrGiudiceOnorario.Add(cell.Value.ToString());
 				}
 
-				foreach (System.Windows.Forms.DataGridViewRow row1 in dgvGiudiceMilitari.Rows) {
-					foreach (System.Windows.Forms.DataGridViewCell cell1 in row1.Cells)
-						if (cell1.Value != null)
-							StructDatiXInfo.m_vStrGiudiceMilitare.Add(cell1.Value.ToString());
+				foreach (System.Windows.Forms.DataGridViewRow row in dgvGiudiceMilitari.Rows) {
+					foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+						if (cell.Value != null)
+							StructDatiXInfo.m_vStrGiudiceMilitare.Add(cell.Value.ToString());
 				}
 
 				StructDatiXInfo.m_sNote = tbTextPannelloNote.Text;
