@@ -24,8 +24,8 @@ namespace CWordTAddin
     #endregion
 
     /// <summary>
-    /// The ProgId must stay equal to _prodId. The Word add-in registry key written at registration
-    /// is named after _prodId, and Office loads the add-in through that name.
+    /// The ProgId must stay equal to _progId. The Word add-in registry key written at registration
+    /// is named after _progId, and Office loads the add-in through that name.
     /// </summary>
     [GuidAttribute("B3B4CC02-D5CF-4A77-8534-95EBFF7B9F31"), ProgId("CWordTaskPaneAddin.TaskPaneAddin"), ComVisible(true)]
     public class Addin : Ext.IDTExtensibility2, ICustomTaskPaneConsumer
@@ -33,7 +33,7 @@ namespace CWordTAddin
         #region Constants
 
         private static readonly string _addinOfficeRegistryKey = "Software\\Microsoft\\Office\\Word\\AddIns\\";
-        private static readonly string _prodId = "CWordTaskPaneAddin.TaskPaneAddin";
+        private static readonly string _progId = "CWordTaskPaneAddin.TaskPaneAddin";
 
         // Friendly name of add-in. This is the display name of the add-in in the COM Add-ins dialog.
         private static readonly string _addinFriendlyName = "CWord Addin for Microsoft Word";
@@ -123,7 +123,7 @@ namespace CWordTAddin
             catch (Exception exception)
             {
                 MessageBox.Show(string.Format("An error occured.{0}{0}{1}", Environment.NewLine, exception.Message),
-                    _prodId, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _progId, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -142,7 +142,7 @@ namespace CWordTAddin
             catch (Exception exception)
             {
                 MessageBox.Show(string.Format("An error occured.{0}{0}{1}", Environment.NewLine, exception.Message),
-                    _prodId, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _progId, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -173,7 +173,7 @@ namespace CWordTAddin
             catch (Exception exception)
             {
                 MessageBox.Show(string.Format("An error occured.{0}{0}{1}", Environment.NewLine, exception.Message),
-                    _prodId, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _progId, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -238,28 +238,28 @@ namespace CWordTAddin
                 localKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("Interface\\{000C0601-0000-0000-C000-000000000046}");
                 // The default value is written only when absent, so an existing value is left
                 // unchanged.
-                var isLockBackKeySet = localKey.GetValue("") as string;
-                if (isLockBackKeySet == null)
+                var lockBackKeyValue = localKey.GetValue("") as string;
+                if (lockBackKeyValue == null)
                 {
                     localKey.SetValue("", "Office .NET Framework Lockback Bypass Key");
                 }
                 localKey.Close();
 
                 // Add the server registration.
-                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_addinOfficeRegistryKey + _prodId);
-                RegistryKey localKey2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_addinOfficeRegistryKey + _prodId, true);
+                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_addinOfficeRegistryKey + _progId);
+                RegistryKey addinKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_addinOfficeRegistryKey + _progId, true);
                 // LoadBehavior 3 makes Word load the add-in at startup and mark it as loaded.
-                localKey2.SetValue("LoadBehavior", System.Convert.ToInt32(3));
-                localKey2.SetValue("FriendlyName", _addinFriendlyName);
-                localKey2.SetValue("Description", _addinDescription);
-                localKey2.Close();
+                addinKey.SetValue("LoadBehavior", System.Convert.ToInt32(3));
+                addinKey.SetValue("FriendlyName", _addinFriendlyName);
+                addinKey.SetValue("Description", _addinDescription);
+                addinKey.Close();
             }
             catch (Exception ex)
             {
                 // {1} is a newline and {0} the message, so "Access denied" yields two newlines,
                 // "Details:", two newlines, then "Access denied".
                 string message = String.Format("{1}{1}Details:{1}{1}{0}", ex.Message, Environment.NewLine);
-                MessageBox.Show("An error occured." + message, "Register " + _prodId, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("An error occured." + message, "Register " + _progId, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -271,12 +271,12 @@ namespace CWordTAddin
                 // Passing false means a missing key is ignored instead of throwing.
                 Microsoft.Win32.Registry.ClassesRoot.DeleteSubKey(
                     "CLSID\\{" + type.GUID.ToString().ToUpper() + "}" + "\\Programmable", false);
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKey(_addinOfficeRegistryKey + _prodId, false);
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKey(_addinOfficeRegistryKey + _progId, false);
             }
             catch (Exception ex)
             {
                 string message = String.Format("{1}{1}Details:{1}{1}{0}", ex.Message, Environment.NewLine);
-                MessageBox.Show("An error occured." + message, "Unregister " + _prodId, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("An error occured." + message, "Unregister " + _progId, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
