@@ -249,7 +249,7 @@ namespace CWordTAddin
                 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(_addinOfficeRegistryKey + _progId);
                 RegistryKey addinKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(_addinOfficeRegistryKey + _progId, true);
                 // LoadBehavior 3 makes Word load the add-in at startup and mark it as loaded.
-                addinKey.SetValue("LoadBehavior", System.Convert.ToInt32(3));
+                addinKey.SetValue("LoadBehavior", 3);
                 addinKey.SetValue("FriendlyName", _addinFriendlyName);
                 addinKey.SetValue("Description", _addinDescription);
                 addinKey.Close();
