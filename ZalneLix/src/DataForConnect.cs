@@ -59,16 +59,16 @@ namespace ZalneLix
         /// </summary>
         public String GetConnectionString()
         {
-            System.Data.SqlClient.SqlConnectionStringBuilder dmb = new System.Data.SqlClient.SqlConnectionStringBuilder();
+            System.Data.SqlClient.SqlConnectionStringBuilder builder = new System.Data.SqlClient.SqlConnectionStringBuilder();
 
-            dmb.Password = System.Configuration.ConfigurationManager.AppSettings["ZalneLix.PasswordDB"] ?? "";
-            dmb.UserID = "sa";
-            dmb.InitialCatalog = "LINKMATE";
+            builder.Password = System.Configuration.ConfigurationManager.AppSettings["ZalneLix.PasswordDB"] ?? "";
+            builder.UserID = "sa";
+            builder.InitialCatalog = "LINKMATE";
             // The comma form sets the SQL Server port, so the server at _indirizzo is reached on
             // port 2999.
-            dmb.DataSource = _indirizzo + ",2999";
+            builder.DataSource = _indirizzo + ",2999";
 
-            return dmb.ConnectionString;
+            return builder.ConnectionString;
         }
 
         /// <summary>

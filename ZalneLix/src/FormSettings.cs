@@ -64,17 +64,17 @@ namespace ZalneLix
 
             // ConnectionData must hold the form's values before Store, or the old settings would
             // be saved.
-            string oldDefaultDirectory = this.insertData();
+            string newDefaultDirectory = this.insertData();
 
             ConnectionData.Store();
 
             //if the new default directory doesn't exist, create it
-            if (!String.IsNullOrEmpty(oldDefaultDirectory) && !Directory.Exists(oldDefaultDirectory)) {
+            if (!String.IsNullOrEmpty(newDefaultDirectory) && !Directory.Exists(newDefaultDirectory)) {
                 // A failed creation is only reported, and the settings stay saved.
                 try { 
-                    Directory.CreateDirectory(oldDefaultDirectory);
+                    Directory.CreateDirectory(newDefaultDirectory);
                 } catch (Exception e ) {
-                    MessageBox.Show(this, "Non ho potuto creare la directory predefinita di lavoro " + oldDefaultDirectory + "\nLeggere messaggio di errore: " + e.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(this, "Non ho potuto creare la directory predefinita di lavoro " + newDefaultDirectory + "\nLeggere messaggio di errore: " + e.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     ConnectionData.Store();
                 }
             }
@@ -83,16 +83,16 @@ namespace ZalneLix
 
         string insertData() {
             // An empty folder skips the later creation step.
-            string oldDefaultDirectory = this.textBox_DefaultDirectory.Text.Trim();
-            if (! String.IsNullOrEmpty(oldDefaultDirectory))
+            string newDefaultDirectory = this.textBox_DefaultDirectory.Text.Trim();
+            if (! String.IsNullOrEmpty(newDefaultDirectory))
             {   // La directory indicata dall’utente deve terminare con una barra
                 // For example, "C:/dati" becomes "C:\dati".
-                oldDefaultDirectory = oldDefaultDirectory.Replace('/', '\\');
-                if (!oldDefaultDirectory.EndsWith("\\")) {
-                    oldDefaultDirectory += "\\";
+                newDefaultDirectory = newDefaultDirectory.Replace('/', '\\');
+                if (!newDefaultDirectory.EndsWith("\\")) {
+                    newDefaultDirectory += "\\";
                 }
             }
-            ConnectionData.defaultDirectory = oldDefaultDirectory;
+            ConnectionData.defaultDirectory = newDefaultDirectory;
 
             ConnectionData._indirizzo = this.textBox_Address.Text.Trim();
             ConnectionData._nome = this.textBox_Name.Text.Trim();
@@ -104,7 +104,7 @@ namespace ZalneLix
             // The checkbox is kept as the strings "SI" or "NO".
             ConnectionData._sbStromoChryne = this.cbSbChryne.Checked ? "SI" : "NO";
 
-            return oldDefaultDirectory;
+            return newDefaultDirectory;
         }
 
         void FormSettings_Load(object sender, EventArgs e)
