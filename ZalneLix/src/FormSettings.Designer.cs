@@ -205,7 +205,7 @@ namespace ZalneLix
             this.button_OK.TabIndex = 0;
             this.button_OK.Text = TextLookup.cv(157009302);
             this.button_OK.UseVisualStyleBackColor = true;
-            this.button_OK.Click += new System.EventHandler(this.button_TestConnection_Click);
+            this.button_OK.Click += new System.EventHandler(this.button_OK_Click);
             // 
             // groupBox_DefaultDirectory
             // 

@@ -45,12 +45,12 @@ namespace ZalneLix
             this.Close();
         }
 
-        void button_TestConnection_Click(object sender, EventArgs e)
+        void button_OK_Click(object sender, EventArgs e)
         {
             // The OK button is wired to this handler. It saves first, then closes with OK even if
             // creating the folder failed; if the settings can't be written it says so and stays open.
             try {
-                button_OK_Click();
+                storeSettings();
             } catch (Exception ex) {
                 MessageBox.Show(this, "Non ho potuto salvare le impostazioni\nLeggere messaggio di errore: " + ex.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
@@ -60,7 +60,7 @@ namespace ZalneLix
             this.Close();
         }
 
-        void button_OK_Click() {
+        void storeSettings() {
 
             // ConnectionData must hold the form's values before Store, or the old settings would
             // be saved.
