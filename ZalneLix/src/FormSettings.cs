@@ -122,8 +122,7 @@ namespace ZalneLix
 
             // "SI" as OK stores it, or "1" as the defaults of ZalneLixShrd give it, loads as checked;
             // any other value, null included, as unchecked.
-            Boolean sbcr = ConnectionData._sbStromoChryne == "SI" || ConnectionData._sbStromoChryne == "1";
-            cbSbChryne.Checked = sbcr;
+            cbSbChryne.Checked = ConnectionData._sbStromoChryne == "SI" || ConnectionData._sbStromoChryne == "1";
         }
 
         void button_sfoglia_Click(object sender, EventArgs e)
