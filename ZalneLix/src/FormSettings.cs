@@ -45,12 +45,12 @@ namespace ZalneLix
             this.Close();
         }
 
-        void button_TestConnection_Click(object sender, EventArgs e)
+        void button_OK_Click(object sender, EventArgs e)
         {
             // The OK button is wired to this handler. It saves first, then closes with OK even if
             // creating the folder failed; if the settings can't be written it says so and stays open.
             try {
-                button_OK_Click();
+                storeSettings();
             } catch (Exception ex) {
                 MessageBox.Show(this, "Non ho potuto salvare le impostazioni\nLeggere messaggio di errore: " + ex.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
@@ -60,21 +60,21 @@ namespace ZalneLix
             this.Close();
         }
 
-        void button_OK_Click() {
+        void storeSettings() {
 
             // ConnectionData must hold the form's values before Store, or the old settings would
             // be saved.
-            string oldDefaultDirectory = this.insertData();
+            string newDefaultDirectory = this.insertData();
 
             ConnectionData.Store();
 
             //if the new default directory doesn't exist, create it
-            if (!String.IsNullOrEmpty(oldDefaultDirectory) && !Directory.Exists(oldDefaultDirectory)) {
+            if (!String.IsNullOrEmpty(newDefaultDirectory) && !Directory.Exists(newDefaultDirectory)) {
                 // A failed creation is only reported, and the settings stay saved.
                 try { 
-                    Directory.CreateDirectory(oldDefaultDirectory);
+                    Directory.CreateDirectory(newDefaultDirectory);
                 } catch (Exception e ) {
-                    MessageBox.Show(this, "Non ho potuto creare la directory predefinita di lavoro " + oldDefaultDirectory + "\nLeggere messaggio di errore: " + e.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show(this, "Non ho potuto creare la directory predefinita di lavoro " + newDefaultDirectory + "\nLeggere messaggio di errore: " + e.Message, "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     ConnectionData.Store();
                 }
             }
@@ -83,16 +83,16 @@ namespace ZalneLix
 
         string insertData() {
             // An empty folder skips the later creation step.
-            string oldDefaultDirectory = this.textBox_DefaultDirectory.Text.Trim();
-            if (! String.IsNullOrEmpty(oldDefaultDirectory))
+            string newDefaultDirectory = this.textBox_DefaultDirectory.Text.Trim();
+            if (! String.IsNullOrEmpty(newDefaultDirectory))
             {   // La directory indicata dall’utente deve terminare con una barra
                 // For example, "C:/dati" becomes "C:\dati".
-                oldDefaultDirectory = oldDefaultDirectory.Replace('/', '\\');
-                if (!oldDefaultDirectory.EndsWith("\\")) {
-                    oldDefaultDirectory += "\\";
+                newDefaultDirectory = newDefaultDirectory.Replace('/', '\\');
+                if (!newDefaultDirectory.EndsWith("\\")) {
+                    newDefaultDirectory += "\\";
                 }
             }
-            ConnectionData.defaultDirectory = oldDefaultDirectory;
+            ConnectionData.defaultDirectory = newDefaultDirectory;
 
             ConnectionData._indirizzo = this.textBox_Address.Text.Trim();
             ConnectionData._nome = this.textBox_Name.Text.Trim();
@@ -104,7 +104,7 @@ namespace ZalneLix
             // The checkbox is kept as the strings "SI" or "NO".
             ConnectionData._sbStromoChryne = this.cbSbChryne.Checked ? "SI" : "NO";
 
-            return oldDefaultDirectory;
+            return newDefaultDirectory;
         }
 
         void FormSettings_Load(object sender, EventArgs e)
@@ -122,8 +122,7 @@ namespace ZalneLix
 
             // "SI" as OK stores it, or "1" as the defaults of ZalneLixShrd give it, loads as checked;
             // any other value, null included, as unchecked.
-            Boolean sbcr = ConnectionData._sbStromoChryne == "SI" || ConnectionData._sbStromoChryne == "1";
-            cbSbChryne.Checked = sbcr;
+            cbSbChryne.Checked = ConnectionData._sbStromoChryne == "SI" || ConnectionData._sbStromoChryne == "1";
         }
 
         void button_sfoglia_Click(object sender, EventArgs e)
