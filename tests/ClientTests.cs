@@ -319,7 +319,7 @@ public class ClientTests : IDisposable
         lista.Rows[1].Selected = true;
 
         // Each entry carries the row's index in the in-progress table.
-        var voci = (System.Collections.Generic.List<string>)Chiama("m_startUploadSingolo", InCarico, true, -1L);
+        var voci = (System.Collections.Generic.List<string>)Chiama("m_creaListaDaScaricare", InCarico, true, -1L);
         Assert.All(voci, v => Assert.EndsWith("394838383" + "1", v));
 
         using (new Dialogs())

@@ -128,9 +128,9 @@ namespace ClientClasses {
         public ClientConnect() {
             InitializeComponent();
             
-            DataForConnect DataForConnectTemp = DataForConnect.CreateFromPersonalData( specialName );
+            DataForConnect connectData = DataForConnect.CreateFromPersonalData( specialName );
 
-            this.m_lbl_NomeChiamante.Text = DataForConnectTemp.nome;
+            this.m_lbl_NomeChiamante.Text = connectData.nome;
             connectString = StringTable.cs(394838824);
             Properties.Settings.Default[StringTable.cs(394838943)] = connectString;
         }
@@ -196,13 +196,13 @@ namespace ClientClasses {
             string indirizzo,
             string ftp_addressAndPort)
         {
-            DataForConnect _dataTest = DataForConnect.CreateFromPersonalData(this.specialName);
-            _dataTest.nome = nome;
-            _dataTest.password = password;
-            _dataTest.defaultDirectory = defaultDirectory;
-            _dataTest.indirizzo = indirizzo;
-            _dataTest.ftp_addressAndPort = ftp_addressAndPort;
-            _dataTest.Store();
+            DataForConnect _data = DataForConnect.CreateFromPersonalData(this.specialName);
+            _data.nome = nome;
+            _data.password = password;
+            _data.defaultDirectory = defaultDirectory;
+            _data.indirizzo = indirizzo;
+            _data.ftp_addressAndPort = ftp_addressAndPort;
+            _data.Store();
         }
 
         /// <summary>
@@ -267,10 +267,10 @@ namespace ClientClasses {
             {
                 this.Cursor = Cursors.WaitCursor;
 
-                DataForConnect DataForConnectTemp = DataForConnect.CreateFromPersonalData(this.specialName);
+                DataForConnect connectData = DataForConnect.CreateFromPersonalData(this.specialName);
                 this.connectString = string.Format(
                     StringTable.cs(394838997),
-                    DataForConnectTemp.indirizzo,
+                    connectData.indirizzo,
                     StringTable.cs(394838560),
                     StringTable.cs(394838544),
                     StringTable.cs(394838653),
@@ -280,7 +280,7 @@ namespace ClientClasses {
                     {
                         Connection = { ConnectionString = this.connectString }
                     }
-                    .GetDataByNomePassword(DataForConnectTemp.nome, DataForConnectTemp.password);
+                    .GetDataByNomePassword(connectData.nome, connectData.password);
                 // Zero matches and duplicate matches are both refused, and the user ID is reset to
                 // -1.
                 if (operatoreTable == null || operatoreTable.Count < 1)
@@ -344,9 +344,9 @@ namespace ClientClasses {
         {
             try
             {
-                LogLoginHelper lg = new LogLoginHelper(connectString);
+                LogLoginHelper logHelper = new LogLoginHelper(connectString);
 
-                long idLoginout = lg.CreateLogLoginout(
+                long idLoginout = logHelper.CreateLogLoginout(
                     new LogLoginout()
                     {
                         DataLogin = DateTime.Now,
@@ -399,13 +399,13 @@ namespace ClientClasses {
                     TimeSpan inattivitaTimeSpan = endTime - m_startInattivita;
                     if (inattivitaTimeSpan.TotalSeconds > m_iNumMinutiInattivita * 60)
                     {
-                        LogPause la = new LogPause();
-                        la.DeltaTime = (long)inattivitaTimeSpan.TotalSeconds;
-                        la.FkLogLoginout = loginLogId;
-                        la.OraInizioInattivita = m_startInattivita;
-                        la.OraFineInattivita = endTime;
+                        LogPause pausa = new LogPause();
+                        pausa.DeltaTime = (long)inattivitaTimeSpan.TotalSeconds;
+                        pausa.FkLogLoginout = loginLogId;
+                        pausa.OraInizioInattivita = m_startInattivita;
+                        pausa.OraFineInattivita = endTime;
 
-                        logHelper.CreateLogPause(la);
+                        logHelper.CreateLogPause(pausa);
                     }
 
                     m_startInattivita = DateTime.Now;
@@ -504,28 +504,28 @@ namespace ClientClasses {
 
         private void m_menu_ScaricaCorrezione_Click(object sender, EventArgs e)
         {
-            this.m_startCaricamentolista( true );
+            this.m_startScaricamento( true );
         }
 
         private void m_menu_Scarica_Click(object sender, EventArgs e)
         {
-            this.m_startCaricamentolista( false );
+            this.m_startScaricamento( false );
         }
 
         /// <summary>
         /// Downloads the selected in-progress rows; in correction their descriptors too.
         /// </summary>
-        private void m_startCaricamentolista(bool isInCorrection)
+        private void m_startScaricamento(bool isInCorrection)
         {
-            List<string> permittedMane = m_startUploadSingolo(StringTable.cs(394838396), isInCorrection, -1);
-            if (permittedMane.Count < 1)
+            List<string> toTransfer = m_creaListaDaScaricare(StringTable.cs(394838396), isInCorrection, -1);
+            if (toTransfer.Count < 1)
             {
                 MessageBox.Show(this, StringTable.cs(394839318), StringTable.cs(394840010));
                 return;
             }
 
             this.m_DisableElementsListWhileCorrection( false );
-            bwGetFromServer.RunWorkerAsync(permittedMane);
+            bwGetFromServer.RunWorkerAsync(toTransfer);
         }
 
         private void m_startCaricamentolista()
@@ -619,9 +619,9 @@ namespace ClientClasses {
         /// either with the index marker and row index or with the "new empty descriptor" marker.
         /// vediCheAppOggettoEScompPath parses this exact layout, so both must change together.
         /// </summary>
-        private List<string> m_startUploadSingolo(string fileType, bool isInCorrection, long idBrogliaccioSelected)
+        private List<string> m_creaListaDaScaricare(string fileType, bool isInCorrection, long idBrogliaccioSelected)
         {
-            List<string> toUploadFiles = new List<string>();
+            List<string> toDownloadFiles = new List<string>();
 
             if (fileType == StringTable.cs(394838277))
             {
@@ -632,12 +632,12 @@ namespace ClientClasses {
                     // -1 selects every row. Otherwise only the row with that ID is added.
                     if (idBrogliaccioSelected == -1)
                     {
-                        m_startUploadSingoloTryAdd(fileType, toUploadFiles, iIndex, row);
+                        m_creaListaDaScaricareTryAdd(fileType, toDownloadFiles, iIndex, row);
                     }
 
                     if (row.ID_BROGLIACCIO == idBrogliaccioSelected)
                     {
-                        m_startUploadSingoloTryAdd(fileType, toUploadFiles, iIndex, row);
+                        m_creaListaDaScaricareTryAdd(fileType, toDownloadFiles, iIndex, row);
                     }
 
                     iIndex++;
@@ -654,7 +654,7 @@ namespace ClientClasses {
                     int i = this.DataSet1_Correzione.ELEMENTIPERSCARICARE.Rows.IndexOf(row);
                     if (!row.IsPATH_FILE_AUDIONull())
                     {
-                        toUploadFiles.Add(fileType + StringTable.cs(394838391) +
+                        toDownloadFiles.Add(fileType + StringTable.cs(394838391) +
                                           convertFullPathToUploadPath(row.PATH_FILE_AUDIO) +
                                           StringTable.cs(394838383) + i.ToString());
 
@@ -685,13 +685,13 @@ namespace ClientClasses {
                         {
                             if (is_empty_cwx)
                             {
-                                toUploadFiles.Add(fileType + StringTable.cs(394838391) +
+                                toDownloadFiles.Add(fileType + StringTable.cs(394838391) +
                                           convertFullPathToUploadPath(row.PATH_FILE_DOC) +
                                           StringTable.cs(394838369));
                             }
                             else
                             {
-                                toUploadFiles.Add(fileType + StringTable.cs(394838391) +
+                                toDownloadFiles.Add(fileType + StringTable.cs(394838391) +
                                               convertFullPathToUploadPath(row.PATH_FILE_DOC) +
                                               StringTable.cs(394838383) + i.ToString());
                             }
@@ -699,14 +699,14 @@ namespace ClientClasses {
 
                         if (!row.IsPATH_FILE_ALLEGATONull() && !string.IsNullOrEmpty(row.PATH_FILE_ALLEGATO))
                         {
-                            toUploadFiles.Add(fileType + StringTable.cs(394838391) +
+                            toDownloadFiles.Add(fileType + StringTable.cs(394838391) +
                                               convertFullPathToUploadPath(row.PATH_FILE_ALLEGATO) +
                                               StringTable.cs(394838383) + i.ToString());
                         }
 
                         if (!row.IsALLEGATO_UTENZANull() && !string.IsNullOrEmpty(row.ALLEGATO_UTENZA))
                         {
-                            toUploadFiles.Add(fileType + StringTable.cs(394838391) +
+                            toDownloadFiles.Add(fileType + StringTable.cs(394838391) +
                                               convertFullPathToUploadPath(row.ALLEGATO_UTENZA) +
                                               StringTable.cs(394838383) + i.ToString());
                         }
@@ -714,7 +714,7 @@ namespace ClientClasses {
                 }
             }
             
-            return toUploadFiles;
+            return toDownloadFiles;
         }
 
         /// <summary>
@@ -722,18 +722,18 @@ namespace ClientClasses {
         /// list, all carrying index j. An audio path with invalid path characters is not added, and
         /// a warning is shown instead. The descriptor is still listed.
         /// </summary>
-        private void m_startUploadSingoloTryAdd(
+        private void m_creaListaDaScaricareTryAdd(
             string fileType,
-            List<string> toUploadFiles,
+            List<string> toDownloadFiles,
             int j,
             DataSet1.ELEMENTIPERSCARICARERow row)
         {
             string defaultCwx = string.Empty;
 
-            // 1) fullPathToUpload = mp3 file
+            // 1) downloadEntry = mp3 file
             if (!row.IsPATH_FILE_AUDIONull() && !string.IsNullOrEmpty(row.PATH_FILE_AUDIO))
             {
-                string fullPathToUpload =
+                string downloadEntry =
                     fileType +
                     StringTable.cs(394838391) +
                     convertFullPathToUploadPath(row.PATH_FILE_AUDIO) +
@@ -741,7 +741,7 @@ namespace ClientClasses {
 
                 defaultCwx = Path.GetFileName( GetFullPathFromUploadPath( row.PATH_FILE_AUDIO ) );
 
-                if (fullPathToUpload.IndexOfAny(Path.GetInvalidPathChars()) > -1)
+                if (downloadEntry.IndexOfAny(Path.GetInvalidPathChars()) > -1)
                 {
                     MessageBox.Show(this,
                         StringTable.cs(394838363) +
@@ -752,10 +752,10 @@ namespace ClientClasses {
                         MessageBoxIcon.Warning);
                 }
                 else
-                    toUploadFiles.Add(fullPathToUpload);
+                    toDownloadFiles.Add(downloadEntry);
             }
 
-            // 2) fullPathToUpload = cwx file
+            // 2) downloadEntry = cwx file
             bool is_empty_cwx = false;
             if (row.IsPATH_FILE_DOCNull() || string.IsNullOrEmpty(row.PATH_FILE_DOC))
             {
@@ -765,30 +765,30 @@ namespace ClientClasses {
 
             if (is_empty_cwx)
             {
-                toUploadFiles.Add(fileType +
+                toDownloadFiles.Add(fileType +
                               StringTable.cs(394838391) +
                               convertFullPathToUploadPath(row.PATH_FILE_DOC) +
                               StringTable.cs(394838369));
             }
             else
             {
-                toUploadFiles.Add(fileType +
+                toDownloadFiles.Add(fileType +
                               StringTable.cs(394838391) +
                               convertFullPathToUploadPath(row.PATH_FILE_DOC) +
                               StringTable.cs(394838383) + j.ToString());
             }
 
-            // 3) fullPathToUpload = file allegato
+            // 3) downloadEntry = file allegato
             if (!row.IsPATH_FILE_ALLEGATONull() && !string.IsNullOrEmpty(row.PATH_FILE_ALLEGATO))
             {
-                toUploadFiles.Add(fileType + StringTable.cs(394838391) + 
+                toDownloadFiles.Add(fileType + StringTable.cs(394838391) + 
                     convertFullPathToUploadPath(row.PATH_FILE_ALLEGATO) + StringTable.cs(394838383) + 
                     j.ToString());
             }
 
             if (!row.IsALLEGATO_UTENZANull() && !string.IsNullOrEmpty(row.ALLEGATO_UTENZA))
             {
-                toUploadFiles.Add(fileType + StringTable.cs(394838391) + 
+                toDownloadFiles.Add(fileType + StringTable.cs(394838391) + 
                     convertFullPathToUploadPath(row.ALLEGATO_UTENZA) + StringTable.cs(394838383) + j.ToString());
             }
         }
@@ -1052,8 +1052,8 @@ namespace ClientClasses {
                     OnUploadStart(string.Empty);
                 }
 
-                List<string> permittedMane = m_creaListaCdeDaInviare();
-                if (permittedMane.Count < 1)
+                List<string> toTransfer = m_creaListaCdeDaInviare();
+                if (toTransfer.Count < 1)
                 {
                     MessageBox.Show(this, StringTable.cs(394840046), StringTable.cs(394840010));
                 }
@@ -1061,7 +1061,7 @@ namespace ClientClasses {
                 {
                     this.Cursor = Cursors.WaitCursor;
                     this.m_button_CorrectSelected.Enabled = false;
-                    bwSendToServer.RunWorkerAsync(permittedMane);
+                    bwSendToServer.RunWorkerAsync(toTransfer);
                 }
                 return;
             }
@@ -1088,21 +1088,21 @@ namespace ClientClasses {
             ChryFTPClient ftpClient = null;
             try
             {
-                DataForConnect DataForConnectTemp = DataForConnect.CreateFromPersonalData(this.specialName);
+                DataForConnect connectData = DataForConnect.CreateFromPersonalData(this.specialName);
                 // The FTP setting may be "host" plus separator plus "port". int.Parse throws on a
                 // non-numeric port, and that exception stops the worker with its message in
                 // exceptionOnTransfer.
-                if (DataForConnectTemp.ftp_addressAndPort.Contains(StringTable.cs(394840062)))
+                if (connectData.ftp_addressAndPort.Contains(StringTable.cs(394840062)))
                 {
-                    int iPosPunti = DataForConnectTemp.ftp_addressAndPort.IndexOf(StringTable.cs(394840062));
-                    string strHost = DataForConnectTemp.ftp_addressAndPort.Substring(0, iPosPunti);
-                    int iPort = int.Parse(DataForConnectTemp.ftp_addressAndPort.Substring(iPosPunti + 1));
+                    int iPosPunti = connectData.ftp_addressAndPort.IndexOf(StringTable.cs(394840062));
+                    string strHost = connectData.ftp_addressAndPort.Substring(0, iPosPunti);
+                    int iPort = int.Parse(connectData.ftp_addressAndPort.Substring(iPosPunti + 1));
                     ftpClient = new ChryFTPClient(strHost, iPort, m_ftpUser, m_ftpPassword);
                 }
                 else
                 {
                     ftpClient = new ChryFTPClient(
-                        DataForConnectTemp.ftp_addressAndPort.Trim(),
+                        connectData.ftp_addressAndPort.Trim(),
                         m_ftpUser,
                         m_ftpPassword);
                 }
@@ -1296,12 +1296,12 @@ namespace ClientClasses {
             string statoCwx = string.Empty;
             try
             {
-                XmlDocument m_doc = new XmlDocument();
+                XmlDocument doc = new XmlDocument();
                 string fileCdeNameToCheck =
                     GetFullPathFromUploadPath( row.PATH_FILE_DOC );
-                m_doc.Load(fileCdeNameToCheck);
+                doc.Load(fileCdeNameToCheck);
 
-                XmlNodeList list_brogliaccio = m_doc.GetElementsByTagName(StringTable.cs(394838036));
+                XmlNodeList list_brogliaccio = doc.GetElementsByTagName(StringTable.cs(394838036));
                 if (list_brogliaccio.Count > 0)
                 {
                     DateTime? data = null;
@@ -1369,7 +1369,7 @@ namespace ClientClasses {
                     {
                     }
 
-                    XmlNodeList list_note = m_doc.GetElementsByTagName(StringTable.cs(394839822));
+                    XmlNodeList list_note = doc.GetElementsByTagName(StringTable.cs(394839822));
                     if (list_note != null && list_note.Count > 0)
                     {
                         string testoNote = list_note[0].InnerText;
@@ -1379,7 +1379,7 @@ namespace ClientClasses {
                         }
                     }
 
-                    XmlNodeList list_stato = m_doc.GetElementsByTagName(StringTable.cs(394839652));
+                    XmlNodeList list_stato = doc.GetElementsByTagName(StringTable.cs(394839652));
                     if (list_stato != null && list_stato.Count > 0)
                     {
                         string testoStato = list_stato[0].InnerText;
@@ -1429,7 +1429,7 @@ namespace ClientClasses {
                 int ora_scadenza_ripresa = 0;
 
                 XmlNodeList list_ora_t_r =
-                    m_doc.GetElementsByTagName(
+                    doc.GetElementsByTagName(
                         StringTable.cs(394839704));
                 if (list_ora_t_r != null && list_ora_t_r.Count > 0)
                 {
@@ -1443,7 +1443,7 @@ namespace ClientClasses {
                 }
 
                 XmlNodeList list_ora_s_r =
-                    m_doc.GetElementsByTagName(
+                    doc.GetElementsByTagName(
                         StringTable.cs(394839680));
                 if (list_ora_s_r != null && list_ora_s_r.Count > 0)
                 {
@@ -1643,7 +1643,7 @@ namespace ClientClasses {
                 return;
             }
 
-            List<string> toDownload = m_startUploadSingolo(StringTable.cs(394838277), true, idBrogliaccioSelected);
+            List<string> toDownload = m_creaListaDaScaricare(StringTable.cs(394838277), true, idBrogliaccioSelected);
             if (toDownload.Count < 1)
             {
                 MessageBox.Show(this, StringTable.cs(394839318), StringTable.cs(394840010));
@@ -1682,7 +1682,7 @@ namespace ClientClasses {
             }
 
             List<string> toDownload =
-                m_startUploadSingolo(StringTable.cs(394838277), true, -1);
+                m_creaListaDaScaricare(StringTable.cs(394838277), true, -1);
             if (toDownload.Count < 1)
             {
                 MessageBox.Show(this, StringTable.cs(394839318), StringTable.cs(394840010));
@@ -1700,12 +1700,12 @@ namespace ClientClasses {
             ChryFTPClient ftpClient = null;
             try
             {
-                DataForConnect DataForConnectTemp = DataForConnect.CreateFromPersonalData(this.specialName);
-                if (DataForConnectTemp.ftp_addressAndPort.Contains(StringTable.cs(394840062)))
+                DataForConnect connectData = DataForConnect.CreateFromPersonalData(this.specialName);
+                if (connectData.ftp_addressAndPort.Contains(StringTable.cs(394840062)))
                 {
-                    int iPosPunti = DataForConnectTemp.ftp_addressAndPort.IndexOf(StringTable.cs(394840062));
-                    string strHost = DataForConnectTemp.ftp_addressAndPort.Substring(0, iPosPunti);
-                    int iPort = int.Parse(DataForConnectTemp.ftp_addressAndPort.Substring(iPosPunti + 1));
+                    int iPosPunti = connectData.ftp_addressAndPort.IndexOf(StringTable.cs(394840062));
+                    string strHost = connectData.ftp_addressAndPort.Substring(0, iPosPunti);
+                    int iPort = int.Parse(connectData.ftp_addressAndPort.Substring(iPosPunti + 1));
                     ftpClient = new ChryFTPClient(
                         strHost,
                         iPort,
@@ -1715,7 +1715,7 @@ namespace ClientClasses {
                 else
                 {
                     ftpClient = new ChryFTPClient(
-                        DataForConnectTemp.ftp_addressAndPort.Trim(),
+                        connectData.ftp_addressAndPort.Trim(),
                         m_ftpUser,
                         m_ftpPassword);
                 }
@@ -1745,7 +1745,7 @@ namespace ClientClasses {
                         toDownloadMessages[i], out dataRowIndex, out strAppoggioStatoElemento);
                     // Keeps the original row index so the right dataset row can still be found for
                     // descriptor rewriting. dataRowIndex itself may be reset to -1 just below.
-                    int iIndexHardcodedToGetMespcializationOnLoop = dataRowIndex;
+                    int originalRowIndex = dataRowIndex;
                     // For entries whose tag is not the download-list tag, the index is hidden from
                     // the progress report. The progress handler then skips moving the current
                     // cell, because that index does not refer to rows of the download grid.
@@ -1758,7 +1758,7 @@ namespace ClientClasses {
                     // That file exists only locally and is never fetched.
                     if (fileNameToDownload != string.Empty &&
                         this.vedeSeFaScaricaFGiusta(
-                            ftpClient, DataForConnectTemp,
+                            ftpClient, connectData,
                             fileNameToDownload,
                             toDownloadMessages.Count, i,
                             dataRowIndex))
@@ -1780,7 +1780,7 @@ namespace ClientClasses {
                         if (fileNameToDownload.EndsWith(StringTable.cs(394839941)))
                         {
                             string temp = m_combinaInCartella(
-                                DataForConnectTemp.getDefaultDirectoryParent(),
+                                connectData.getDefaultDirectoryParent(),
                                 fileNameToDownload.Substring(1));
 
                             if (temp == null)
@@ -1793,12 +1793,12 @@ namespace ClientClasses {
                             if (strAppoggioStatoElemento == StringTable.cs(394838277))
                             {
                                 this.m_riscriviCwx(temp,
-                                    this.DataSet1.ELEMENTIPERSCARICARE[iIndexHardcodedToGetMespcializationOnLoop]);
+                                    this.DataSet1.ELEMENTIPERSCARICARE[originalRowIndex]);
                             }
                             else
                             {
                                 this.m_riscriviCwx(temp,
-                                    this.DataSet1_Correzione.ELEMENTIPERSCARICARE[iIndexHardcodedToGetMespcializationOnLoop]);
+                                    this.DataSet1_Correzione.ELEMENTIPERSCARICARE[originalRowIndex]);
                             }
                         }
                     }
@@ -1941,34 +1941,34 @@ namespace ClientClasses {
 
         /// <summary>
         /// Splits one entry of the transfer list into its parts. The first two characters are the
-        /// element-type tag, returned in queso, and one more character after them is skipped. If
+        /// element-type tag, returned in fileType, and one more character after them is skipped. If
         /// the rest contains the "new empty descriptor" marker, nothing is downloaded: the method
-        /// returns an empty path and p = -1. If the rest contains the index marker, the text before
-        /// it is the path and the text after it is the row index in p. Otherwise the whole
-        /// remainder is the path and p = -1. The code takes the index marker to be exactly three
+        /// returns an empty path and rowIndex = -1. If the rest contains the index marker, the text before
+        /// it is the path and the text after it is the row index in rowIndex. Otherwise the whole
+        /// remainder is the path and rowIndex = -1. The code takes the index marker to be exactly three
         /// characters long.
         /// </summary>
-        private string vediCheAppOggettoEScompPath(string fullPath, out int p, out string queso)
+        private string vediCheAppOggettoEScompPath(string fullPath, out int rowIndex, out string fileType)
         {
-            queso = fullPath.Substring(0,2);
+            fileType = fullPath.Substring(0,2);
             fullPath = fullPath.Substring(3);
             if (fullPath.Contains(StringTable.cs(394838369)))
             {
-                p = -1;
+                rowIndex = -1;
                 return string.Empty;
             }
 
             if (fullPath.Contains(StringTable.cs(394838383)))
             {
                 int iSecondoPos = fullPath.IndexOf(StringTable.cs(394838383));
-                string Da_Uso = fullPath.Substring(0, iSecondoPos);
-                string iIndex = fullPath.Substring(iSecondoPos + 3);
+                string strPath = fullPath.Substring(0, iSecondoPos);
+                string strIndex = fullPath.Substring(iSecondoPos + 3);
                 // int.Parse throws if the suffix is not a number. That exception ends the whole
                 // download run and goes through exceptionOnTransfer.
-                p = int.Parse(iIndex);
-                return Da_Uso;
+                rowIndex = int.Parse(strIndex);
+                return strPath;
             }
-            p = -1;
+            rowIndex = -1;
             return fullPath;
         }
 
@@ -1978,7 +1978,7 @@ namespace ClientClasses {
         /// 0 or the size cannot be read. On any failure it deletes the partial local file and
         /// rethrows, so a half-written file is never left behind.
         /// </summary>
-        private bool vedeSeFaScaricaFGiusta(ChryFTPClient ftpClient, DataForConnect DataForConnectTemp,
+        private bool vedeSeFaScaricaFGiusta(ChryFTPClient ftpClient, DataForConnect connectData,
             string fileFullPathDownload, int filesToDownload, int currentIndex, int progressIndex)
         {
             bool scaricatoConSuccesso = false;
@@ -1993,7 +1993,7 @@ namespace ClientClasses {
                 }
 
                 string combinedPath = m_combinaInCartella(
-                    DataForConnectTemp.getDefaultDirectoryParent(),
+                    connectData.getDefaultDirectoryParent(),
                     fileFullPathDownload.Substring(1));
                 if (combinedPath == null)
                 {
@@ -2023,7 +2023,7 @@ namespace ClientClasses {
                 {
                     string pathdest = Path.GetFileName(fullPathToDownload);
                     pathdest = pathdest + StringTable.cs(394839396) + DateTime.Now.ToString(StringTable.cs(394839391));
-                    string newFilePath = Path.Combine(DataForConnectTemp.getDefaultDirectoryParent(), pathdest);
+                    string newFilePath = Path.Combine(connectData.getDefaultDirectoryParent(), pathdest);
                     File.Copy(fullPathToDownload, newFilePath);
                 }
 
@@ -2175,7 +2175,7 @@ namespace ClientClasses {
         /// Same format as the upload handler. A negative index, used for entries of the other list,
         /// leaves the current cell where it is.
         /// </summary>
-        private void m_backgroundWorkerGetSingoloStackStarter(object sender, ProgressChangedEventArgs e)
+        private void m_backgroundWorkerGetSingoloProgress(object sender, ProgressChangedEventArgs e)
         {
             this.m_progress.Value = e.ProgressPercentage;
 
@@ -2273,7 +2273,7 @@ namespace ClientClasses {
             }
         }
 
-        private void CommonForm_ThemeChanged(object sender, EventArgs e)
+        private void ClientConnect_Load(object sender, EventArgs e)
         {
             DataForConnect dataForConnect = DataForConnect.CreateFromPersonalData( this.specialName );
 
@@ -2813,7 +2813,7 @@ namespace ClientClasses {
                 MessageBox.Show(this, StringTable.cs(394839125), StringTable.cs(394838757));
                 return;
             }
-            DataForConnect DataForConnectTemp = DataForConnect.CreateFromPersonalData(this.specialName);
+            DataForConnect connectData = DataForConnect.CreateFromPersonalData(this.specialName);
             DataSet1.ELEMENTIPERSCARICARERow row =
                     (DataSet1.ELEMENTIPERSCARICARERow)((DataRowView)this.m_lista.SelectedRows[0].DataBoundItem).Row;
             string fileName1 =
@@ -3393,7 +3393,7 @@ namespace ClientClasses {
             this.bwGetFromServer.WorkerReportsProgress = true;
             this.bwGetFromServer.WorkerSupportsCancellation = true;
             this.bwGetFromServer.DoWork += new DoWorkEventHandler(this.m_backgroundWorkerGetSingolo);
-            this.bwGetFromServer.ProgressChanged += new ProgressChangedEventHandler(this.m_backgroundWorkerGetSingoloStackStarter);
+            this.bwGetFromServer.ProgressChanged += new ProgressChangedEventHandler(this.m_backgroundWorkerGetSingoloProgress);
             this.bwGetFromServer.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.m_backgroundWorkerGetSingoloTerminated);
             // 
             // m_button_GetFiles
@@ -3517,7 +3517,7 @@ namespace ClientClasses {
             this.MinimumSize = new Size(370, 340);
             this.Name = StringTable.cs(394842540);
             this.Size = new Size(682, 349);
-            this.Load += new EventHandler(this.CommonForm_ThemeChanged);
+            this.Load += new EventHandler(this.ClientConnect_Load);
             this.m_splitContainer.Panel1.ResumeLayout(false);
             this.m_splitContainer.Panel1.PerformLayout();
             this.m_splitContainer.Panel2.ResumeLayout(false);
