@@ -346,7 +346,7 @@ namespace ClientClasses {
             {
                 LogLoginHelper logHelper = new LogLoginHelper(connectString);
 
-                long idLoginout = logHelper.CreateLogLoginout(
+                loginLogId = logHelper.CreateLogLoginout(
                     new LogLoginout()
                     {
                         DataLogin = DateTime.Now,
@@ -354,7 +354,6 @@ namespace ClientClasses {
                         FkUtente = connectUserID
                     });
 
-                loginLogId = idLoginout;
                 m_startInattivita = DateTime.Now;
             }
             catch (Exception)
@@ -829,8 +828,7 @@ namespace ClientClasses {
                     {
                         w.WriteStartElement(StringTable.cs(394838065));
 
-                        int y = 1;
-                        w.WriteElementString(StringTable.cs(394838044) + y.ToString(), fileMp3Name);
+                        w.WriteElementString(StringTable.cs(394838044) + "1", fileMp3Name);
                         
                         w.WriteEndElement();
                     }
@@ -1363,7 +1361,7 @@ namespace ClientClasses {
                     try
                     {
                         valore = list_brogliaccio[0].Attributes[StringTable.cs(394839829)].Value;
-                        tipoTelefonata = (long)int.Parse(valore);
+                        tipoTelefonata = int.Parse(valore);
                     }
                     catch
                     {
@@ -2215,7 +2213,7 @@ namespace ClientClasses {
             if (this.exceptionOnTransfer != null)
             {
                 MessageBox.Show(
-                    (Form)Form.ActiveForm,
+                    Form.ActiveForm,
                     StringTable.cs(394839461) + this.exceptionOnTransfer, StringTable.cs(394838757));
             }
             if (!e.Cancelled)
@@ -2742,7 +2740,7 @@ namespace ClientClasses {
                     {
                         string temp_in_min = getTempoString(row.DURATA_SEC.ToString());
                         this.m_lista_Correzione.Rows[e.RowIndex + i].Cells[this.durata_Correzione.Index].Value =
-                            temp_in_min.ToString();
+                            temp_in_min;
                     }
                 }
                 catch
