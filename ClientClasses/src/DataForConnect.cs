@@ -249,10 +249,10 @@ public class DataForConnect
                     // Version-tagged saves hold a number in slot 0, read as hundredths: a stored
                     // 110 gives 1.1 and 101 gives 1.01. Double.Parse uses the current culture.
                     // Store's marker stands for the encrypted format 1.1.
-                    double num = lineRead[0] == identifierString ? 1.1 : Double.Parse(lineRead[0]) / 100.0d;
+                    double version = lineRead[0] == identifierString ? 1.1 : Double.Parse(lineRead[0]) / 100.0d;
                     // Only saves marked 1.1 or above are encrypted. Below 1.01, none of the fields
                     // are set.
-                    if (num >= 1.1)
+                    if (version >= 1.1)
                     {
                         dfc.nome = Decrypt(lineRead[1]);
                         dfc.password = Decrypt(lineRead[2]);
@@ -260,7 +260,7 @@ public class DataForConnect
                         dfc.defaultDirectoryPath = Decrypt(lineRead[4]);
                         dfc.ftp_addressAndPort = Decrypt(lineRead[5]);
                     }
-                    else if (num >= 1.01)
+                    else if (version >= 1.01)
                     {
                         dfc.nome = lineRead[1];
                         dfc.password = lineRead[2];

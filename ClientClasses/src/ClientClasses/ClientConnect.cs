@@ -1578,16 +1578,16 @@ namespace ClientClasses {
         /// buttons inside the split panels. The stop button stays usable so a running transfer can
         /// be aborted.
         /// </summary>
-        private void m_DisableElementsListWhileCorrection(bool flag)
+        private void m_DisableElementsListWhileCorrection(bool enabled)
         {
-            this.m_menu_Lista.Enabled = flag;
+            this.m_menu_Lista.Enabled = enabled;
             foreach (Control cControl in this.Controls)
             {
                 if (cControl is Button)
                 {
                     if (cControl != this.m_btn_StopAttivita)
                     {
-                        cControl.Enabled = flag;
+                        cControl.Enabled = enabled;
                     }
                 }
                 else if (cControl is SplitContainer)
@@ -1598,7 +1598,7 @@ namespace ClientClasses {
                         {
                             if (innerControol is Button)
                             {
-                                innerControol.Enabled = flag;
+                                innerControol.Enabled = enabled;
                             }
                         }
                     }
@@ -1777,11 +1777,11 @@ namespace ClientClasses {
                         // held.
                         if (fileNameToDownload.EndsWith(StringTable.cs(394839941)))
                         {
-                            string temp = m_combinaInCartella(
+                            string cwxPath = m_combinaInCartella(
                                 connectData.getDefaultDirectoryParent(),
                                 fileNameToDownload.Substring(1));
 
-                            if (temp == null)
+                            if (cwxPath == null)
                             {
                                 throw new Exception(StringTable.cs(394839363) + fileNameToDownload);
                             }
@@ -1790,12 +1790,12 @@ namespace ClientClasses {
                             // download list or the in-progress list.
                             if (strAppoggioStatoElemento == StringTable.cs(394838277))
                             {
-                                this.m_riscriviCwx(temp,
+                                this.m_riscriviCwx(cwxPath,
                                     this.DataSet1.ELEMENTIPERSCARICARE[originalRowIndex]);
                             }
                             else
                             {
-                                this.m_riscriviCwx(temp,
+                                this.m_riscriviCwx(cwxPath,
                                     this.DataSet1_Correzione.ELEMENTIPERSCARICARE[originalRowIndex]);
                             }
                         }
@@ -1827,30 +1827,30 @@ namespace ClientClasses {
         /// element or the notes element if missing. Notes go in as plain text here, as at creation.
         /// Load or save failures are swallowed, leaving the file as downloaded.
         /// </summary>
-        private void m_riscriviCwx(string temp, DataSet1.ELEMENTIPERSCARICARERow row)
+        private void m_riscriviCwx(string cwxPath, DataSet1.ELEMENTIPERSCARICARERow row)
         {
             try
             {
-                XmlDocument reorder = new XmlDocument();
-                reorder.Load( temp);
+                XmlDocument cwxDoc = new XmlDocument();
+                cwxDoc.Load( cwxPath);
                 try
                 {
-                    XmlElement elementRiorder = null;
+                    XmlElement elemento = null;
                     try
                     {
-                        elementRiorder = (XmlElement)reorder.GetElementsByTagName(
+                        elemento = (XmlElement)cwxDoc.GetElementsByTagName(
                             StringTable.cs(394838036))[0];
                     }
                     catch
                     {
-                        elementRiorder = null;
+                        elemento = null;
                     }
-                    if (elementRiorder == null)
+                    if (elemento == null)
                     {
-                        elementRiorder =
-                            (XmlElement)reorder.CreateNode(XmlNodeType.Element,
+                        elemento =
+                            (XmlElement)cwxDoc.CreateNode(XmlNodeType.Element,
                             StringTable.cs(394838036), null);
-                        reorder.DocumentElement.AppendChild(elementRiorder);
+                        cwxDoc.DocumentElement.AppendChild(elemento);
                     }
 
                     if (!row.IsDATANull())
@@ -1858,79 +1858,79 @@ namespace ClientClasses {
                         string strTryDaDataOra = row.DATA.ToString(
                                 StringTable.cs(394838139),
                                 CultureInfo.InvariantCulture);
-                        elementRiorder.SetAttribute(
+                        elemento.SetAttribute(
                             StringTable.cs(394838022),
                             strTryDaDataOra);
                     }
-                    elementRiorder.SetAttribute(
+                    elemento.SetAttribute(
                         StringTable.cs(394838109), 
                         row.ID_BROGLIACCIO.ToString());
-                    elementRiorder.SetAttribute(
+                    elemento.SetAttribute(
                         StringTable.cs(394838089), 
                         row.PROGR.ToString());
                     if (!row.IsVERSONull())
                     {
-                        elementRiorder.SetAttribute(
+                        elemento.SetAttribute(
                             StringTable.cs(394838203),
                             row.VERSO ? StringTable.cs(394838186) : StringTable.cs(394838194));
                     }
                     if (!row.IsCHIAMATO_ANTENull())
                     {
-                        elementRiorder.SetAttribute(
+                        elemento.SetAttribute(
                             StringTable.cs(394838178),
                             row.CHIAMATO_ANTE);
                     }
                     if (!row.IsUTENTENull())
                     {
-                        elementRiorder.SetAttribute(
+                        elemento.SetAttribute(
                             StringTable.cs(394838156),
                         row.UTENTE);
                     }
                     if (!row.IsINTERLOCUTORENull())
                     {
-                        elementRiorder.SetAttribute(
+                        elemento.SetAttribute(
                             StringTable.cs(394838147),
                             row.INTERLOCUTORE);
                     }
                     // FK_TIPO_TELEFONATA is read without a null check. A null throws, and the
                     // inner catch then skips the notes update while the save still happens.
-                    elementRiorder.SetAttribute(
+                    elemento.SetAttribute(
                         StringTable.cs(394839829),
                         row.FK_TIPO_TELEFONATA.ToString());
 
-                    elementRiorder = null;
+                    elemento = null;
                     try
                     {
-                        elementRiorder =
-                            (XmlElement)reorder.GetElementsByTagName(
+                        elemento =
+                            (XmlElement)cwxDoc.GetElementsByTagName(
                                 StringTable.cs(394839822))[0];
                     }
                     catch
                     {
-                        elementRiorder = null;
+                        elemento = null;
                     }
-                    if (elementRiorder == null)
+                    if (elemento == null)
                     {
-                        elementRiorder =
-                            (XmlElement)reorder.CreateNode(XmlNodeType.Element,
+                        elemento =
+                            (XmlElement)cwxDoc.CreateNode(XmlNodeType.Element,
                             StringTable.cs(394839822), null);
-                        reorder.DocumentElement.AppendChild(elementRiorder);
+                        cwxDoc.DocumentElement.AppendChild(elemento);
                     }
                     if (!row.IsNOTENull())
                     {
-                        elementRiorder.InnerText =
+                        elemento.InnerText =
                             row.NOTE;
                     }
                     else
                     {
-                        elementRiorder.InnerText = string.Empty;
+                        elemento.InnerText = string.Empty;
                     }
                 }
                 catch
                 {
                 }
 
-                reorder.Save(temp);
+                cwxDoc.Save(cwxPath);
             }
             catch
             {
