@@ -208,12 +208,10 @@ public sealed class MediaDocumentForm : Form
         if (CurrentPlaylist == null) return q;
         
         int intCount = CurrentPlaylist.count;
-        string strTemp = string.Empty;
 
         for (int i = 0; i < intCount; i++)
         {
-            strTemp = CurrentPlaylist[i].sourceURL;
-            q.Enqueue(strTemp);
+            q.Enqueue(CurrentPlaylist[i].sourceURL);
         }
 
         return q;
@@ -224,9 +222,7 @@ public sealed class MediaDocumentForm : Form
         if (axWindowsMediaPlayer1.currentMedia == null) return string.Empty;
         if (string.IsNullOrEmpty(axWindowsMediaPlayer1.currentMedia.sourceURL)) return string.Empty;
 
-        string strFileName = Path.GetFileName(axWindowsMediaPlayer1.currentMedia.sourceURL);
-
-        return strFileName;
+        return Path.GetFileName(axWindowsMediaPlayer1.currentMedia.sourceURL);
     }
 
     internal void SeekTo(double dblPos)
@@ -401,10 +397,8 @@ public sealed class MediaDocumentForm : Form
 
             if (objDT != null)
             {
-                int intY = textControl1.ScrollLocation.Y;
                 int intX = textControl1.ScrollLocation.X;
                 int intHalfScreenHeight = textControl1.Height;
-                int intHalfScreenWidth = textControl1.Width;
                 gr = textControl1.CreateGraphics();
                 // Converts pixels to twips at the current zoom: 1440 twips per inch divided by the
                 // DPI, scaled by 100/zoom. At 96 DPI and 100 % zoom this gives 15.
@@ -486,11 +480,9 @@ public sealed class MediaDocumentForm : Form
 
         if (objDT != null)
         {
-            int intY = textControl1.ScrollLocation.Y;
             int intX = textControl1.ScrollLocation.X;
 
             int intHalfScreenHeight = textControl1.Height;
-            int intHalfScreenWidth = textControl1.Width;
 
             textControl1.ScrollLocation =
                 new Point(intX, objDT.Bounds.Y - intHalfScreenHeight / 2);
@@ -616,8 +608,6 @@ public sealed class MediaDocumentForm : Form
     /// </summary>
     private void axWindowsMediaPlayer1_PositionChange(object sender, AxWMPLib._WMPOCXEvents_PositionChangeEvent e)
     {
-        var i = axWindowsMediaPlayer1.Ctlcontrols.currentPosition;
-
         ClearHighlight();
     }
 
