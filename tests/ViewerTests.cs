@@ -122,7 +122,7 @@ public class ViewerTests : IDisposable
         Assert.Equal(150, tc.ZoomFactor);
         Call("TSCTOTS_MouseWheel", tc, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
         Assert.Equal(150, tc.ZoomFactor);
-        Call("rtxEngKor_KeyDown", tc, new KeyEventArgs(Keys.ControlKey));
+        Call("textControl1_KeyDown", tc, new KeyEventArgs(Keys.ControlKey));
         Call("TSCTOTS_MouseWheel", tc, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
         Assert.Equal(156, tc.ZoomFactor);
         Field<ToolStripMenuItem>("tsmZoomOrg").PerformClick();

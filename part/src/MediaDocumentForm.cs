@@ -398,7 +398,7 @@ public sealed class MediaDocumentForm : Form
             if (objDT != null)
             {
                 int intX = textControl1.ScrollLocation.X;
-                int intHalfScreenHeight = textControl1.Height;
+                int intScreenHeight = textControl1.Height;
                 gr = textControl1.CreateGraphics();
                 // Converts pixels to twips at the current zoom: 1440 twips per inch divided by the
                 // DPI, scaled by 100/zoom. At 96 DPI and 100 % zoom this gives 15.
@@ -406,7 +406,7 @@ public sealed class MediaDocumentForm : Form
                 gr.Dispose();
 
                 textControl1.ScrollLocation =
-                    new Point(intX, objDT.Bounds.Y - intHalfScreenHeight / 2 * intScale);
+                    new Point(intX, objDT.Bounds.Y - intScreenHeight / 2 * intScale);
             }
         }
         else
@@ -424,12 +424,12 @@ public sealed class MediaDocumentForm : Form
     {
         gr = textControl1.CreateGraphics();
 
-        float intScale = textControl1.ZoomFactor / 100f;
-        int intD = (int)((1440f / gr.DpiX) / textControl1.ZoomFactor * 100);
+        float fZoom = textControl1.ZoomFactor / 100f;
+        int intScale = (int)((1440f / gr.DpiX) / textControl1.ZoomFactor * 100);
 
         var p = textControl1.ScrollLocation;
         textControl1.ScrollLocation =
-            new Point(p.X, objDT.Bounds.Y - textControl1.Height / 2 * intD);
+            new Point(p.X, objDT.Bounds.Y - textControl1.Height / 2 * intScale);
         // Refresh runs after scrolling so the band is drawn over the newly painted view and the
         // previous band is wiped.
         textControl1.Refresh();
@@ -449,13 +449,13 @@ public sealed class MediaDocumentForm : Form
         {
             // Page and line bounds are in twips relative to the document; subtracting the scroll
             // offset and dividing by the twip factor gives client pixels.
-            int nX = (_page.TextBounds.X - textControl1.ScrollLocation.X) / intD;
-            int nY = (_line.TextBounds.Y - textControl1.ScrollLocation.Y) / intD;
+            int nX = (_page.TextBounds.X - textControl1.ScrollLocation.X) / intScale;
+            int nY = (_line.TextBounds.Y - textControl1.ScrollLocation.Y) / intScale;
 
-            float fWidth = _page.TextBounds.Width / intD;
-            re = new RectangleF(nX, nY, fWidth, (_line.TextBounds.Height / intD));
+            float fWidth = _page.TextBounds.Width / intScale;
+            re = new RectangleF(nX, nY, fWidth, (_line.TextBounds.Height / intScale));
 
-            float nHeight = _line.TextBounds.Height / intD * intScale;
+            float nHeight = _line.TextBounds.Height / intScale * fZoom;
 
             if (intParseMode == 2)
                 re.Inflate(4, 2 * nHeight);
@@ -482,10 +482,10 @@ public sealed class MediaDocumentForm : Form
         {
             int intX = textControl1.ScrollLocation.X;
 
-            int intHalfScreenHeight = textControl1.Height;
+            int intScreenHeight = textControl1.Height;
 
             textControl1.ScrollLocation =
-                new Point(intX, objDT.Bounds.Y - intHalfScreenHeight / 2);
+                new Point(intX, objDT.Bounds.Y - intScreenHeight / 2);
         }
     }
 
@@ -611,7 +611,7 @@ public sealed class MediaDocumentForm : Form
         ClearHighlight();
     }
 
-    private void tsbWidth_50_Click(object sender, EventArgs e)
+    private void tsbZoom50_Click(object sender, EventArgs e)
     {
         textControl1.ZoomFactor = 50;
     }
@@ -636,7 +636,7 @@ public sealed class MediaDocumentForm : Form
         textControl1.ZoomFactor = 100;
     }
 
-    private void rtxEngKor_KeyDown(object sender, KeyEventArgs e)
+    private void textControl1_KeyDown(object sender, KeyEventArgs e)
     {
         if (e.KeyCode == Keys.ControlKey)
             blnCtrlPressed = true;
@@ -645,7 +645,7 @@ public sealed class MediaDocumentForm : Form
     /// <summary>
     /// Any key release clears the Ctrl flag, not only the Ctrl key.
     /// </summary>
-    private void rtxEngKor_KeyUp(object sender, KeyEventArgs e)
+    private void textControl1_KeyUp(object sender, KeyEventArgs e)
     {
         blnCtrlPressed = false;
     }
@@ -806,8 +806,8 @@ public sealed class MediaDocumentForm : Form
         this.textControl1.Text = ResourceStringResolver.ResolveString(-750132108);
         this.textControl1.ViewMode = ViewMode.Draft;
         this.textControl1.SizeChanged += new EventHandler(this.TSCTOTS_RelativeSizeChanged);
-        this.textControl1.KeyDown += new KeyEventHandler(this.rtxEngKor_KeyDown);
-        this.textControl1.KeyUp += new KeyEventHandler(this.rtxEngKor_KeyUp);
+        this.textControl1.KeyDown += new KeyEventHandler(this.textControl1_KeyDown);
+        this.textControl1.KeyUp += new KeyEventHandler(this.textControl1_KeyUp);
         this.textControl1.MouseDown += new MouseEventHandler(this.textControl1_MouseDown);
         // 
         // statusBar1
@@ -931,7 +931,7 @@ public sealed class MediaDocumentForm : Form
         this.tsmZoom50.Name = ResourceStringResolver.ResolveString(-750131489);
         this.tsmZoom50.Size = new Size(137, 22);
         this.tsmZoom50.Text = ResourceStringResolver.ResolveString(-750131458);
-        this.tsmZoom50.Click += new EventHandler(this.tsbWidth_50_Click);
+        this.tsmZoom50.Click += new EventHandler(this.tsbZoom50_Click);
         // 
         // tsmZoom75
         // 
