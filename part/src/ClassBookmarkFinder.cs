@@ -18,7 +18,7 @@ namespace TXUtility
         public void getAllBookmark(TextControl textControl1)
         {
             arrBookmarks = new List<DocumentTarget>();
-            foreach (object objTargetField in ((DocumentTargetCollection)textControl1.DocumentTargets))
+            foreach (object objTargetField in textControl1.DocumentTargets)
             {
                 arrBookmarks.Add((DocumentTarget)objTargetField);
             }
