@@ -296,10 +296,9 @@ public sealed class DocumentEditor
                 // playlist. It is read through XInfoNet, not loaded by path.
                 if (strFile.ToLower().EndsWith(strEstesione))
                 {
-                    Queue codaAttachment = new Queue();
                     // The queue is created before the call so the playlist check below has a queue
                     // to test even when ReadFromXml returns false.
-                    CodaMittente = codaAttachment;
+                    CodaMittente = new Queue();
 
                     streamBytes = null;
 
