@@ -238,7 +238,7 @@ public sealed class DocumentEditor
     //carico il file
     public bool LoadDocument(String StrFile)
     {
-        Queue CodaMittente = null;
+        Queue codaFileAudio = null;
         string strFile = string.Empty;
         LoadSettings Ls;
         System.Windows.Forms.OpenFileDialog OFiled;
@@ -298,24 +298,24 @@ public sealed class DocumentEditor
                 {
                     // The queue is created before the call so the playlist check below has a queue
                     // to test even when ReadFromXml returns false.
-                    CodaMittente = new Queue();
+                    codaFileAudio = new Queue();
 
                     streamBytes = null;
 
-                    string strDepo = null;
-                    string strBarcodeFormat = null;
-                    string strAutoAppSoftware = null;
-                    bool MyBool = true;
-                    int MyBarcode = 0;
-                    int MyPrintBarcode = 0;
-                    string MyBarCodeStr = string.Empty;
-                    double MyDocMargin = 0.0;
-                    string strInfoApp = string.Empty;
-                    double strColorConfigurator = 0;
-                    int intIndex = 0;
+                    string strFileCronologia = null;
+                    string strStrisciata = null;
+                    string strTimingStrisciata = null;
+                    bool blnZippa = true;
+                    int intRows = 0;
+                    int intCols = 0;
+                    string strParserXML = string.Empty;
+                    double dblTimeWork = 0.0;
+                    string strLastAudioVideoFilename = string.Empty;
+                    double dblLastAudioVideoPosition = 0;
+                    int intLastCursorPosition = 0;
 
                     //VERIFICO SE SONO xINFONET
-                    if (XInfoNet.strucXinfoNet.ReadFromXml(strFile, this.m_vStripMainForm.InfoNetState, ref streamBytes, ref CodaMittente, ref strDepo, ref strBarcodeFormat, ref strAutoAppSoftware, ref MyBool, ref MyBarcode, ref MyPrintBarcode, ref MyBarCodeStr, ref MyDocMargin, this.m_vStripMainForm.Monitor, ref documentFormat, ref strInfoApp, ref strColorConfigurator, ref intIndex, true))
+                    if (XInfoNet.strucXinfoNet.ReadFromXml(strFile, this.m_vStripMainForm.InfoNetState, ref streamBytes, ref codaFileAudio, ref strFileCronologia, ref strStrisciata, ref strTimingStrisciata, ref blnZippa, ref intRows, ref intCols, ref strParserXML, ref dblTimeWork, this.m_vStripMainForm.Monitor, ref documentFormat, ref strLastAudioVideoFilename, ref dblLastAudioVideoPosition, ref intLastCursorPosition, true))
                     {
                         if (documentFormat == ResourceStringResolver.ResolveString(-750130955))
                         {
@@ -346,10 +346,10 @@ public sealed class DocumentEditor
 
                     // A playlist is created only when the package lists attachments. An empty
                     // queue leaves the current playlist alone.
-                    if (CodaMittente.Count > 0)
+                    if (codaFileAudio.Count > 0)
                     {
                         m_vStripMainForm.CreatePlaylist();
-                        m_vStripMainForm.LoadQueueToPlaylist(CodaMittente);
+                        m_vStripMainForm.LoadQueueToPlaylist(codaFileAudio);
                     }
 
                     // isUntitled marks a package file. SaveDocument and SaveDocumentAs check it to
