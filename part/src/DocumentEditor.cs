@@ -32,7 +32,7 @@ public sealed class DocumentEditor
     private TextControl m_vtxTextControl;
     private MediaDocumentForm m_vStripMainForm;
     private ToolStripMenuItem m_vTSMenuItemLastUsedFiles;
-    private StringCollection m_vStrTempFileToRemoveOnClose = new StringCollection();
+    private StringCollection m_vStrRecentFiles = new StringCollection();
     private int m_vInt_max_files;
     private bool m_vbTextChanged;
     private bool m_vbSuppressPrompt;
@@ -43,8 +43,8 @@ public sealed class DocumentEditor
     private bool m_bEmbeddableFontsOnly;
 
     private DocumentAccessPermissions m_vIntDocumentAccessPermissions = DocumentAccessPermissions.AllowAll;
-    private string m_vIntUserPassword = string.Empty;
-    private string m_vIntMasterPassword = string.Empty;
+    private string m_vStrUserPassword = string.Empty;
+    private string m_vStrMasterPassword = string.Empty;
 
     private PDFImportSettings m_vIntPDFImportSettings = PDFImportSettings.GenerateTextFrames;
 
@@ -133,22 +133,22 @@ public sealed class DocumentEditor
 
     public void SetUserPassword(string vStrUserPwd)
     {
-        this.m_vIntUserPassword = vStrUserPwd;
+        this.m_vStrUserPassword = vStrUserPwd;
     }
 
     public string GetUserPassword()
     {
-        return this.m_vIntUserPassword;
+        return this.m_vStrUserPassword;
     }
 
     // get/set MasterPassword
     public void SetMasterPassword(string vStrMasterPwd)
     {
-        this.m_vIntMasterPassword = vStrMasterPwd;
+        this.m_vStrMasterPassword = vStrMasterPwd;
     }
     public string GetMasterPassword()
     {
-        return this.m_vIntMasterPassword;
+        return this.m_vStrMasterPassword;
     }
 
     public void SetAccessPermissions(DocumentAccessPermissions value)
@@ -857,8 +857,8 @@ public sealed class DocumentEditor
     public void ExportDocument()
     {
         SaveSettings Ss = new SaveSettings();
-        Ss.UserPassword = m_vIntUserPassword;
-        Ss.MasterPassword = m_vIntMasterPassword;
+        Ss.UserPassword = m_vStrUserPassword;
+        Ss.MasterPassword = m_vStrMasterPassword;
         Ss.DocumentAccessPermissions = m_vIntDocumentAccessPermissions;
 
         System.Windows.Forms.SaveFileDialog SFiled = new System.Windows.Forms.SaveFileDialog();
@@ -969,17 +969,17 @@ public sealed class DocumentEditor
     private void AddRecentFile(string strFile)
     {
         // The newest path goes to the front, so the list runs from most recent to oldest.
-        m_vStrTempFileToRemoveOnClose.Insert(0, strFile);
+        m_vStrRecentFiles.Insert(0, strFile);
 
         // Duplicates are removed from the back, so the copy nearest the front is kept. Inserting a
         // into [b, a] gives [a, b, a], which becomes [a, b].
-        for (int intLast = m_vStrTempFileToRemoveOnClose.Count - 1; intLast > 0; intLast--)
+        for (int intLast = m_vStrRecentFiles.Count - 1; intLast > 0; intLast--)
         {
             for (int intFirst = 0; intFirst < intLast; intFirst++)
             {
-                if (m_vStrTempFileToRemoveOnClose[intLast] == m_vStrTempFileToRemoveOnClose[intFirst])
+                if (m_vStrRecentFiles[intLast] == m_vStrRecentFiles[intFirst])
                 {
-                    m_vStrTempFileToRemoveOnClose.RemoveAt(intLast);
+                    m_vStrRecentFiles.RemoveAt(intLast);
                     // After a removal the inner loop stops. The outer index then moves to the
                     // entry that has shifted into place.
                     break;
@@ -995,9 +995,9 @@ public sealed class DocumentEditor
     {
         // Entries from index m_vInt_max_files onward are removed. With a limit of 5 and 7 entries,
         // indexes 6 and 5 go and 5 remain.
-        for (int intIndex = m_vStrTempFileToRemoveOnClose.Count - 1; intIndex > m_vInt_max_files - 1; intIndex--)
+        for (int intIndex = m_vStrRecentFiles.Count - 1; intIndex > m_vInt_max_files - 1; intIndex--)
         {
-            m_vStrTempFileToRemoveOnClose.RemoveAt(intIndex);
+            m_vStrRecentFiles.RemoveAt(intIndex);
         }
     }
 
