@@ -32,7 +32,7 @@ public sealed class DocumentEditor
     private TextControl m_vtxTextControl;
     private MediaDocumentForm m_vStripMainForm;
     private ToolStripMenuItem m_vTSMenuItemLastUsedFiles;
-    private StringCollection m_vStrTempFileToRemoveOnClose = new StringCollection();
+    private StringCollection m_vStrRecentFiles = new StringCollection();
     private int m_vInt_max_files;
     private bool m_vbTextChanged;
     private bool m_vbSuppressPrompt;
@@ -43,8 +43,8 @@ public sealed class DocumentEditor
     private bool m_bEmbeddableFontsOnly;
 
     private DocumentAccessPermissions m_vIntDocumentAccessPermissions = DocumentAccessPermissions.AllowAll;
-    private string m_vIntUserPassword = string.Empty;
-    private string m_vIntMasterPassword = string.Empty;
+    private string m_vStrUserPassword = string.Empty;
+    private string m_vStrMasterPassword = string.Empty;
 
     private PDFImportSettings m_vIntPDFImportSettings = PDFImportSettings.GenerateTextFrames;
 
@@ -133,22 +133,22 @@ public sealed class DocumentEditor
 
     public void SetUserPassword(string vStrUserPwd)
     {
-        this.m_vIntUserPassword = vStrUserPwd;
+        this.m_vStrUserPassword = vStrUserPwd;
     }
 
     public string GetUserPassword()
     {
-        return this.m_vIntUserPassword;
+        return this.m_vStrUserPassword;
     }
 
     // get/set MasterPassword
     public void SetMasterPassword(string vStrMasterPwd)
     {
-        this.m_vIntMasterPassword = vStrMasterPwd;
+        this.m_vStrMasterPassword = vStrMasterPwd;
     }
     public string GetMasterPassword()
     {
-        return this.m_vIntMasterPassword;
+        return this.m_vStrMasterPassword;
     }
 
     public void SetAccessPermissions(DocumentAccessPermissions value)
@@ -238,7 +238,7 @@ public sealed class DocumentEditor
     //carico il file
     public bool LoadDocument(String StrFile)
     {
-        Queue CodaMittente = null;
+        Queue codaFileAudio = null;
         string strFile = string.Empty;
         LoadSettings Ls;
         System.Windows.Forms.OpenFileDialog OFiled;
@@ -296,27 +296,26 @@ public sealed class DocumentEditor
                 // playlist. It is read through XInfoNet, not loaded by path.
                 if (strFile.ToLower().EndsWith(strEstesione))
                 {
-                    Queue codaAttachment = new Queue();
                     // The queue is created before the call so the playlist check below has a queue
                     // to test even when ReadFromXml returns false.
-                    CodaMittente = codaAttachment;
+                    codaFileAudio = new Queue();
 
                     streamBytes = null;
 
-                    string strDepo = null;
-                    string strBarcodeFormat = null;
-                    string strAutoAppSoftware = null;
-                    bool MyBool = true;
-                    int MyBarcode = 0;
-                    int MyPrintBarcode = 0;
-                    string MyBarCodeStr = string.Empty;
-                    double MyDocMargin = 0.0;
-                    string strInfoApp = string.Empty;
-                    double strColorConfigurator = 0;
-                    int intIndex = 0;
+                    string strFileCronologia = null;
+                    string strStrisciata = null;
+                    string strTimingStrisciata = null;
+                    bool blnZippa = true;
+                    int intRows = 0;
+                    int intCols = 0;
+                    string strParserXML = string.Empty;
+                    double dblTimeWork = 0.0;
+                    string strLastAudioVideoFilename = string.Empty;
+                    double dblLastAudioVideoPosition = 0;
+                    int intLastCursorPosition = 0;
 
                     //VERIFICO SE SONO xINFONET
-                    if (XInfoNet.strucXinfoNet.ReadFromXml(strFile, this.m_vStripMainForm.InfoNetState, ref streamBytes, ref CodaMittente, ref strDepo, ref strBarcodeFormat, ref strAutoAppSoftware, ref MyBool, ref MyBarcode, ref MyPrintBarcode, ref MyBarCodeStr, ref MyDocMargin, this.m_vStripMainForm.Monitor, ref documentFormat, ref strInfoApp, ref strColorConfigurator, ref intIndex, true))
+                    if (XInfoNet.strucXinfoNet.ReadFromXml(strFile, this.m_vStripMainForm.InfoNetState, ref streamBytes, ref codaFileAudio, ref strFileCronologia, ref strStrisciata, ref strTimingStrisciata, ref blnZippa, ref intRows, ref intCols, ref strParserXML, ref dblTimeWork, this.m_vStripMainForm.Monitor, ref documentFormat, ref strLastAudioVideoFilename, ref dblLastAudioVideoPosition, ref intLastCursorPosition, true))
                     {
                         if (documentFormat == ResourceStringResolver.ResolveString(-750130955))
                         {
@@ -347,10 +346,10 @@ public sealed class DocumentEditor
 
                     // A playlist is created only when the package lists attachments. An empty
                     // queue leaves the current playlist alone.
-                    if (CodaMittente.Count > 0)
+                    if (codaFileAudio.Count > 0)
                     {
                         m_vStripMainForm.CreatePlaylist();
-                        m_vStripMainForm.LoadQueueToPlaylist(CodaMittente);
+                        m_vStripMainForm.LoadQueueToPlaylist(codaFileAudio);
                     }
 
                     // isUntitled marks a package file. SaveDocument and SaveDocumentAs check it to
@@ -858,8 +857,8 @@ public sealed class DocumentEditor
     public void ExportDocument()
     {
         SaveSettings Ss = new SaveSettings();
-        Ss.UserPassword = m_vIntUserPassword;
-        Ss.MasterPassword = m_vIntMasterPassword;
+        Ss.UserPassword = m_vStrUserPassword;
+        Ss.MasterPassword = m_vStrMasterPassword;
         Ss.DocumentAccessPermissions = m_vIntDocumentAccessPermissions;
 
         System.Windows.Forms.SaveFileDialog SFiled = new System.Windows.Forms.SaveFileDialog();
@@ -970,17 +969,17 @@ public sealed class DocumentEditor
     private void AddRecentFile(string strFile)
     {
         // The newest path goes to the front, so the list runs from most recent to oldest.
-        m_vStrTempFileToRemoveOnClose.Insert(0, strFile);
+        m_vStrRecentFiles.Insert(0, strFile);
 
         // Duplicates are removed from the back, so the copy nearest the front is kept. Inserting a
         // into [b, a] gives [a, b, a], which becomes [a, b].
-        for (int intLast = m_vStrTempFileToRemoveOnClose.Count - 1; intLast > 0; intLast--)
+        for (int intLast = m_vStrRecentFiles.Count - 1; intLast > 0; intLast--)
         {
             for (int intFirst = 0; intFirst < intLast; intFirst++)
             {
-                if (m_vStrTempFileToRemoveOnClose[intLast] == m_vStrTempFileToRemoveOnClose[intFirst])
+                if (m_vStrRecentFiles[intLast] == m_vStrRecentFiles[intFirst])
                 {
-                    m_vStrTempFileToRemoveOnClose.RemoveAt(intLast);
+                    m_vStrRecentFiles.RemoveAt(intLast);
                     // After a removal the inner loop stops. The outer index then moves to the
                     // entry that has shifted into place.
                     break;
@@ -996,9 +995,9 @@ public sealed class DocumentEditor
     {
         // Entries from index m_vInt_max_files onward are removed. With a limit of 5 and 7 entries,
         // indexes 6 and 5 go and 5 remain.
-        for (int intIndex = m_vStrTempFileToRemoveOnClose.Count - 1; intIndex > m_vInt_max_files - 1; intIndex--)
+        for (int intIndex = m_vStrRecentFiles.Count - 1; intIndex > m_vInt_max_files - 1; intIndex--)
         {
-            m_vStrTempFileToRemoveOnClose.RemoveAt(intIndex);
+            m_vStrRecentFiles.RemoveAt(intIndex);
         }
     }
 

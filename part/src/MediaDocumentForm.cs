@@ -208,12 +208,10 @@ public sealed class MediaDocumentForm : Form
         if (CurrentPlaylist == null) return q;
         
         int intCount = CurrentPlaylist.count;
-        string strTemp = string.Empty;
 
         for (int i = 0; i < intCount; i++)
         {
-            strTemp = CurrentPlaylist[i].sourceURL;
-            q.Enqueue(strTemp);
+            q.Enqueue(CurrentPlaylist[i].sourceURL);
         }
 
         return q;
@@ -224,9 +222,7 @@ public sealed class MediaDocumentForm : Form
         if (axWindowsMediaPlayer1.currentMedia == null) return string.Empty;
         if (string.IsNullOrEmpty(axWindowsMediaPlayer1.currentMedia.sourceURL)) return string.Empty;
 
-        string strFileName = Path.GetFileName(axWindowsMediaPlayer1.currentMedia.sourceURL);
-
-        return strFileName;
+        return Path.GetFileName(axWindowsMediaPlayer1.currentMedia.sourceURL);
     }
 
     internal void SeekTo(double dblPos)
@@ -401,10 +397,8 @@ public sealed class MediaDocumentForm : Form
 
             if (objDT != null)
             {
-                int intY = textControl1.ScrollLocation.Y;
                 int intX = textControl1.ScrollLocation.X;
-                int intHalfScreenHeight = textControl1.Height;
-                int intHalfScreenWidth = textControl1.Width;
+                int intScreenHeight = textControl1.Height;
                 gr = textControl1.CreateGraphics();
                 // Converts pixels to twips at the current zoom: 1440 twips per inch divided by the
                 // DPI, scaled by 100/zoom. At 96 DPI and 100 % zoom this gives 15.
@@ -412,7 +406,7 @@ public sealed class MediaDocumentForm : Form
                 gr.Dispose();
 
                 textControl1.ScrollLocation =
-                    new Point(intX, objDT.Bounds.Y - intHalfScreenHeight / 2 * intScale);
+                    new Point(intX, objDT.Bounds.Y - intScreenHeight / 2 * intScale);
             }
         }
         else
@@ -430,12 +424,12 @@ public sealed class MediaDocumentForm : Form
     {
         gr = textControl1.CreateGraphics();
 
-        float intScale = textControl1.ZoomFactor / 100f;
-        int intD = (int)((1440f / gr.DpiX) / textControl1.ZoomFactor * 100);
+        float fZoom = textControl1.ZoomFactor / 100f;
+        int intScale = (int)((1440f / gr.DpiX) / textControl1.ZoomFactor * 100);
 
         var p = textControl1.ScrollLocation;
         textControl1.ScrollLocation =
-            new Point(p.X, objDT.Bounds.Y - textControl1.Height / 2 * intD);
+            new Point(p.X, objDT.Bounds.Y - textControl1.Height / 2 * intScale);
         // Refresh runs after scrolling so the band is drawn over the newly painted view and the
         // previous band is wiped.
         textControl1.Refresh();
@@ -455,13 +449,13 @@ public sealed class MediaDocumentForm : Form
         {
             // Page and line bounds are in twips relative to the document; subtracting the scroll
             // offset and dividing by the twip factor gives client pixels.
-            int nX = (_page.TextBounds.X - textControl1.ScrollLocation.X) / intD;
-            int nY = (_line.TextBounds.Y - textControl1.ScrollLocation.Y) / intD;
+            int nX = (_page.TextBounds.X - textControl1.ScrollLocation.X) / intScale;
+            int nY = (_line.TextBounds.Y - textControl1.ScrollLocation.Y) / intScale;
 
-            float fWidth = _page.TextBounds.Width / intD;
-            re = new RectangleF(nX, nY, fWidth, (_line.TextBounds.Height / intD));
+            float fWidth = _page.TextBounds.Width / intScale;
+            re = new RectangleF(nX, nY, fWidth, (_line.TextBounds.Height / intScale));
 
-            float nHeight = _line.TextBounds.Height / intD * intScale;
+            float nHeight = _line.TextBounds.Height / intScale * fZoom;
 
             if (intParseMode == 2)
                 re.Inflate(4, 2 * nHeight);
@@ -486,14 +480,12 @@ public sealed class MediaDocumentForm : Form
 
         if (objDT != null)
         {
-            int intY = textControl1.ScrollLocation.Y;
             int intX = textControl1.ScrollLocation.X;
 
-            int intHalfScreenHeight = textControl1.Height;
-            int intHalfScreenWidth = textControl1.Width;
+            int intScreenHeight = textControl1.Height;
 
             textControl1.ScrollLocation =
-                new Point(intX, objDT.Bounds.Y - intHalfScreenHeight / 2);
+                new Point(intX, objDT.Bounds.Y - intScreenHeight / 2);
         }
     }
 
@@ -616,12 +608,10 @@ public sealed class MediaDocumentForm : Form
     /// </summary>
     private void axWindowsMediaPlayer1_PositionChange(object sender, AxWMPLib._WMPOCXEvents_PositionChangeEvent e)
     {
-        var i = axWindowsMediaPlayer1.Ctlcontrols.currentPosition;
-
         ClearHighlight();
     }
 
-    private void tsbWidth_50_Click(object sender, EventArgs e)
+    private void tsbZoom50_Click(object sender, EventArgs e)
     {
         textControl1.ZoomFactor = 50;
     }
@@ -646,7 +636,7 @@ public sealed class MediaDocumentForm : Form
         textControl1.ZoomFactor = 100;
     }
 
-    private void rtxEngKor_KeyDown(object sender, KeyEventArgs e)
+    private void textControl1_KeyDown(object sender, KeyEventArgs e)
     {
         if (e.KeyCode == Keys.ControlKey)
             blnCtrlPressed = true;
@@ -655,7 +645,7 @@ public sealed class MediaDocumentForm : Form
     /// <summary>
     /// Any key release clears the Ctrl flag, not only the Ctrl key.
     /// </summary>
-    private void rtxEngKor_KeyUp(object sender, KeyEventArgs e)
+    private void textControl1_KeyUp(object sender, KeyEventArgs e)
     {
         blnCtrlPressed = false;
     }
@@ -816,8 +806,8 @@ public sealed class MediaDocumentForm : Form
         this.textControl1.Text = ResourceStringResolver.ResolveString(-750132108);
         this.textControl1.ViewMode = ViewMode.Draft;
         this.textControl1.SizeChanged += new EventHandler(this.TSCTOTS_RelativeSizeChanged);
-        this.textControl1.KeyDown += new KeyEventHandler(this.rtxEngKor_KeyDown);
-        this.textControl1.KeyUp += new KeyEventHandler(this.rtxEngKor_KeyUp);
+        this.textControl1.KeyDown += new KeyEventHandler(this.textControl1_KeyDown);
+        this.textControl1.KeyUp += new KeyEventHandler(this.textControl1_KeyUp);
         this.textControl1.MouseDown += new MouseEventHandler(this.textControl1_MouseDown);
         // 
         // statusBar1
@@ -941,7 +931,7 @@ public sealed class MediaDocumentForm : Form
         this.tsmZoom50.Name = ResourceStringResolver.ResolveString(-750131489);
         this.tsmZoom50.Size = new Size(137, 22);
         this.tsmZoom50.Text = ResourceStringResolver.ResolveString(-750131458);
-        this.tsmZoom50.Click += new EventHandler(this.tsbWidth_50_Click);
+        this.tsmZoom50.Click += new EventHandler(this.tsbZoom50_Click);
         // 
         // tsmZoom75
         // 
