@@ -137,7 +137,7 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         }
         var f = Open();
         F<CheckBox>(f, "chkIsSignatureVisible").Checked = true;
-        F<RadioButton>(f, "rdboDocumentBottomRight").Checked = true;   // on screen: bottom left
+        F<RadioButton>(f, "rdboDocumentBottomLeft").Checked = true;
         F<RadioButton>(f, "rdboAllPages").Checked = true;
         F<CheckBox>(f, "chkSoloimmagine").Checked = true;
         using (new Dialogs(black)) F<Button>(f, "cmdScegliImmagine").PerformClick();
@@ -150,7 +150,7 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         }
 
         // First page only, top right, text over the image as background.
-        F<RadioButton>(f, "rdboDocumentTopCenter").Checked = true;   // on screen: top right
+        F<RadioButton>(f, "rdboDocumentTopRight").Checked = true;
         F<RadioButton>(f, "rdboFirstPage").Checked = true;
         F<CheckBox>(f, "chkSoloimmagine").Checked = false;
         F<CheckBox>(f, "chkUsaComeSfondo").Checked = true;
@@ -231,12 +231,12 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
     {
         var onScreen = new[]
         {
-            Tuple.Create("rdboDocumentCenter", BasicSignatureLocation.DocumentTopLeft),
-            Tuple.Create("rdboDocumentTopRight", BasicSignatureLocation.DocumentTopCenter),
-            Tuple.Create("rdboDocumentTopCenter", BasicSignatureLocation.DocumentTopRight),
-            Tuple.Create("rdboDocumentBottomRight", BasicSignatureLocation.DocumentBottomLeft),
-            Tuple.Create("rdboDocumentTopLeft", BasicSignatureLocation.DocumentBottomCenter),
-            Tuple.Create("rdboDocumentBottomLeft", BasicSignatureLocation.DocumentBottomRight),
+            Tuple.Create("rdboDocumentTopLeft", BasicSignatureLocation.DocumentTopLeft),
+            Tuple.Create("rdboDocumentTopCenter", BasicSignatureLocation.DocumentTopCenter),
+            Tuple.Create("rdboDocumentTopRight", BasicSignatureLocation.DocumentTopRight),
+            Tuple.Create("rdboDocumentBottomLeft", BasicSignatureLocation.DocumentBottomLeft),
+            Tuple.Create("rdboDocumentBottomCenter", BasicSignatureLocation.DocumentBottomCenter),
+            Tuple.Create("rdboDocumentBottomRight", BasicSignatureLocation.DocumentBottomRight),
         };
         foreach (var chosen in onScreen.Concat(onScreen.AsEnumerable().Reverse()))
         {

@@ -23,22 +23,22 @@ namespace FinalTALRITOR
 			switch (Properties.Settings1.GetInstance().ultimaposizione)
 			{
 			case 0:
-				this.rdboDocumentTopCenter.Checked = true;
-				break;
-			case 1:
 				this.rdboDocumentTopRight.Checked = true;
 				break;
+			case 1:
+				this.rdboDocumentTopCenter.Checked = true;
+				break;
 			case 2:
-				this.rdboDocumentCenter.Checked = true;
-				break;
-			case 3:
-				this.rdboDocumentBottomLeft.Checked = true;
-				break;
-			case 4:
 				this.rdboDocumentTopLeft.Checked = true;
 				break;
-			case 5:
+			case 3:
 				this.rdboDocumentBottomRight.Checked = true;
+				break;
+			case 4:
+				this.rdboDocumentBottomCenter.Checked = true;
+				break;
+			case 5:
+				this.rdboDocumentBottomLeft.Checked = true;
 				break;
 			}
 			// Stored page values: 1 is first page, 2 is last page, 3 is all pages. Any other
@@ -208,35 +208,35 @@ namespace FinalTALRITOR
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentTopRight_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentTopCenter_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentTopCenter;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentBottomLeft_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentTopRight_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentTopRight;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentBottomRight_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentBottomLeft_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentBottomLeft;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentTopCenter_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentBottomCenter_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentBottomCenter;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentCenter_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentBottomRight_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentBottomRight;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
@@ -325,12 +325,12 @@ namespace FinalTALRITOR
 			this.chkIsSignatureVisible = new System.Windows.Forms.CheckBox();
 			this.gbxUsers = new System.Windows.Forms.GroupBox();
 			this.gbxPosizione = new System.Windows.Forms.GroupBox();
-			this.rdboDocumentTopLeft = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentTopRight = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentBottomLeft = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentBottomRight = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentBottomCenter = new System.Windows.Forms.RadioButton();
 			this.rdboDocumentTopCenter = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentCenter = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentBottomRight = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentBottomLeft = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentTopRight = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentTopLeft = new System.Windows.Forms.RadioButton();
 			this.pbxDocument = new System.Windows.Forms.PictureBox();
 			this.rdboAllPages = new System.Windows.Forms.RadioButton();
 			this.rdboLastPage = new System.Windows.Forms.RadioButton();
@@ -399,12 +399,12 @@ namespace FinalTALRITOR
 			this.gbxUsers.TabIndex = 6;
 			this.gbxUsers.TabStop = false;
 			this.gbxUsers.Text = "Opzioni di firma";
-			this.gbxPosizione.Controls.Add(this.rdboDocumentTopLeft);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentTopRight);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomLeft);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomRight);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomCenter);
 			this.gbxPosizione.Controls.Add(this.rdboDocumentTopCenter);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentCenter);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomRight);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomLeft);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentTopRight);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentTopLeft);
 			this.gbxPosizione.Controls.Add(this.pbxDocument);
 			this.gbxPosizione.Location = new System.Drawing.Point(184, 19);
 			this.gbxPosizione.Name = "gbxPosizione";
@@ -412,50 +412,50 @@ namespace FinalTALRITOR
 			this.gbxPosizione.TabIndex = 3;
 			this.gbxPosizione.TabStop = false;
 			this.gbxPosizione.Text = "Posizione firma";
-			this.rdboDocumentTopLeft.AutoSize = true;
-			this.rdboDocumentTopLeft.Location = new System.Drawing.Point(94, 146);
-			this.rdboDocumentTopLeft.Name = "rdboDocumentTopLeft";
-			this.rdboDocumentTopLeft.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentTopLeft.TabIndex = 4;
-			this.rdboDocumentTopLeft.UseVisualStyleBackColor = true;
-			this.rdboDocumentTopLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentTopCenter_CheckedChanged);
-			this.rdboDocumentTopRight.AutoSize = true;
-			this.rdboDocumentTopRight.Location = new System.Drawing.Point(94, 38);
-			this.rdboDocumentTopRight.Name = "rdboDocumentTopRight";
-			this.rdboDocumentTopRight.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentTopRight.TabIndex = 1;
-			this.rdboDocumentTopRight.UseVisualStyleBackColor = true;
-			this.rdboDocumentTopRight.CheckedChanged += new System.EventHandler(this.rdboDocumentTopRight_CheckedChanged);
-			this.rdboDocumentBottomLeft.AutoSize = true;
-			this.rdboDocumentBottomLeft.Checked = true;
-			this.rdboDocumentBottomLeft.Location = new System.Drawing.Point(137, 146);
-			this.rdboDocumentBottomLeft.Name = "rdboDocumentBottomLeft";
-			this.rdboDocumentBottomLeft.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentBottomLeft.TabIndex = 5;
-			this.rdboDocumentBottomLeft.TabStop = true;
-			this.rdboDocumentBottomLeft.UseVisualStyleBackColor = true;
-			this.rdboDocumentBottomLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentCenter_CheckedChanged);
-			this.rdboDocumentBottomRight.AutoSize = true;
-			this.rdboDocumentBottomRight.Location = new System.Drawing.Point(49, 146);
-			this.rdboDocumentBottomRight.Name = "rdboDocumentBottomRight";
-			this.rdboDocumentBottomRight.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentBottomRight.TabIndex = 3;
-			this.rdboDocumentBottomRight.UseVisualStyleBackColor = true;
-			this.rdboDocumentBottomRight.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomRight_CheckedChanged);
+			this.rdboDocumentBottomCenter.AutoSize = true;
+			this.rdboDocumentBottomCenter.Location = new System.Drawing.Point(94, 146);
+			this.rdboDocumentBottomCenter.Name = "rdboDocumentBottomCenter";
+			this.rdboDocumentBottomCenter.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentBottomCenter.TabIndex = 4;
+			this.rdboDocumentBottomCenter.UseVisualStyleBackColor = true;
+			this.rdboDocumentBottomCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomCenter_CheckedChanged);
 			this.rdboDocumentTopCenter.AutoSize = true;
-			this.rdboDocumentTopCenter.Location = new System.Drawing.Point(137, 38);
+			this.rdboDocumentTopCenter.Location = new System.Drawing.Point(94, 38);
 			this.rdboDocumentTopCenter.Name = "rdboDocumentTopCenter";
 			this.rdboDocumentTopCenter.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentTopCenter.TabIndex = 2;
+			this.rdboDocumentTopCenter.TabIndex = 1;
 			this.rdboDocumentTopCenter.UseVisualStyleBackColor = true;
-			this.rdboDocumentTopCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomLeft_CheckedChanged);
-			this.rdboDocumentCenter.AutoSize = true;
-			this.rdboDocumentCenter.Location = new System.Drawing.Point(49, 38);
-			this.rdboDocumentCenter.Name = "rdboDocumentCenter";
-			this.rdboDocumentCenter.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentCenter.TabIndex = 0;
-			this.rdboDocumentCenter.UseVisualStyleBackColor = true;
-			this.rdboDocumentCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentTopLeft_CheckedChanged);
+			this.rdboDocumentTopCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentTopCenter_CheckedChanged);
+			this.rdboDocumentBottomRight.AutoSize = true;
+			this.rdboDocumentBottomRight.Checked = true;
+			this.rdboDocumentBottomRight.Location = new System.Drawing.Point(137, 146);
+			this.rdboDocumentBottomRight.Name = "rdboDocumentBottomRight";
+			this.rdboDocumentBottomRight.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentBottomRight.TabIndex = 5;
+			this.rdboDocumentBottomRight.TabStop = true;
+			this.rdboDocumentBottomRight.UseVisualStyleBackColor = true;
+			this.rdboDocumentBottomRight.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomRight_CheckedChanged);
+			this.rdboDocumentBottomLeft.AutoSize = true;
+			this.rdboDocumentBottomLeft.Location = new System.Drawing.Point(49, 146);
+			this.rdboDocumentBottomLeft.Name = "rdboDocumentBottomLeft";
+			this.rdboDocumentBottomLeft.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentBottomLeft.TabIndex = 3;
+			this.rdboDocumentBottomLeft.UseVisualStyleBackColor = true;
+			this.rdboDocumentBottomLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomLeft_CheckedChanged);
+			this.rdboDocumentTopRight.AutoSize = true;
+			this.rdboDocumentTopRight.Location = new System.Drawing.Point(137, 38);
+			this.rdboDocumentTopRight.Name = "rdboDocumentTopRight";
+			this.rdboDocumentTopRight.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentTopRight.TabIndex = 2;
+			this.rdboDocumentTopRight.UseVisualStyleBackColor = true;
+			this.rdboDocumentTopRight.CheckedChanged += new System.EventHandler(this.rdboDocumentTopRight_CheckedChanged);
+			this.rdboDocumentTopLeft.AutoSize = true;
+			this.rdboDocumentTopLeft.Location = new System.Drawing.Point(49, 38);
+			this.rdboDocumentTopLeft.Name = "rdboDocumentTopLeft";
+			this.rdboDocumentTopLeft.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentTopLeft.TabIndex = 0;
+			this.rdboDocumentTopLeft.UseVisualStyleBackColor = true;
+			this.rdboDocumentTopLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentTopLeft_CheckedChanged);
 			this.pbxDocument.BackColor = System.Drawing.Color.White;
 			this.pbxDocument.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.pbxDocument.Location = new System.Drawing.Point(39, 33);
@@ -630,12 +630,12 @@ namespace FinalTALRITOR
 		/// </summary>
 		private Button cmdChiudi;
 		private GroupBox gbxPosizione;
-		private RadioButton rdboDocumentTopLeft;
-		private RadioButton rdboDocumentTopRight;
-		private RadioButton rdboDocumentBottomLeft;
-		private RadioButton rdboDocumentBottomRight;
+		private RadioButton rdboDocumentBottomCenter;
 		private RadioButton rdboDocumentTopCenter;
-		private RadioButton rdboDocumentCenter;
+		private RadioButton rdboDocumentBottomRight;
+		private RadioButton rdboDocumentBottomLeft;
+		private RadioButton rdboDocumentTopRight;
+		private RadioButton rdboDocumentTopLeft;
 		private PictureBox pbxDocument;
 		private RadioButton rdboAllPages;
 		private RadioButton rdboLastPage;
