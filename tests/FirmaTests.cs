@@ -92,7 +92,7 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
     {
         using (new Dialogs(file)) F<Button>(f, "cmdApriFILE").PerformClick();
         var dialogs = new Dialogs(answers);
-        using (dialogs) F<Button>(f, "cmdChiudi").PerformClick();
+        using (dialogs) F<Button>(f, "cmdConferma").PerformClick();
         return dialogs;
     }
 
@@ -168,7 +168,7 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         F<TextBox>(f, "txtFilePDF").Text = Path.Combine(dir, "manca.pdf");
         using (var d = new Dialogs("OK"))
         {
-            F<Button>(f, "cmdChiudi").PerformClick();
+            F<Button>(f, "cmdConferma").PerformClick();
             Assert.Equal(new[] { "Operazione annullata" }, d.Seen);
         }
         string txt = Path.Combine(dir, "atto.txt");

@@ -84,7 +84,7 @@ namespace FinalTALRITOR
 			this.chkSoloimmagine.Checked = Properties.Settings1.GetInstance().soloimmagine;
 		}
 		/// <summary>
-		/// Click handler of the button labelled "Applica firma" (cmdChiudi). All typed choices are
+		/// Click handler of the button labelled "Applica firma" (cmdConferma). All typed choices are
 		/// saved first, so they are remembered even if the file check below rejects the input.
 		/// </summary>
 		private void btnConferma_Click(object sender, EventArgs e)
@@ -343,8 +343,8 @@ namespace FinalTALRITOR
 			this.txtFirmaText = new System.Windows.Forms.TextBox();
 			this.lblImagePath = new System.Windows.Forms.Label();
 			this.lblFirmaText = new System.Windows.Forms.Label();
-			this.cmdConferma = new System.Windows.Forms.Button();
 			this.cmdChiudi = new System.Windows.Forms.Button();
+			this.cmdConferma = new System.Windows.Forms.Button();
 			this.pictureBox2 = new System.Windows.Forms.PictureBox();
 			this.lblMotivofirma = new System.Windows.Forms.Label();
 			this.cmbMotivoFirma = new System.Windows.Forms.ComboBox();
@@ -541,24 +541,24 @@ namespace FinalTALRITOR
 			this.lblFirmaText.Size = new System.Drawing.Size(93, 13);
 			this.lblFirmaText.TabIndex = 4;
 			this.lblFirmaText.Text = "Testo da apporre";
-			this.cmdConferma.Image = (System.Drawing.Image)ImageResources.cb();
-			this.cmdConferma.Location = new System.Drawing.Point(402, 346);
-			this.cmdConferma.Name = "cmdConferma";
-			this.cmdConferma.Size = new System.Drawing.Size(121, 51);
-			this.cmdConferma.TabIndex = 7;
-			this.cmdConferma.Text = "Esci";
-			this.cmdConferma.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.cmdConferma.UseVisualStyleBackColor = true;
-			this.cmdConferma.Click += new System.EventHandler(this.cmdChiudi_Click);
-			this.cmdChiudi.Image = (System.Drawing.Image)ImageResources.jc();
-			this.cmdChiudi.Location = new System.Drawing.Point(529, 346);
+			this.cmdChiudi.Image = (System.Drawing.Image)ImageResources.cb();
+			this.cmdChiudi.Location = new System.Drawing.Point(402, 346);
 			this.cmdChiudi.Name = "cmdChiudi";
 			this.cmdChiudi.Size = new System.Drawing.Size(121, 51);
-			this.cmdChiudi.TabIndex = 8;
-			this.cmdChiudi.Text = "Applica firma";
+			this.cmdChiudi.TabIndex = 7;
+			this.cmdChiudi.Text = "Esci";
 			this.cmdChiudi.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.cmdChiudi.UseVisualStyleBackColor = true;
-			this.cmdChiudi.Click += new System.EventHandler(this.btnConferma_Click);
+			this.cmdChiudi.Click += new System.EventHandler(this.cmdChiudi_Click);
+			this.cmdConferma.Image = (System.Drawing.Image)ImageResources.jc();
+			this.cmdConferma.Location = new System.Drawing.Point(529, 346);
+			this.cmdConferma.Name = "cmdConferma";
+			this.cmdConferma.Size = new System.Drawing.Size(121, 51);
+			this.cmdConferma.TabIndex = 8;
+			this.cmdConferma.Text = "Applica firma";
+			this.cmdConferma.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+			this.cmdConferma.UseVisualStyleBackColor = true;
+			this.cmdConferma.Click += new System.EventHandler(this.btnConferma_Click);
 			this.pictureBox2.Image = (System.Drawing.Image)ImageResources.cc();
 			this.pictureBox2.Location = new System.Drawing.Point(12, 12);
 			this.pictureBox2.Name = "pictureBox2";
@@ -591,8 +591,8 @@ namespace FinalTALRITOR
 			this.ClientSize = new System.Drawing.Size(665, 409);
 			this.ControlBox = false;
 			base.Controls.Add(this.cmbMotivoFirma);
-			base.Controls.Add(this.cmdConferma);
 			base.Controls.Add(this.cmdChiudi);
+			base.Controls.Add(this.cmdConferma);
 			base.Controls.Add(this.gbxUsers);
 			base.Controls.Add(this.chkIsSignatureVisible);
 			base.Controls.Add(this.cmdApriFILE);
@@ -628,7 +628,7 @@ namespace FinalTALRITOR
 		/// <summary>
 		/// Labelled "Applica firma"; its Click runs btnConferma_Click.
 		/// </summary>
-		private Button cmdChiudi;
+		private Button cmdConferma;
 		private GroupBox gbxPosizione;
 		private RadioButton rdboDocumentBottomCenter;
 		private RadioButton rdboDocumentTopCenter;
@@ -643,7 +643,7 @@ namespace FinalTALRITOR
 		/// <summary>
 		/// Labelled "Esci"; its Click runs cmdChiudi_Click, which closes the form.
 		/// </summary>
-		private Button cmdConferma;
+		private Button cmdChiudi;
 		private CheckBox chkSoloimmagine;
 		private CheckBox chkUsaComeSfondo;
 		private Button cmdScegliImmagine;
