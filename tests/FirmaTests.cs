@@ -222,7 +222,7 @@ public class FirmaTests : IClassFixture<FirmaCertificato>, IDisposable
         Assert.DoesNotContain("motivo 0", items);
         Assert.Equal("Nuovo motivo", items.Last());
         Assert.Equal(image, F<TextBox>(g, "txtImagePath").Text);
-        Assert.NotNull(F<PictureBox>(g, "PictureBox1").Image);
+        Assert.NotNull(F<PictureBox>(g, "pbxImage").Image);
         g.Close();
     }
 

@@ -55,7 +55,7 @@ namespace FinalTALRITOR
 			{
 				this.rdboAllPages.Checked = true;
 			}
-			// Only true is applied. gbxUsers starts disabled in the designer, and its Enabled
+			// Only true is applied. gbxOpzioni starts disabled in the designer, and its Enabled
 			// state changes only through this checkbox's handler.
 			if (Properties.Settings1.GetInstance().IsFirmaVisibile)
 			{
@@ -65,7 +65,7 @@ namespace FinalTALRITOR
 			this.txtImagePath.Text = Properties.Settings1.GetInstance().ultimafigura;
 			if (!string.IsNullOrWhiteSpace(this.txtImagePath.Text) && File.Exists(this.txtImagePath.Text))
 			{
-				this.PictureBox1.Image = new Bitmap(this.txtImagePath.Text);
+				this.pbxImage.Image = new Bitmap(this.txtImagePath.Text);
 			}
 			// motivifirma stays null until the first reason is confirmed.
 			if (Properties.Settings1.GetInstance().motivifirma != null)
@@ -189,7 +189,7 @@ namespace FinalTALRITOR
 		}
 		private void chkIsSignatureVisible_CheckedChanged(object sender, EventArgs e)
 		{
-			this.gbxUsers.Enabled = this.chkIsSignatureVisible.Checked;
+			this.gbxOpzioni.Enabled = this.chkIsSignatureVisible.Checked;
 			this.gbxPosizione.Enabled = this.chkIsSignatureVisible.Checked;
 			// Enables or disables the signature options and the position box together, and saves
 			// the choice at once.
@@ -255,8 +255,8 @@ namespace FinalTALRITOR
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.txtImagePath.Text = openFileDialog.FileName;
-				Image image = this.PictureBox1.Image;
-				this.PictureBox1.Image = new Bitmap(openFileDialog.FileName);
+				Image image = this.pbxImage.Image;
+				this.pbxImage.Image = new Bitmap(openFileDialog.FileName);
 				if (image != null) image.Dispose();
 				Properties.Settings1.GetInstance().ultimacartellafigura = Path.GetDirectoryName(openFileDialog.FileName);
 				Properties.Settings1.GetInstance().Save();
@@ -292,7 +292,7 @@ namespace FinalTALRITOR
 				Properties.Settings1.GetInstance().Reload();
 			}
 		}
-		private void FormFirmaPDF_Load(object sender, EventArgs e)
+		private void cmbMotivoFirma_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}
 		private void chkUsaComeSfondo_CheckedChanged(object sender, EventArgs e)
@@ -323,7 +323,7 @@ namespace FinalTALRITOR
 			this.txtFilePDF = new System.Windows.Forms.TextBox();
 			this.cmdApriFILE = new System.Windows.Forms.Button();
 			this.chkIsSignatureVisible = new System.Windows.Forms.CheckBox();
-			this.gbxUsers = new System.Windows.Forms.GroupBox();
+			this.gbxOpzioni = new System.Windows.Forms.GroupBox();
 			this.gbxPosizione = new System.Windows.Forms.GroupBox();
 			this.rdboDocumentBottomCenter = new System.Windows.Forms.RadioButton();
 			this.rdboDocumentTopCenter = new System.Windows.Forms.RadioButton();
@@ -338,21 +338,21 @@ namespace FinalTALRITOR
 			this.chkSoloimmagine = new System.Windows.Forms.CheckBox();
 			this.chkUsaComeSfondo = new System.Windows.Forms.CheckBox();
 			this.cmdScegliImmagine = new System.Windows.Forms.Button();
-			this.PictureBox1 = new System.Windows.Forms.PictureBox();
+			this.pbxImage = new System.Windows.Forms.PictureBox();
 			this.txtImagePath = new System.Windows.Forms.TextBox();
 			this.txtFirmaText = new System.Windows.Forms.TextBox();
 			this.lblImagePath = new System.Windows.Forms.Label();
 			this.lblFirmaText = new System.Windows.Forms.Label();
 			this.cmdChiudi = new System.Windows.Forms.Button();
 			this.cmdConferma = new System.Windows.Forms.Button();
-			this.pictureBox2 = new System.Windows.Forms.PictureBox();
+			this.pbxLogo = new System.Windows.Forms.PictureBox();
 			this.lblMotivofirma = new System.Windows.Forms.Label();
 			this.cmbMotivoFirma = new System.Windows.Forms.ComboBox();
-			this.gbxUsers.SuspendLayout();
+			this.gbxOpzioni.SuspendLayout();
 			this.gbxPosizione.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)this.pbxDocument).BeginInit();
-			((System.ComponentModel.ISupportInitialize)this.PictureBox1).BeginInit();
-			((System.ComponentModel.ISupportInitialize)this.pictureBox2).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxImage).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxLogo).BeginInit();
 			base.SuspendLayout();
 			this.lblFile.AutoSize = true;
 			this.lblFile.Location = new System.Drawing.Point(136, 12);
@@ -380,25 +380,25 @@ namespace FinalTALRITOR
 			this.chkIsSignatureVisible.Text = "Firma grafica";
 			this.chkIsSignatureVisible.UseVisualStyleBackColor = true;
 			this.chkIsSignatureVisible.CheckedChanged += new System.EventHandler(this.chkIsSignatureVisible_CheckedChanged);
-			this.gbxUsers.Controls.Add(this.gbxPosizione);
-			this.gbxUsers.Controls.Add(this.rdboAllPages);
-			this.gbxUsers.Controls.Add(this.rdboLastPage);
-			this.gbxUsers.Controls.Add(this.rdboFirstPage);
-			this.gbxUsers.Controls.Add(this.chkSoloimmagine);
-			this.gbxUsers.Controls.Add(this.chkUsaComeSfondo);
-			this.gbxUsers.Controls.Add(this.cmdScegliImmagine);
-			this.gbxUsers.Controls.Add(this.PictureBox1);
-			this.gbxUsers.Controls.Add(this.txtImagePath);
-			this.gbxUsers.Controls.Add(this.txtFirmaText);
-			this.gbxUsers.Controls.Add(this.lblImagePath);
-			this.gbxUsers.Controls.Add(this.lblFirmaText);
-			this.gbxUsers.Enabled = false;
-			this.gbxUsers.Location = new System.Drawing.Point(12, 111);
-			this.gbxUsers.Name = "gbxUsers";
-			this.gbxUsers.Size = new System.Drawing.Size(638, 229);
-			this.gbxUsers.TabIndex = 6;
-			this.gbxUsers.TabStop = false;
-			this.gbxUsers.Text = "Opzioni di firma";
+			this.gbxOpzioni.Controls.Add(this.gbxPosizione);
+			this.gbxOpzioni.Controls.Add(this.rdboAllPages);
+			this.gbxOpzioni.Controls.Add(this.rdboLastPage);
+			this.gbxOpzioni.Controls.Add(this.rdboFirstPage);
+			this.gbxOpzioni.Controls.Add(this.chkSoloimmagine);
+			this.gbxOpzioni.Controls.Add(this.chkUsaComeSfondo);
+			this.gbxOpzioni.Controls.Add(this.cmdScegliImmagine);
+			this.gbxOpzioni.Controls.Add(this.pbxImage);
+			this.gbxOpzioni.Controls.Add(this.txtImagePath);
+			this.gbxOpzioni.Controls.Add(this.txtFirmaText);
+			this.gbxOpzioni.Controls.Add(this.lblImagePath);
+			this.gbxOpzioni.Controls.Add(this.lblFirmaText);
+			this.gbxOpzioni.Enabled = false;
+			this.gbxOpzioni.Location = new System.Drawing.Point(12, 111);
+			this.gbxOpzioni.Name = "gbxOpzioni";
+			this.gbxOpzioni.Size = new System.Drawing.Size(638, 229);
+			this.gbxOpzioni.TabIndex = 6;
+			this.gbxOpzioni.TabStop = false;
+			this.gbxOpzioni.Text = "Opzioni di firma";
 			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomCenter);
 			this.gbxPosizione.Controls.Add(this.rdboDocumentTopCenter);
 			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomRight);
@@ -512,13 +512,13 @@ namespace FinalTALRITOR
 			this.cmdScegliImmagine.Text = "Sfoglia";
 			this.cmdScegliImmagine.UseVisualStyleBackColor = true;
 			this.cmdScegliImmagine.Click += new System.EventHandler(this.cmdScegliImmagine_Click);
-			this.PictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.PictureBox1.Location = new System.Drawing.Point(390, 148);
-			this.PictureBox1.Name = "PictureBox1";
-			this.PictureBox1.Size = new System.Drawing.Size(88, 63);
-			this.PictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-			this.PictureBox1.TabIndex = 2;
-			this.PictureBox1.TabStop = false;
+			this.pbxImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pbxImage.Location = new System.Drawing.Point(390, 148);
+			this.pbxImage.Name = "pbxImage";
+			this.pbxImage.Size = new System.Drawing.Size(88, 63);
+			this.pbxImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+			this.pbxImage.TabIndex = 2;
+			this.pbxImage.TabStop = false;
 			this.txtImagePath.Location = new System.Drawing.Point(390, 119);
 			this.txtImagePath.Name = "txtImagePath";
 			this.txtImagePath.ReadOnly = true;
@@ -559,13 +559,13 @@ namespace FinalTALRITOR
 			this.cmdConferma.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.cmdConferma.UseVisualStyleBackColor = true;
 			this.cmdConferma.Click += new System.EventHandler(this.btnConferma_Click);
-			this.pictureBox2.Image = (System.Drawing.Image)ImageResources.cc();
-			this.pictureBox2.Location = new System.Drawing.Point(12, 12);
-			this.pictureBox2.Name = "pictureBox2";
-			this.pictureBox2.Size = new System.Drawing.Size(118, 83);
-			this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-			this.pictureBox2.TabIndex = 2;
-			this.pictureBox2.TabStop = false;
+			this.pbxLogo.Image = (System.Drawing.Image)ImageResources.cc();
+			this.pbxLogo.Location = new System.Drawing.Point(12, 12);
+			this.pbxLogo.Name = "pbxLogo";
+			this.pbxLogo.Size = new System.Drawing.Size(118, 83);
+			this.pbxLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+			this.pbxLogo.TabIndex = 2;
+			this.pbxLogo.TabStop = false;
 			this.lblMotivofirma.AutoSize = true;
 			this.lblMotivofirma.Location = new System.Drawing.Point(258, 60);
 			this.lblMotivofirma.Name = "lblMotivofirma";
@@ -585,7 +585,7 @@ namespace FinalTALRITOR
 			this.cmbMotivoFirma.Name = "cmbMotivoFirma";
 			this.cmbMotivoFirma.Size = new System.Drawing.Size(383, 21);
 			this.cmbMotivoFirma.TabIndex = 4;
-			this.cmbMotivoFirma.SelectedIndexChanged += new System.EventHandler(this.FormFirmaPDF_Load);
+			this.cmbMotivoFirma.SelectedIndexChanged += new System.EventHandler(this.cmbMotivoFirma_SelectedIndexChanged);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(665, 409);
@@ -593,10 +593,10 @@ namespace FinalTALRITOR
 			base.Controls.Add(this.cmbMotivoFirma);
 			base.Controls.Add(this.cmdChiudi);
 			base.Controls.Add(this.cmdConferma);
-			base.Controls.Add(this.gbxUsers);
+			base.Controls.Add(this.gbxOpzioni);
 			base.Controls.Add(this.chkIsSignatureVisible);
 			base.Controls.Add(this.cmdApriFILE);
-			base.Controls.Add(this.pictureBox2);
+			base.Controls.Add(this.pbxLogo);
 			base.Controls.Add(this.txtFilePDF);
 			base.Controls.Add(this.lblFile);
 			base.Controls.Add(this.lblMotivofirma);
@@ -608,23 +608,23 @@ namespace FinalTALRITOR
 			this.ShowInTaskbar = false;
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Firma PDF";
-			this.gbxUsers.ResumeLayout(false);
-			this.gbxUsers.PerformLayout();
+			this.gbxOpzioni.ResumeLayout(false);
+			this.gbxOpzioni.PerformLayout();
 			this.gbxPosizione.ResumeLayout(false);
 			this.gbxPosizione.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)this.pbxDocument).EndInit();
-			((System.ComponentModel.ISupportInitialize)this.PictureBox1).EndInit();
-			((System.ComponentModel.ISupportInitialize)this.pictureBox2).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxImage).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxLogo).EndInit();
 			base.ResumeLayout(false);
 			base.PerformLayout();
 		}
 		private IContainer components;
 		private Label lblFile;
 		private TextBox txtFilePDF;
-		private PictureBox pictureBox2;
+		private PictureBox pbxLogo;
 		private Button cmdApriFILE;
 		private CheckBox chkIsSignatureVisible;
-		private GroupBox gbxUsers;
+		private GroupBox gbxOpzioni;
 		/// <summary>
 		/// Labelled "Applica firma"; its Click runs btnConferma_Click.
 		/// </summary>
@@ -647,7 +647,7 @@ namespace FinalTALRITOR
 		private CheckBox chkSoloimmagine;
 		private CheckBox chkUsaComeSfondo;
 		private Button cmdScegliImmagine;
-		private PictureBox PictureBox1;
+		private PictureBox pbxImage;
 		private TextBox txtImagePath;
 		private TextBox txtFirmaText;
 		private Label lblImagePath;
