@@ -114,11 +114,11 @@ namespace FinalTALRITOR
 				Properties.Settings1.GetInstance().motivofirmastring = this.cmbMotivoFirma.Text;
 				Properties.Settings1.GetInstance().Save();
 				Properties.Settings1.GetInstance().Reload();
-				string @string = this.txtFilePDF.Text.ToString();
-				if (File.Exists(@string))
+				string fileOrigine = this.txtFilePDF.Text.ToString();
+				if (File.Exists(fileOrigine))
 				{
 					// ToLower makes the check case-insensitive, so ".PDF" is accepted.
-					if (Path.GetExtension(@string).ToLower() != ".pdf")
+					if (Path.GetExtension(fileOrigine).ToLower() != ".pdf")
 					{
 						MessageBox.Show(this, "Il file non è nel formato pdf.", "Operazione annullata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
@@ -126,15 +126,15 @@ namespace FinalTALRITOR
 					{
 						// The signed copy goes in the same folder. For example, C:\a\doc.pdf
 						// becomes C:\a\doc (Firmato digitalmente).pdf.
-						string text = Path.Combine(Path.GetDirectoryName(@string), Path.GetFileNameWithoutExtension(@string) + " (Firmato digitalmente).pdf");
+						string fileFirmato = Path.Combine(Path.GetDirectoryName(fileOrigine), Path.GetFileNameWithoutExtension(fileOrigine) + " (Firmato digitalmente).pdf");
 						// The default button is No, so pressing Enter keeps the existing signed
 						// file.
-						if (File.Exists(text) && MessageBox.Show(this, "Il file firmato esiste già." + Environment.NewLine + "Vuoi sostituirlo?", "Operazione annullata", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+						if (File.Exists(fileFirmato) && MessageBox.Show(this, "Il file firmato esiste già." + Environment.NewLine + "Vuoi sostituirlo?", "Operazione annullata", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
 						{
 							return;
 						}
-						ClassFinalizzatoreBase classFinalizzatoreBase = new ClassFinalizzatoreBase(true);
-						if (classFinalizzatoreBase.certificato != null)
+						ClassFinalizzatoreBase finalizzatore = new ClassFinalizzatoreBase(true);
+						if (finalizzatore.certificato != null)
 						{
 							try
 							{
@@ -142,7 +142,7 @@ namespace FinalTALRITOR
 								// The page choice is passed as two flags. Last page is meant when
 								// both are false: first page is (true, false), all pages is
 								// (false, true), last page is (false, false).
-								classFinalizzatoreBase.FirmaDocumentoManager(@string, text, this.chkIsSignatureVisible.Checked, this.rdboFirstPage.Checked, this.rdboAllPages.Checked, this.signlocation, this.txtFirmaText.Text, this.txtImagePath.Text, this.cmbMotivoFirma.Text, this.chkUsaComeSfondo.Checked, this.chkSoloimmagine.Checked);
+								finalizzatore.FirmaDocumentoManager(fileOrigine, fileFirmato, this.chkIsSignatureVisible.Checked, this.rdboFirstPage.Checked, this.rdboAllPages.Checked, this.signlocation, this.txtFirmaText.Text, this.txtImagePath.Text, this.cmbMotivoFirma.Text, this.chkUsaComeSfondo.Checked, this.chkSoloimmagine.Checked);
 								MessageBox.Show(this, "Il documento è stato firmato correttamente.", "File firmato ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 								return;
 							}
@@ -318,7 +318,7 @@ namespace FinalTALRITOR
 		}
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(FinalTALRITOR.FormFirmaPDF));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FinalTALRITOR.FormFirmaPDF));
 			this.lblFile = new System.Windows.Forms.Label();
 			this.txtFilePDF = new System.Windows.Forms.TextBox();
 			this.cmdApriFILE = new System.Windows.Forms.Button();
@@ -601,7 +601,7 @@ namespace FinalTALRITOR
 			base.Controls.Add(this.lblFile);
 			base.Controls.Add(this.lblMotivofirma);
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
+			base.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			base.Name = "FormFirmaPDF";
