@@ -114,7 +114,7 @@ namespace FinalTALRITOR
 				Properties.Settings1.GetInstance().motivofirmastring = this.cmbMotivoFirma.Text;
 				Properties.Settings1.GetInstance().Save();
 				Properties.Settings1.GetInstance().Reload();
-				string fileOrigine = this.txtFilePDF.Text.ToString();
+				string fileOrigine = this.txtFilePDF.Text;
 				if (File.Exists(fileOrigine))
 				{
 					// ToLower makes the check case-insensitive, so ".PDF" is accepted.
@@ -541,7 +541,7 @@ namespace FinalTALRITOR
 			this.lblFirmaText.Size = new System.Drawing.Size(93, 13);
 			this.lblFirmaText.TabIndex = 4;
 			this.lblFirmaText.Text = "Testo da apporre";
-			this.cmdChiudi.Image = (System.Drawing.Image)ImageResources.cb();
+			this.cmdChiudi.Image = ImageResources.cb();
 			this.cmdChiudi.Location = new System.Drawing.Point(402, 346);
 			this.cmdChiudi.Name = "cmdChiudi";
 			this.cmdChiudi.Size = new System.Drawing.Size(121, 51);
@@ -550,7 +550,7 @@ namespace FinalTALRITOR
 			this.cmdChiudi.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.cmdChiudi.UseVisualStyleBackColor = true;
 			this.cmdChiudi.Click += new System.EventHandler(this.cmdChiudi_Click);
-			this.cmdConferma.Image = (System.Drawing.Image)ImageResources.jc();
+			this.cmdConferma.Image = ImageResources.jc();
 			this.cmdConferma.Location = new System.Drawing.Point(529, 346);
 			this.cmdConferma.Name = "cmdConferma";
 			this.cmdConferma.Size = new System.Drawing.Size(121, 51);
@@ -559,7 +559,7 @@ namespace FinalTALRITOR
 			this.cmdConferma.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.cmdConferma.UseVisualStyleBackColor = true;
 			this.cmdConferma.Click += new System.EventHandler(this.btnConferma_Click);
-			this.pbxLogo.Image = (System.Drawing.Image)ImageResources.cc();
+			this.pbxLogo.Image = ImageResources.cc();
 			this.pbxLogo.Location = new System.Drawing.Point(12, 12);
 			this.pbxLogo.Name = "pbxLogo";
 			this.pbxLogo.Size = new System.Drawing.Size(118, 83);
