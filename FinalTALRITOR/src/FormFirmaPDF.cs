@@ -22,22 +22,22 @@ namespace FinalTALRITOR
 			// again during construction.
 			switch (Properties.Settings1.GetInstance().ultimaposizione)
 			{
-			case 0:
+			case (int)BasicSignatureLocation.DocumentTopRight:
 				this.rdboDocumentTopRight.Checked = true;
 				break;
-			case 1:
+			case (int)BasicSignatureLocation.DocumentTopCenter:
 				this.rdboDocumentTopCenter.Checked = true;
 				break;
-			case 2:
+			case (int)BasicSignatureLocation.DocumentTopLeft:
 				this.rdboDocumentTopLeft.Checked = true;
 				break;
-			case 3:
+			case (int)BasicSignatureLocation.DocumentBottomRight:
 				this.rdboDocumentBottomRight.Checked = true;
 				break;
-			case 4:
+			case (int)BasicSignatureLocation.DocumentBottomCenter:
 				this.rdboDocumentBottomCenter.Checked = true;
 				break;
-			case 5:
+			case (int)BasicSignatureLocation.DocumentBottomLeft:
 				this.rdboDocumentBottomLeft.Checked = true;
 				break;
 			}
