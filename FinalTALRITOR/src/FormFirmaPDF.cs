@@ -22,23 +22,23 @@ namespace FinalTALRITOR
 			// again during construction.
 			switch (Properties.Settings1.GetInstance().ultimaposizione)
 			{
-			case 0:
-				this.rdboDocumentTopCenter.Checked = true;
-				break;
-			case 1:
+			case (int)BasicSignatureLocation.DocumentTopRight:
 				this.rdboDocumentTopRight.Checked = true;
 				break;
-			case 2:
-				this.rdboDocumentCenter.Checked = true;
+			case (int)BasicSignatureLocation.DocumentTopCenter:
+				this.rdboDocumentTopCenter.Checked = true;
 				break;
-			case 3:
-				this.rdboDocumentBottomLeft.Checked = true;
-				break;
-			case 4:
+			case (int)BasicSignatureLocation.DocumentTopLeft:
 				this.rdboDocumentTopLeft.Checked = true;
 				break;
-			case 5:
+			case (int)BasicSignatureLocation.DocumentBottomRight:
 				this.rdboDocumentBottomRight.Checked = true;
+				break;
+			case (int)BasicSignatureLocation.DocumentBottomCenter:
+				this.rdboDocumentBottomCenter.Checked = true;
+				break;
+			case (int)BasicSignatureLocation.DocumentBottomLeft:
+				this.rdboDocumentBottomLeft.Checked = true;
 				break;
 			}
 			// Stored page values: 1 is first page, 2 is last page, 3 is all pages. Any other
@@ -55,7 +55,7 @@ namespace FinalTALRITOR
 			{
 				this.rdboAllPages.Checked = true;
 			}
-			// Only true is applied. gbxUsers starts disabled in the designer, and its Enabled
+			// Only true is applied. gbxOpzioni starts disabled in the designer, and its Enabled
 			// state changes only through this checkbox's handler.
 			if (Properties.Settings1.GetInstance().IsFirmaVisibile)
 			{
@@ -65,7 +65,7 @@ namespace FinalTALRITOR
 			this.txtImagePath.Text = Properties.Settings1.GetInstance().ultimafigura;
 			if (!string.IsNullOrWhiteSpace(this.txtImagePath.Text) && File.Exists(this.txtImagePath.Text))
 			{
-				this.PictureBox1.Image = new Bitmap(this.txtImagePath.Text);
+				this.pbxImage.Image = new Bitmap(this.txtImagePath.Text);
 			}
 			// motivifirma stays null until the first reason is confirmed.
 			if (Properties.Settings1.GetInstance().motivifirma != null)
@@ -84,7 +84,7 @@ namespace FinalTALRITOR
 			this.chkSoloimmagine.Checked = Properties.Settings1.GetInstance().soloimmagine;
 		}
 		/// <summary>
-		/// Click handler of the button labelled "Applica firma" (cmdChiudi). All typed choices are
+		/// Click handler of the button labelled "Applica firma" (cmdConferma). All typed choices are
 		/// saved first, so they are remembered even if the file check below rejects the input.
 		/// </summary>
 		private void btnConferma_Click(object sender, EventArgs e)
@@ -114,11 +114,11 @@ namespace FinalTALRITOR
 				Properties.Settings1.GetInstance().motivofirmastring = this.cmbMotivoFirma.Text;
 				Properties.Settings1.GetInstance().Save();
 				Properties.Settings1.GetInstance().Reload();
-				string @string = this.txtFilePDF.Text.ToString();
-				if (File.Exists(@string))
+				string fileOrigine = this.txtFilePDF.Text;
+				if (File.Exists(fileOrigine))
 				{
 					// ToLower makes the check case-insensitive, so ".PDF" is accepted.
-					if (Path.GetExtension(@string).ToLower() != ".pdf")
+					if (Path.GetExtension(fileOrigine).ToLower() != ".pdf")
 					{
 						MessageBox.Show(this, "Il file non è nel formato pdf.", "Operazione annullata", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
@@ -126,15 +126,15 @@ namespace FinalTALRITOR
 					{
 						// The signed copy goes in the same folder. For example, C:\a\doc.pdf
 						// becomes C:\a\doc (Firmato digitalmente).pdf.
-						string text = Path.Combine(Path.GetDirectoryName(@string), Path.GetFileNameWithoutExtension(@string) + " (Firmato digitalmente).pdf");
+						string fileFirmato = Path.Combine(Path.GetDirectoryName(fileOrigine), Path.GetFileNameWithoutExtension(fileOrigine) + " (Firmato digitalmente).pdf");
 						// The default button is No, so pressing Enter keeps the existing signed
 						// file.
-						if (File.Exists(text) && MessageBox.Show(this, "Il file firmato esiste già." + Environment.NewLine + "Vuoi sostituirlo?", "Operazione annullata", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+						if (File.Exists(fileFirmato) && MessageBox.Show(this, "Il file firmato esiste già." + Environment.NewLine + "Vuoi sostituirlo?", "Operazione annullata", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
 						{
 							return;
 						}
-						ClassFinalizzatoreBase classFinalizzatoreBase = new ClassFinalizzatoreBase(true);
-						if (classFinalizzatoreBase.certificato != null)
+						ClassFinalizzatoreBase finalizzatore = new ClassFinalizzatoreBase(true);
+						if (finalizzatore.certificato != null)
 						{
 							try
 							{
@@ -142,7 +142,7 @@ namespace FinalTALRITOR
 								// The page choice is passed as two flags. Last page is meant when
 								// both are false: first page is (true, false), all pages is
 								// (false, true), last page is (false, false).
-								classFinalizzatoreBase.FirmaDocumentoManager(@string, text, this.chkIsSignatureVisible.Checked, this.rdboFirstPage.Checked, this.rdboAllPages.Checked, this.signlocation, this.txtFirmaText.Text, this.txtImagePath.Text, this.cmbMotivoFirma.Text, this.chkUsaComeSfondo.Checked, this.chkSoloimmagine.Checked);
+								finalizzatore.FirmaDocumentoManager(fileOrigine, fileFirmato, this.chkIsSignatureVisible.Checked, this.rdboFirstPage.Checked, this.rdboAllPages.Checked, this.signlocation, this.txtFirmaText.Text, this.txtImagePath.Text, this.cmbMotivoFirma.Text, this.chkUsaComeSfondo.Checked, this.chkSoloimmagine.Checked);
 								MessageBox.Show(this, "Il documento è stato firmato correttamente.", "File firmato ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 								return;
 							}
@@ -189,7 +189,7 @@ namespace FinalTALRITOR
 		}
 		private void chkIsSignatureVisible_CheckedChanged(object sender, EventArgs e)
 		{
-			this.gbxUsers.Enabled = this.chkIsSignatureVisible.Checked;
+			this.gbxOpzioni.Enabled = this.chkIsSignatureVisible.Checked;
 			this.gbxPosizione.Enabled = this.chkIsSignatureVisible.Checked;
 			// Enables or disables the signature options and the position box together, and saves
 			// the choice at once.
@@ -208,35 +208,35 @@ namespace FinalTALRITOR
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentTopRight_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentTopCenter_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentTopCenter;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentBottomLeft_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentTopRight_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentTopRight;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentBottomRight_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentBottomLeft_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentBottomLeft;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentTopCenter_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentBottomCenter_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentBottomCenter;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
 			Properties.Settings1.GetInstance().Save();
 			Properties.Settings1.GetInstance().Reload();
 		}
-		private void rdboDocumentCenter_CheckedChanged(object sender, EventArgs e)
+		private void rdboDocumentBottomRight_CheckedChanged(object sender, EventArgs e)
 		{
 			this.signlocation = BasicSignatureLocation.DocumentBottomRight;
 			Properties.Settings1.GetInstance().ultimaposizione = (int)this.signlocation;
@@ -255,8 +255,8 @@ namespace FinalTALRITOR
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.txtImagePath.Text = openFileDialog.FileName;
-				Image image = this.PictureBox1.Image;
-				this.PictureBox1.Image = new Bitmap(openFileDialog.FileName);
+				Image image = this.pbxImage.Image;
+				this.pbxImage.Image = new Bitmap(openFileDialog.FileName);
 				if (image != null) image.Dispose();
 				Properties.Settings1.GetInstance().ultimacartellafigura = Path.GetDirectoryName(openFileDialog.FileName);
 				Properties.Settings1.GetInstance().Save();
@@ -292,7 +292,7 @@ namespace FinalTALRITOR
 				Properties.Settings1.GetInstance().Reload();
 			}
 		}
-		private void FormFirmaPDF_Load(object sender, EventArgs e)
+		private void cmbMotivoFirma_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}
 		private void chkUsaComeSfondo_CheckedChanged(object sender, EventArgs e)
@@ -318,19 +318,19 @@ namespace FinalTALRITOR
 		}
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(FinalTALRITOR.FormFirmaPDF));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FinalTALRITOR.FormFirmaPDF));
 			this.lblFile = new System.Windows.Forms.Label();
 			this.txtFilePDF = new System.Windows.Forms.TextBox();
 			this.cmdApriFILE = new System.Windows.Forms.Button();
 			this.chkIsSignatureVisible = new System.Windows.Forms.CheckBox();
-			this.gbxUsers = new System.Windows.Forms.GroupBox();
+			this.gbxOpzioni = new System.Windows.Forms.GroupBox();
 			this.gbxPosizione = new System.Windows.Forms.GroupBox();
-			this.rdboDocumentTopLeft = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentTopRight = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentBottomLeft = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentBottomRight = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentBottomCenter = new System.Windows.Forms.RadioButton();
 			this.rdboDocumentTopCenter = new System.Windows.Forms.RadioButton();
-			this.rdboDocumentCenter = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentBottomRight = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentBottomLeft = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentTopRight = new System.Windows.Forms.RadioButton();
+			this.rdboDocumentTopLeft = new System.Windows.Forms.RadioButton();
 			this.pbxDocument = new System.Windows.Forms.PictureBox();
 			this.rdboAllPages = new System.Windows.Forms.RadioButton();
 			this.rdboLastPage = new System.Windows.Forms.RadioButton();
@@ -338,21 +338,21 @@ namespace FinalTALRITOR
 			this.chkSoloimmagine = new System.Windows.Forms.CheckBox();
 			this.chkUsaComeSfondo = new System.Windows.Forms.CheckBox();
 			this.cmdScegliImmagine = new System.Windows.Forms.Button();
-			this.PictureBox1 = new System.Windows.Forms.PictureBox();
+			this.pbxImage = new System.Windows.Forms.PictureBox();
 			this.txtImagePath = new System.Windows.Forms.TextBox();
 			this.txtFirmaText = new System.Windows.Forms.TextBox();
 			this.lblImagePath = new System.Windows.Forms.Label();
 			this.lblFirmaText = new System.Windows.Forms.Label();
-			this.cmdConferma = new System.Windows.Forms.Button();
 			this.cmdChiudi = new System.Windows.Forms.Button();
-			this.pictureBox2 = new System.Windows.Forms.PictureBox();
+			this.cmdConferma = new System.Windows.Forms.Button();
+			this.pbxLogo = new System.Windows.Forms.PictureBox();
 			this.lblMotivofirma = new System.Windows.Forms.Label();
 			this.cmbMotivoFirma = new System.Windows.Forms.ComboBox();
-			this.gbxUsers.SuspendLayout();
+			this.gbxOpzioni.SuspendLayout();
 			this.gbxPosizione.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)this.pbxDocument).BeginInit();
-			((System.ComponentModel.ISupportInitialize)this.PictureBox1).BeginInit();
-			((System.ComponentModel.ISupportInitialize)this.pictureBox2).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxImage).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxLogo).BeginInit();
 			base.SuspendLayout();
 			this.lblFile.AutoSize = true;
 			this.lblFile.Location = new System.Drawing.Point(136, 12);
@@ -380,31 +380,31 @@ namespace FinalTALRITOR
 			this.chkIsSignatureVisible.Text = "Firma grafica";
 			this.chkIsSignatureVisible.UseVisualStyleBackColor = true;
 			this.chkIsSignatureVisible.CheckedChanged += new System.EventHandler(this.chkIsSignatureVisible_CheckedChanged);
-			this.gbxUsers.Controls.Add(this.gbxPosizione);
-			this.gbxUsers.Controls.Add(this.rdboAllPages);
-			this.gbxUsers.Controls.Add(this.rdboLastPage);
-			this.gbxUsers.Controls.Add(this.rdboFirstPage);
-			this.gbxUsers.Controls.Add(this.chkSoloimmagine);
-			this.gbxUsers.Controls.Add(this.chkUsaComeSfondo);
-			this.gbxUsers.Controls.Add(this.cmdScegliImmagine);
-			this.gbxUsers.Controls.Add(this.PictureBox1);
-			this.gbxUsers.Controls.Add(this.txtImagePath);
-			this.gbxUsers.Controls.Add(this.txtFirmaText);
-			this.gbxUsers.Controls.Add(this.lblImagePath);
-			this.gbxUsers.Controls.Add(this.lblFirmaText);
-			this.gbxUsers.Enabled = false;
-			this.gbxUsers.Location = new System.Drawing.Point(12, 111);
-			this.gbxUsers.Name = "gbxUsers";
-			this.gbxUsers.Size = new System.Drawing.Size(638, 229);
-			this.gbxUsers.TabIndex = 6;
-			this.gbxUsers.TabStop = false;
-			this.gbxUsers.Text = "Opzioni di firma";
-			this.gbxPosizione.Controls.Add(this.rdboDocumentTopLeft);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentTopRight);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomLeft);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomRight);
+			this.gbxOpzioni.Controls.Add(this.gbxPosizione);
+			this.gbxOpzioni.Controls.Add(this.rdboAllPages);
+			this.gbxOpzioni.Controls.Add(this.rdboLastPage);
+			this.gbxOpzioni.Controls.Add(this.rdboFirstPage);
+			this.gbxOpzioni.Controls.Add(this.chkSoloimmagine);
+			this.gbxOpzioni.Controls.Add(this.chkUsaComeSfondo);
+			this.gbxOpzioni.Controls.Add(this.cmdScegliImmagine);
+			this.gbxOpzioni.Controls.Add(this.pbxImage);
+			this.gbxOpzioni.Controls.Add(this.txtImagePath);
+			this.gbxOpzioni.Controls.Add(this.txtFirmaText);
+			this.gbxOpzioni.Controls.Add(this.lblImagePath);
+			this.gbxOpzioni.Controls.Add(this.lblFirmaText);
+			this.gbxOpzioni.Enabled = false;
+			this.gbxOpzioni.Location = new System.Drawing.Point(12, 111);
+			this.gbxOpzioni.Name = "gbxOpzioni";
+			this.gbxOpzioni.Size = new System.Drawing.Size(638, 229);
+			this.gbxOpzioni.TabIndex = 6;
+			this.gbxOpzioni.TabStop = false;
+			this.gbxOpzioni.Text = "Opzioni di firma";
+			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomCenter);
 			this.gbxPosizione.Controls.Add(this.rdboDocumentTopCenter);
-			this.gbxPosizione.Controls.Add(this.rdboDocumentCenter);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomRight);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentBottomLeft);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentTopRight);
+			this.gbxPosizione.Controls.Add(this.rdboDocumentTopLeft);
 			this.gbxPosizione.Controls.Add(this.pbxDocument);
 			this.gbxPosizione.Location = new System.Drawing.Point(184, 19);
 			this.gbxPosizione.Name = "gbxPosizione";
@@ -412,50 +412,50 @@ namespace FinalTALRITOR
 			this.gbxPosizione.TabIndex = 3;
 			this.gbxPosizione.TabStop = false;
 			this.gbxPosizione.Text = "Posizione firma";
-			this.rdboDocumentTopLeft.AutoSize = true;
-			this.rdboDocumentTopLeft.Location = new System.Drawing.Point(94, 146);
-			this.rdboDocumentTopLeft.Name = "rdboDocumentTopLeft";
-			this.rdboDocumentTopLeft.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentTopLeft.TabIndex = 4;
-			this.rdboDocumentTopLeft.UseVisualStyleBackColor = true;
-			this.rdboDocumentTopLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentTopCenter_CheckedChanged);
-			this.rdboDocumentTopRight.AutoSize = true;
-			this.rdboDocumentTopRight.Location = new System.Drawing.Point(94, 38);
-			this.rdboDocumentTopRight.Name = "rdboDocumentTopRight";
-			this.rdboDocumentTopRight.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentTopRight.TabIndex = 1;
-			this.rdboDocumentTopRight.UseVisualStyleBackColor = true;
-			this.rdboDocumentTopRight.CheckedChanged += new System.EventHandler(this.rdboDocumentTopRight_CheckedChanged);
-			this.rdboDocumentBottomLeft.AutoSize = true;
-			this.rdboDocumentBottomLeft.Checked = true;
-			this.rdboDocumentBottomLeft.Location = new System.Drawing.Point(137, 146);
-			this.rdboDocumentBottomLeft.Name = "rdboDocumentBottomLeft";
-			this.rdboDocumentBottomLeft.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentBottomLeft.TabIndex = 5;
-			this.rdboDocumentBottomLeft.TabStop = true;
-			this.rdboDocumentBottomLeft.UseVisualStyleBackColor = true;
-			this.rdboDocumentBottomLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentCenter_CheckedChanged);
-			this.rdboDocumentBottomRight.AutoSize = true;
-			this.rdboDocumentBottomRight.Location = new System.Drawing.Point(49, 146);
-			this.rdboDocumentBottomRight.Name = "rdboDocumentBottomRight";
-			this.rdboDocumentBottomRight.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentBottomRight.TabIndex = 3;
-			this.rdboDocumentBottomRight.UseVisualStyleBackColor = true;
-			this.rdboDocumentBottomRight.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomRight_CheckedChanged);
+			this.rdboDocumentBottomCenter.AutoSize = true;
+			this.rdboDocumentBottomCenter.Location = new System.Drawing.Point(94, 146);
+			this.rdboDocumentBottomCenter.Name = "rdboDocumentBottomCenter";
+			this.rdboDocumentBottomCenter.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentBottomCenter.TabIndex = 4;
+			this.rdboDocumentBottomCenter.UseVisualStyleBackColor = true;
+			this.rdboDocumentBottomCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomCenter_CheckedChanged);
 			this.rdboDocumentTopCenter.AutoSize = true;
-			this.rdboDocumentTopCenter.Location = new System.Drawing.Point(137, 38);
+			this.rdboDocumentTopCenter.Location = new System.Drawing.Point(94, 38);
 			this.rdboDocumentTopCenter.Name = "rdboDocumentTopCenter";
 			this.rdboDocumentTopCenter.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentTopCenter.TabIndex = 2;
+			this.rdboDocumentTopCenter.TabIndex = 1;
 			this.rdboDocumentTopCenter.UseVisualStyleBackColor = true;
-			this.rdboDocumentTopCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomLeft_CheckedChanged);
-			this.rdboDocumentCenter.AutoSize = true;
-			this.rdboDocumentCenter.Location = new System.Drawing.Point(49, 38);
-			this.rdboDocumentCenter.Name = "rdboDocumentCenter";
-			this.rdboDocumentCenter.Size = new System.Drawing.Size(14, 13);
-			this.rdboDocumentCenter.TabIndex = 0;
-			this.rdboDocumentCenter.UseVisualStyleBackColor = true;
-			this.rdboDocumentCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentTopLeft_CheckedChanged);
+			this.rdboDocumentTopCenter.CheckedChanged += new System.EventHandler(this.rdboDocumentTopCenter_CheckedChanged);
+			this.rdboDocumentBottomRight.AutoSize = true;
+			this.rdboDocumentBottomRight.Checked = true;
+			this.rdboDocumentBottomRight.Location = new System.Drawing.Point(137, 146);
+			this.rdboDocumentBottomRight.Name = "rdboDocumentBottomRight";
+			this.rdboDocumentBottomRight.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentBottomRight.TabIndex = 5;
+			this.rdboDocumentBottomRight.TabStop = true;
+			this.rdboDocumentBottomRight.UseVisualStyleBackColor = true;
+			this.rdboDocumentBottomRight.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomRight_CheckedChanged);
+			this.rdboDocumentBottomLeft.AutoSize = true;
+			this.rdboDocumentBottomLeft.Location = new System.Drawing.Point(49, 146);
+			this.rdboDocumentBottomLeft.Name = "rdboDocumentBottomLeft";
+			this.rdboDocumentBottomLeft.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentBottomLeft.TabIndex = 3;
+			this.rdboDocumentBottomLeft.UseVisualStyleBackColor = true;
+			this.rdboDocumentBottomLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentBottomLeft_CheckedChanged);
+			this.rdboDocumentTopRight.AutoSize = true;
+			this.rdboDocumentTopRight.Location = new System.Drawing.Point(137, 38);
+			this.rdboDocumentTopRight.Name = "rdboDocumentTopRight";
+			this.rdboDocumentTopRight.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentTopRight.TabIndex = 2;
+			this.rdboDocumentTopRight.UseVisualStyleBackColor = true;
+			this.rdboDocumentTopRight.CheckedChanged += new System.EventHandler(this.rdboDocumentTopRight_CheckedChanged);
+			this.rdboDocumentTopLeft.AutoSize = true;
+			this.rdboDocumentTopLeft.Location = new System.Drawing.Point(49, 38);
+			this.rdboDocumentTopLeft.Name = "rdboDocumentTopLeft";
+			this.rdboDocumentTopLeft.Size = new System.Drawing.Size(14, 13);
+			this.rdboDocumentTopLeft.TabIndex = 0;
+			this.rdboDocumentTopLeft.UseVisualStyleBackColor = true;
+			this.rdboDocumentTopLeft.CheckedChanged += new System.EventHandler(this.rdboDocumentTopLeft_CheckedChanged);
 			this.pbxDocument.BackColor = System.Drawing.Color.White;
 			this.pbxDocument.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.pbxDocument.Location = new System.Drawing.Point(39, 33);
@@ -512,13 +512,13 @@ namespace FinalTALRITOR
 			this.cmdScegliImmagine.Text = "Sfoglia";
 			this.cmdScegliImmagine.UseVisualStyleBackColor = true;
 			this.cmdScegliImmagine.Click += new System.EventHandler(this.cmdScegliImmagine_Click);
-			this.PictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.PictureBox1.Location = new System.Drawing.Point(390, 148);
-			this.PictureBox1.Name = "PictureBox1";
-			this.PictureBox1.Size = new System.Drawing.Size(88, 63);
-			this.PictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-			this.PictureBox1.TabIndex = 2;
-			this.PictureBox1.TabStop = false;
+			this.pbxImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pbxImage.Location = new System.Drawing.Point(390, 148);
+			this.pbxImage.Name = "pbxImage";
+			this.pbxImage.Size = new System.Drawing.Size(88, 63);
+			this.pbxImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+			this.pbxImage.TabIndex = 2;
+			this.pbxImage.TabStop = false;
 			this.txtImagePath.Location = new System.Drawing.Point(390, 119);
 			this.txtImagePath.Name = "txtImagePath";
 			this.txtImagePath.ReadOnly = true;
@@ -541,31 +541,31 @@ namespace FinalTALRITOR
 			this.lblFirmaText.Size = new System.Drawing.Size(93, 13);
 			this.lblFirmaText.TabIndex = 4;
 			this.lblFirmaText.Text = "Testo da apporre";
-			this.cmdConferma.Image = (System.Drawing.Image)ImageResources.cb();
-			this.cmdConferma.Location = new System.Drawing.Point(402, 346);
-			this.cmdConferma.Name = "cmdConferma";
-			this.cmdConferma.Size = new System.Drawing.Size(121, 51);
-			this.cmdConferma.TabIndex = 7;
-			this.cmdConferma.Text = "Esci";
-			this.cmdConferma.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.cmdConferma.UseVisualStyleBackColor = true;
-			this.cmdConferma.Click += new System.EventHandler(this.cmdChiudi_Click);
-			this.cmdChiudi.Image = (System.Drawing.Image)ImageResources.jc();
-			this.cmdChiudi.Location = new System.Drawing.Point(529, 346);
+			this.cmdChiudi.Image = ImageResources.cb();
+			this.cmdChiudi.Location = new System.Drawing.Point(402, 346);
 			this.cmdChiudi.Name = "cmdChiudi";
 			this.cmdChiudi.Size = new System.Drawing.Size(121, 51);
-			this.cmdChiudi.TabIndex = 8;
-			this.cmdChiudi.Text = "Applica firma";
+			this.cmdChiudi.TabIndex = 7;
+			this.cmdChiudi.Text = "Esci";
 			this.cmdChiudi.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.cmdChiudi.UseVisualStyleBackColor = true;
-			this.cmdChiudi.Click += new System.EventHandler(this.btnConferma_Click);
-			this.pictureBox2.Image = (System.Drawing.Image)ImageResources.cc();
-			this.pictureBox2.Location = new System.Drawing.Point(12, 12);
-			this.pictureBox2.Name = "pictureBox2";
-			this.pictureBox2.Size = new System.Drawing.Size(118, 83);
-			this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-			this.pictureBox2.TabIndex = 2;
-			this.pictureBox2.TabStop = false;
+			this.cmdChiudi.Click += new System.EventHandler(this.cmdChiudi_Click);
+			this.cmdConferma.Image = ImageResources.jc();
+			this.cmdConferma.Location = new System.Drawing.Point(529, 346);
+			this.cmdConferma.Name = "cmdConferma";
+			this.cmdConferma.Size = new System.Drawing.Size(121, 51);
+			this.cmdConferma.TabIndex = 8;
+			this.cmdConferma.Text = "Applica firma";
+			this.cmdConferma.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+			this.cmdConferma.UseVisualStyleBackColor = true;
+			this.cmdConferma.Click += new System.EventHandler(this.btnConferma_Click);
+			this.pbxLogo.Image = ImageResources.cc();
+			this.pbxLogo.Location = new System.Drawing.Point(12, 12);
+			this.pbxLogo.Name = "pbxLogo";
+			this.pbxLogo.Size = new System.Drawing.Size(118, 83);
+			this.pbxLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+			this.pbxLogo.TabIndex = 2;
+			this.pbxLogo.TabStop = false;
 			this.lblMotivofirma.AutoSize = true;
 			this.lblMotivofirma.Location = new System.Drawing.Point(258, 60);
 			this.lblMotivofirma.Name = "lblMotivofirma";
@@ -585,57 +585,57 @@ namespace FinalTALRITOR
 			this.cmbMotivoFirma.Name = "cmbMotivoFirma";
 			this.cmbMotivoFirma.Size = new System.Drawing.Size(383, 21);
 			this.cmbMotivoFirma.TabIndex = 4;
-			this.cmbMotivoFirma.SelectedIndexChanged += new System.EventHandler(this.FormFirmaPDF_Load);
+			this.cmbMotivoFirma.SelectedIndexChanged += new System.EventHandler(this.cmbMotivoFirma_SelectedIndexChanged);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(665, 409);
 			this.ControlBox = false;
 			base.Controls.Add(this.cmbMotivoFirma);
-			base.Controls.Add(this.cmdConferma);
 			base.Controls.Add(this.cmdChiudi);
-			base.Controls.Add(this.gbxUsers);
+			base.Controls.Add(this.cmdConferma);
+			base.Controls.Add(this.gbxOpzioni);
 			base.Controls.Add(this.chkIsSignatureVisible);
 			base.Controls.Add(this.cmdApriFILE);
-			base.Controls.Add(this.pictureBox2);
+			base.Controls.Add(this.pbxLogo);
 			base.Controls.Add(this.txtFilePDF);
 			base.Controls.Add(this.lblFile);
 			base.Controls.Add(this.lblMotivofirma);
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
+			base.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			base.Name = "FormFirmaPDF";
 			this.ShowInTaskbar = false;
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Firma PDF";
-			this.gbxUsers.ResumeLayout(false);
-			this.gbxUsers.PerformLayout();
+			this.gbxOpzioni.ResumeLayout(false);
+			this.gbxOpzioni.PerformLayout();
 			this.gbxPosizione.ResumeLayout(false);
 			this.gbxPosizione.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)this.pbxDocument).EndInit();
-			((System.ComponentModel.ISupportInitialize)this.PictureBox1).EndInit();
-			((System.ComponentModel.ISupportInitialize)this.pictureBox2).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxImage).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pbxLogo).EndInit();
 			base.ResumeLayout(false);
 			base.PerformLayout();
 		}
 		private IContainer components;
 		private Label lblFile;
 		private TextBox txtFilePDF;
-		private PictureBox pictureBox2;
+		private PictureBox pbxLogo;
 		private Button cmdApriFILE;
 		private CheckBox chkIsSignatureVisible;
-		private GroupBox gbxUsers;
+		private GroupBox gbxOpzioni;
 		/// <summary>
 		/// Labelled "Applica firma"; its Click runs btnConferma_Click.
 		/// </summary>
-		private Button cmdChiudi;
+		private Button cmdConferma;
 		private GroupBox gbxPosizione;
-		private RadioButton rdboDocumentTopLeft;
-		private RadioButton rdboDocumentTopRight;
-		private RadioButton rdboDocumentBottomLeft;
-		private RadioButton rdboDocumentBottomRight;
+		private RadioButton rdboDocumentBottomCenter;
 		private RadioButton rdboDocumentTopCenter;
-		private RadioButton rdboDocumentCenter;
+		private RadioButton rdboDocumentBottomRight;
+		private RadioButton rdboDocumentBottomLeft;
+		private RadioButton rdboDocumentTopRight;
+		private RadioButton rdboDocumentTopLeft;
 		private PictureBox pbxDocument;
 		private RadioButton rdboAllPages;
 		private RadioButton rdboLastPage;
@@ -643,11 +643,11 @@ namespace FinalTALRITOR
 		/// <summary>
 		/// Labelled "Esci"; its Click runs cmdChiudi_Click, which closes the form.
 		/// </summary>
-		private Button cmdConferma;
+		private Button cmdChiudi;
 		private CheckBox chkSoloimmagine;
 		private CheckBox chkUsaComeSfondo;
 		private Button cmdScegliImmagine;
-		private PictureBox PictureBox1;
+		private PictureBox pbxImage;
 		private TextBox txtImagePath;
 		private TextBox txtFirmaText;
 		private Label lblImagePath;
