@@ -50,14 +50,14 @@ namespace AldaNex
 		/// </summary>
 		/// <param name="bytes">data array</param>
 		/// <param name="start">start</param>
-		/// <param name="L">len</param>
+		/// <param name="length">len</param>
 		/// <returns>ushort calc</returns>
-		public ushort ComputeChecksum(byte[] bytes, int start, int L)
+		public ushort ComputeChecksum(byte[] bytes, int start, int length)
 		{
-			// When L is 0 the loop does not run and the result is 0. The caller must keep start +
-			// L within the length of bytes.
+			// When length is 0 the loop does not run and the result is 0. The caller must keep start +
+			// length within the length of bytes.
 			ushort crc = 0;
-			for (int i = 0; i < L; ++i)
+			for (int i = 0; i < length; ++i)
 			{
 				// The table index is the low byte of crc XORed with the next data byte; the high
 				// byte of crc shifts down into the low byte.
@@ -72,13 +72,13 @@ namespace AldaNex
 		/// </summary>
 		/// <param name="bytes">data</param>
 		/// <param name="start">start</param>
-		/// <param name="L">L</param>
+		/// <param name="length">length</param>
 		/// <returns>a array</returns>
-		public byte[] ComputeChecksumBytes(byte[] bytes, int start, int L)
+		public byte[] ComputeChecksumBytes(byte[] bytes, int start, int length)
 		{
 			// BitConverter uses machine byte order, so on Windows x86 or x64 the low byte of the
 			// CRC comes first in the array.
-			return BitConverter.GetBytes(this.ComputeChecksum(bytes, start, L));
+			return BitConverter.GetBytes(this.ComputeChecksum(bytes, start, length));
 		}
 	}
 }
