@@ -16,7 +16,7 @@ namespace AldaNex
 	{
 		const byte SOH = 0x01;
 		const ushort CLOSE = 0x02, DELETE = 0x03, DISKSTATUS = 0x07, OPEN = 0x0A, READC = 0x0B, RESET = 0x14, TERM = 0x15;
-		const ushort DRIVE = (ushort)'A';
+		const ushort DRIVE = 'A';
 		const string FILE_RT = "REALTIME.000";
 		const int BLOCCO = 512;
 		const int TIMEOUT_MS = 1000;
