@@ -66,7 +66,7 @@ namespace StenotypeInterfaceUtilities
 
         /// <summary>
         /// Greedy longest-prefix match: for each pass, try the whole remaining text, then drop one
-        /// trailing character at a time until dx reports a dictionary hit, emit it, and continue
+        /// trailing character at a time until LookUp reports a dictionary hit, emit it, and continue
         /// with the unmatched tail.
         /// </summary>
         private void ProcessInput(string s)
@@ -91,7 +91,7 @@ namespace StenotypeInterfaceUtilities
                     string text2;
                     bool flag;
                     int num2;
-                    dx(candidate, out flag, out s2, out text2, out bool flag2, out num2);
+                    LookUp(candidate, out flag, out s2, out text2, out bool flag2, out num2);
                     if (flag)
                     {
                         // Only the first match of the call, when nothing is pending, picks between
@@ -147,7 +147,7 @@ namespace StenotypeInterfaceUtilities
                         {
                             // The suffix mapping applies only when this match consumes the rest of
                             // the text and nothing is queued.
-                            if (isFlushing && dx(text, num) == string.Empty && pendingPhrases.Count == 0)
+                            if (isFlushing && Right(text, num) == string.Empty && pendingPhrases.Count == 0)
                             {
                                 s2 = MapSuffix(s2);
                             }
@@ -158,7 +158,7 @@ namespace StenotypeInterfaceUtilities
                             Emit(s2);
                             break;
                         }
-                        if (isFlushing && dx(text, num) == string.Empty && pendingPhrases.Count == 0)
+                        if (isFlushing && Right(text, num) == string.Empty && pendingPhrases.Count == 0)
                         {
                             text2 = MapSuffix(text2);
                         }
@@ -170,13 +170,13 @@ namespace StenotypeInterfaceUtilities
                     }
                 }
                 // No prefix matched at all: queued phrases are replayed first, then the raw input
-                // is reported through er.
+                // is reported through ReportError.
                 if (num >= text.Length)
                 {
                     if (pendingPhrases.Count > 0)
                     {
                         FlushPhrases();
-                        er(s);
+                        ReportError(s);
                         break;
                     }
                     if (!(pendingCommand != string.Empty))
@@ -190,7 +190,7 @@ namespace StenotypeInterfaceUtilities
                     break;
                 }
                 // Continue with whatever followed the matched prefix; an empty tail ends the loop.
-                text = dx(text, num);
+                text = Right(text, num);
                 if (text == string.Empty)
                 {
                     break;
@@ -310,7 +310,7 @@ namespace StenotypeInterfaceUtilities
                 {
                     // On a match the text after the second marker (8 characters past its index)
                     // becomes the prefix.
-                    string text5 = dx(pendingCommand, pendingCommand.Length - (markerIndex + 8));
+                    string text5 = Right(pendingCommand, pendingCommand.Length - (markerIndex + 8));
                     if (accumulated == StringLookup.bp(-875307439))
                     {
                         accumulated = StringLookup.bp(-875369477);
@@ -477,7 +477,7 @@ namespace StenotypeInterfaceUtilities
                 // When bCancellazioneStar is set the delete event is sent whatever is queued.
                 if (bCancellazioneStar)
                 {
-                    ee();
+                    EndOutput();
                     if (listener != null)
                     {
                         listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
@@ -490,7 +490,7 @@ namespace StenotypeInterfaceUtilities
                     {
                         listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
                     }
-                    ee();
+                    EndOutput();
                 }
                 atPhraseStart = true;
                 pendingCommand = string.Empty;
@@ -503,7 +503,7 @@ namespace StenotypeInterfaceUtilities
                 string text = s.Substring(0, num);
                 // The line-break marker is 7 characters; the text before it and after it are
                 // emitted separately with the break event between, each half starting a phrase.
-                string text2 = dx(s, s.Length - 7 - num);
+                string text2 = Right(s, s.Length - 7 - num);
                 Emit(text);
                 if (listener != null)
                 {
@@ -553,13 +553,13 @@ namespace StenotypeInterfaceUtilities
                 s = s.Replace(StringLookup.bp(-875368549), string.Empty);
                 if (num2 >= 0)
                 {
-                    if (dx(s, s.Length - num2).Length > 0)
+                    if (Right(s, s.Length - num2).Length > 0)
                     {
                         string text3 = s;
                         text3 = text3.Trim();
                         if (text3 != string.Empty)
                         {
-                            s = s.Substring(0, 1).ToUpper() + dx(s, s.Length - 1);
+                            s = s.Substring(0, 1).ToUpper() + Right(s, s.Length - 1);
                             capitalizeNextWord = false;
                         }
                     }
@@ -580,7 +580,7 @@ namespace StenotypeInterfaceUtilities
                     }
                     else
                     {
-                        s = s.Substring(0, 1).ToUpper() + dx(s, s.Length - 1);
+                        s = s.Substring(0, 1).ToUpper() + Right(s, s.Length - 1);
                     }
                     capitalizeNextWord = false;
                 }
@@ -780,8 +780,8 @@ namespace StenotypeInterfaceUtilities
                     accumulated += text;
                 }
             }
-            // ee runs after every emit, including empty ones.
-            ee();
+            // EndOutput runs after every emit, including empty ones.
+            EndOutput();
         }
     }
 }

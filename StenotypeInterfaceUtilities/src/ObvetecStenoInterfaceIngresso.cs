@@ -52,7 +52,7 @@ namespace StenotypeInterfaceUtilities
         /// <summary>
         /// Dictionary look-up of the exact key; idx is the entry's index, negative when missing.
         /// </summary>
-        private void dx(string s, out bool found, out string com, out string sem, out bool bInz, out int idx)
+        private void LookUp(string s, out bool found, out string com, out string sem, out bool bInz, out int idx)
         {
             idx = dizionario.BinarySearch(new ClassBattute { Bat = s }, comparatore);
             found = idx >= 0;
@@ -64,7 +64,7 @@ namespace StenotypeInterfaceUtilities
         /// <summary>
         /// The last n characters of s.
         /// </summary>
-        private string dx(string s, int n)
+        private string Right(string s, int n)
         {
             if (n <= 0)
             {
@@ -76,7 +76,7 @@ namespace StenotypeInterfaceUtilities
         /// <summary>
         /// End of an output: the queued phrases are done with and the editor refreshes.
         /// </summary>
-        private void ee()
+        private void EndOutput()
         {
             pendingPhrases.Clear();
             if (listener != null)
@@ -88,7 +88,7 @@ namespace StenotypeInterfaceUtilities
         /// <summary>
         /// A stroke that is not in the dictionary.
         /// </summary>
-        private void er(string s)
+        private void ReportError(string s)
         {
             if (listener != null)
             {
