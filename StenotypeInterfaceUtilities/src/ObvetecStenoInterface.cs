@@ -19,46 +19,46 @@ namespace StenotypeInterfaceUtilities
         {
             if (s.IndexOf(StringLookup.bp(-875369834)) < 0 && s.Length > 1)
             {
-                // For s of length 2 the prefix s3 is empty; for length 5 it is the first 3
-                // characters and s2 is the 4th.
-                string s2 = s.Substring(s.Length - 2, 1);
-                string s3;
+                // For s of length 2 the prefix is empty; for length 5 it is the first 3
+                // characters and penultimate is the 4th.
+                string penultimate = s.Substring(s.Length - 2, 1);
+                string prefix;
                 if (s.Length < 3)
                 {
-                    s3 = string.Empty;
+                    prefix = string.Empty;
                 }
                 else
                 {
-                    s3 = s.Substring(0, s.Length - 2);
+                    prefix = s.Substring(0, s.Length - 2);
                 }
-                if (s2 == StringLookup.bp(-875308398))
+                if (penultimate == StringLookup.bp(-875308398))
                 {
-                    s = s3 + StringLookup.bp(-875369979) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369979) + s.Substring(s.Length - 1, 1);
                 }
-                if (s2 == StringLookup.bp(-875308449))
+                if (penultimate == StringLookup.bp(-875308449))
                 {
-                    s = s3 + StringLookup.bp(-875369934) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369934) + s.Substring(s.Length - 1, 1);
                 }
-                if (s2 == StringLookup.bp(-875308124))
+                if (penultimate == StringLookup.bp(-875308124))
                 {
-                    s = s3 + StringLookup.bp(-875369949) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369949) + s.Substring(s.Length - 1, 1);
                 }
-                if (s2 == StringLookup.bp(-875308226))
+                if (penultimate == StringLookup.bp(-875308226))
                 {
-                    s = s3 + StringLookup.bp(-875369904) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369904) + s.Substring(s.Length - 1, 1);
                 }
                 // The same source character maps to one of two replacements depending on
                 // useAltSuffixes.
                 if (useAltSuffixes)
                 {
-                    if (s2 == StringLookup.bp(-875308300))
+                    if (penultimate == StringLookup.bp(-875308300))
                     {
-                        s = s3 + StringLookup.bp(-875369956) + s.Substring(s.Length - 1, 1);
+                        s = prefix + StringLookup.bp(-875369956) + s.Substring(s.Length - 1, 1);
                     }
                 }
-                else if (s2 == StringLookup.bp(-875308300))
+                else if (penultimate == StringLookup.bp(-875308300))
                 {
-                    s = s3 + StringLookup.bp(-875369964) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369964) + s.Substring(s.Length - 1, 1);
                 }
             }
             return s;
@@ -71,39 +71,39 @@ namespace StenotypeInterfaceUtilities
         /// </summary>
         private void ProcessInput(string s)
         {
-            int num = 0;
-            string text = s;
-            string s2;
+            int cut = 0;
+            string rest = s;
+            string com;
             bool firstPass = true;
-            num = 0;
-            while (num >= 0)
+            cut = 0;
+            while (cut >= 0)
             {
-                num = 0;
-                for (num = 0; num < text.Length; num++)
+                cut = 0;
+                for (cut = 0; cut < rest.Length; cut++)
                 {
-                    // num counts characters removed from the end, so with text of length 6 and num
+                    // cut counts characters removed from the end, so with rest of length 6 and cut
                     // 2 the candidate is the first 4 characters.
-                    string candidate = text.Substring(0, text.Length - num);
+                    string candidate = rest.Substring(0, rest.Length - cut);
                     if (candidate == StringLookup.bp(-875369842))
                     {
                         break;
                     }
-                    string text2;
-                    bool flag;
-                    int num2;
-                    LookUp(candidate, out flag, out s2, out text2, out bool flag2, out num2);
-                    if (flag)
+                    string sem;
+                    bool found;
+                    int idx;
+                    LookUp(candidate, out found, out com, out sem, out bool bInz, out idx);
+                    if (found)
                     {
                         // Only the first match of the call, when nothing is pending, picks between
-                        // the two outputs by flag2 and atPhraseStart; later passes use the general
+                        // the two outputs by bInz and atPhraseStart; later passes use the general
                         // rule below.
-                        if (((num == 0 & firstPass) || pendingPhrases.Count > 0) && firstPass)
+                        if (((cut == 0 & firstPass) || pendingPhrases.Count > 0) && firstPass)
                         {
-                            if (flag2)
+                            if (bInz)
                             {
                                 if (atPhraseStart)
                                 {
-                                    if (!(text2 != string.Empty))
+                                    if (!(sem != string.Empty))
                                     {
                                         // An empty output for this match means try a shorter
                                         // prefix instead of emitting nothing.
@@ -111,67 +111,67 @@ namespace StenotypeInterfaceUtilities
                                     }
                                     if (isFlushing && pendingPhrases.Count == 0)
                                     {
-                                        text2 = MapSuffix(text2);
+                                        sem = MapSuffix(sem);
                                     }
-                                    Emit(text2);
+                                    Emit(sem);
                                     break;
                                 }
-                                if (!(s2 != string.Empty))
+                                if (!(com != string.Empty))
                                 {
                                     continue;
                                 }
                                 if (isFlushing && pendingPhrases.Count == 0)
                                 {
-                                    s2 = MapSuffix(s2);
+                                    com = MapSuffix(com);
                                 }
-                                Emit(s2);
+                                Emit(com);
                                 break;
                             }
-                            if (!(text2 != string.Empty))
+                            if (!(sem != string.Empty))
                             {
                                 continue;
                             }
                             if (isFlushing && pendingPhrases.Count == 0)
                             {
-                                text2 = MapSuffix(text2);
+                                sem = MapSuffix(sem);
                             }
-                            Emit(text2);
+                            Emit(sem);
                             break;
                         }
-                        bool flag3 = true;
-                        if (flag2 && num == 0 && atPhraseStart)
+                        bool useCom = true;
+                        if (bInz && cut == 0 && atPhraseStart)
                         {
-                            flag3 = false;
+                            useCom = false;
                         }
-                        if (flag3)
+                        if (useCom)
                         {
                             // The suffix mapping applies only when this match consumes the rest of
                             // the text and nothing is queued.
-                            if (isFlushing && Right(text, num) == string.Empty && pendingPhrases.Count == 0)
+                            if (isFlushing && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
                             {
-                                s2 = MapSuffix(s2);
+                                com = MapSuffix(com);
                             }
-                            if (!(s2 != string.Empty))
+                            if (!(com != string.Empty))
                             {
                                 continue;
                             }
-                            Emit(s2);
+                            Emit(com);
                             break;
                         }
-                        if (isFlushing && Right(text, num) == string.Empty && pendingPhrases.Count == 0)
+                        if (isFlushing && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
                         {
-                            text2 = MapSuffix(text2);
+                            sem = MapSuffix(sem);
                         }
-                        if (text2 != string.Empty)
+                        if (sem != string.Empty)
                         {
-                            Emit(text2);
+                            Emit(sem);
                             break;
                         }
                     }
                 }
                 // No prefix matched at all: queued phrases are replayed first, then the raw input
                 // is reported through ReportError.
-                if (num >= text.Length)
+                if (cut >= rest.Length)
                 {
                     if (pendingPhrases.Count > 0)
                     {
@@ -190,8 +190,8 @@ namespace StenotypeInterfaceUtilities
                     break;
                 }
                 // Continue with whatever followed the matched prefix; an empty tail ends the loop.
-                text = Right(text, num);
-                if (text == string.Empty)
+                rest = Right(rest, cut);
+                if (rest == string.Empty)
                 {
                     break;
                 }
@@ -214,44 +214,44 @@ namespace StenotypeInterfaceUtilities
         /// </summary>
         private void FlushPhrases()
         {
-            List<ClassBattute> list = new List<ClassBattute>();
+            List<ClassBattute> queued = new List<ClassBattute>();
             for (int i = 0; i < pendingPhrases.Count; i++)
             {
-                list.Add(pendingPhrases[i]);
+                queued.Add(pendingPhrases[i]);
             }
             pendingPhrases.Clear();
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < queued.Count; j++)
             {
-                ProcessInput(list[j].Bat);
+                ProcessInput(queued[j].Bat);
             }
         }
 
-        private string SplitOnce(out string s, string x, char[] y)
+        private string SplitOnce(out string rest, string text, char[] separators)
         {
-            return SplitOnce(out s, x, true, y);
+            return SplitOnce(out rest, text, true, separators);
         }
 
         /// <summary>
-        /// Splits x at the first separator only. s receives the remainder or null when there is
-        /// none; y controls trimming of both parts. A null x returns null.
+        /// Splits text at the first separator only. rest receives the remainder or null when there is
+        /// none; trim controls trimming of both parts. A null text returns null.
         /// </summary>
-        private string SplitOnce(out string s, string x, bool y, char[] separators)
+        private string SplitOnce(out string rest, string text, bool trim, char[] separators)
         {
-            s = null;
-            if (x == null)
+            rest = null;
+            if (text == null)
             {
                 return null;
             }
-            string[] array = x.Split(separators, 2);
-            if (array.Length > 1)
+            string[] parts = text.Split(separators, 2);
+            if (parts.Length > 1)
             {
-                s = (y ? array[1].Trim() : array[1]);
+                rest = (trim ? parts[1].Trim() : parts[1]);
             }
-            if (!y)
+            if (!trim)
             {
-                return array[0];
+                return parts[0];
             }
-            return array[0].Trim();
+            return parts[0].Trim();
         }
 
         /// <summary>
@@ -273,35 +273,35 @@ namespace StenotypeInterfaceUtilities
                     return;
                 }
                 // Skips the 4-character marker to reach the candidate list.
-                int num = pendingCommand.IndexOf(StringLookup.bp(-875369515)) + 4;
-                char[] value;
+                int listStart = pendingCommand.IndexOf(StringLookup.bp(-875369515)) + 4;
+                char[] separators;
                 bool found;
                 int markerIndex = pendingCommand.IndexOf(StringLookup.bp(-875369528));
-                value = new char[]{' '};
-                string text = pendingCommand.Substring(num, pendingCommand.Length - num);
-                string text3;
-                string text2 = SplitOnce(out text3, text, value);
+                separators = new char[]{' '};
+                string rest = pendingCommand.Substring(listStart, pendingCommand.Length - listStart);
+                string remainder;
+                string candidate = SplitOnce(out remainder, rest, separators);
                 found = false;
-                text = text3;
-                while (text2 != string.Empty)
+                rest = remainder;
+                while (candidate != string.Empty)
                 {
                     // Compares only as many leading characters as the candidate has, capped at the
                     // accumulated length.
-                    string text4 = accumulated.Substring(0, (text2.Length <= accumulated.Length) ? text2.Length : accumulated.Length);
-                    text4 = text4.ToLower();
-                    if (text2 == text4)
+                    string accumulatedStart = accumulated.Substring(0, (candidate.Length <= accumulated.Length) ? candidate.Length : accumulated.Length);
+                    accumulatedStart = accumulatedStart.ToLower();
+                    if (candidate == accumulatedStart)
                     {
                         found = true;
                         break;
                     }
-                    if (text.Length < 1)
+                    if (rest.Length < 1)
                     {
                         break;
                     }
-                    text2 = SplitOnce(out text3, text, value);
-                    text = text3;
+                    candidate = SplitOnce(out remainder, rest, separators);
+                    rest = remainder;
                     // A second marker ends the candidate list.
-                    if (text2.StartsWith(StringLookup.bp(-875369528)))
+                    if (candidate.StartsWith(StringLookup.bp(-875369528)))
                     {
                         break;
                     }
@@ -310,17 +310,17 @@ namespace StenotypeInterfaceUtilities
                 {
                     // On a match the text after the second marker (8 characters past its index)
                     // becomes the prefix.
-                    string text5 = Right(pendingCommand, pendingCommand.Length - (markerIndex + 8));
+                    string afterMarker = Right(pendingCommand, pendingCommand.Length - (markerIndex + 8));
                     if (accumulated == StringLookup.bp(-875307439))
                     {
                         accumulated = StringLookup.bp(-875369477);
                     }
-                    accumulated = text5 + StringLookup.bp(-875308871) + accumulated;
+                    accumulated = afterMarker + StringLookup.bp(-875308871) + accumulated;
                 }
                 else
                 {
-                    string text6 = pendingCommand.Substring(0, pendingCommand.IndexOf(StringLookup.bp(-875369515)));
-                    accumulated = text6 + StringLookup.bp(-875308871) + accumulated;
+                    string beforeMarker = pendingCommand.Substring(0, pendingCommand.IndexOf(StringLookup.bp(-875369515)));
+                    accumulated = beforeMarker + StringLookup.bp(-875308871) + accumulated;
                 }
                 pendingCommand = string.Empty;
             }
@@ -499,18 +499,18 @@ namespace StenotypeInterfaceUtilities
             }
             if (s.IndexOf(StringLookup.bp(-875369810)) >= 0)
             {
-                int num = s.IndexOf(StringLookup.bp(-875369810));
-                string text = s.Substring(0, num);
+                int breakIndex = s.IndexOf(StringLookup.bp(-875369810));
+                string before = s.Substring(0, breakIndex);
                 // The line-break marker is 7 characters; the text before it and after it are
                 // emitted separately with the break event between, each half starting a phrase.
-                string text2 = Right(s, s.Length - 7 - num);
-                Emit(text);
+                string after = Right(s, s.Length - 7 - breakIndex);
+                Emit(before);
                 if (listener != null)
                 {
                     listener.callbackEventoSpeciale(tipoEventoSpeciale.A_CAPO);
                 }
                 atPhraseStart = true;
-                Emit(text2);
+                Emit(after);
                 atPhraseStart = true;
                 return string.Empty;
             }
@@ -549,15 +549,15 @@ namespace StenotypeInterfaceUtilities
             }
             else
             {
-                int num2 = s.IndexOf(StringLookup.bp(-875368549));
+                int capIndex = s.IndexOf(StringLookup.bp(-875368549));
                 s = s.Replace(StringLookup.bp(-875368549), string.Empty);
-                if (num2 >= 0)
+                if (capIndex >= 0)
                 {
-                    if (Right(s, s.Length - num2).Length > 0)
+                    if (Right(s, s.Length - capIndex).Length > 0)
                     {
-                        string text3 = s;
-                        text3 = text3.Trim();
-                        if (text3 != string.Empty)
+                        string trimmed = s;
+                        trimmed = trimmed.Trim();
+                        if (trimmed != string.Empty)
                         {
                             s = s.Substring(0, 1).ToUpper() + Right(s, s.Length - 1);
                             capitalizeNextWord = false;
@@ -571,12 +571,12 @@ namespace StenotypeInterfaceUtilities
                         // Inside a pending-command token the character 19 positions past the
                         // command marker is capitalized, and the same letter is copied to 8 past
                         // the second marker so both forms agree.
-                        int num3 = s.IndexOf(StringLookup.bp(-875368575)) + 19;
-                        string text4 = s.Substring(num3, 1);
-                        text4 = text4.ToUpper();
-                        s = s.Substring(0, num3) + text4 + s.Substring(num3 + 1);
-                        int num4 = s.IndexOf(StringLookup.bp(-875369528)) + 8;
-                        s = s.Substring(0, num4) + text4 + s.Substring(num4 + 1);
+                        int letterIndex = s.IndexOf(StringLookup.bp(-875368575)) + 19;
+                        string letter = s.Substring(letterIndex, 1);
+                        letter = letter.ToUpper();
+                        s = s.Substring(0, letterIndex) + letter + s.Substring(letterIndex + 1);
+                        int copyIndex = s.IndexOf(StringLookup.bp(-875369528)) + 8;
+                        s = s.Substring(0, copyIndex) + letter + s.Substring(copyIndex + 1);
                     }
                     else
                     {
@@ -651,8 +651,8 @@ namespace StenotypeInterfaceUtilities
             // following non-digit output clears it in Emit.
             if (!string.IsNullOrWhiteSpace(s))
             {
-                char[] array = s.ToCharArray();
-                if (char.IsDigit(array[array.Length - 1]))
+                char[] chars = s.ToCharArray();
+                if (char.IsDigit(chars[chars.Length - 1]))
                 {
                     endsWithDigit = true;
                     afterNumber = true;
