@@ -109,7 +109,7 @@ namespace StenotypeInterfaceUtilities
                                         // prefix instead of emitting nothing.
                                         continue;
                                     }
-                                    if (isFlushing && pendingPhrases.Count == 0)
+                                    if (mapSuffixes && pendingPhrases.Count == 0)
                                     {
                                         sem = MapSuffix(sem);
                                     }
@@ -120,7 +120,7 @@ namespace StenotypeInterfaceUtilities
                                 {
                                     continue;
                                 }
-                                if (isFlushing && pendingPhrases.Count == 0)
+                                if (mapSuffixes && pendingPhrases.Count == 0)
                                 {
                                     com = MapSuffix(com);
                                 }
@@ -131,7 +131,7 @@ namespace StenotypeInterfaceUtilities
                             {
                                 continue;
                             }
-                            if (isFlushing && pendingPhrases.Count == 0)
+                            if (mapSuffixes && pendingPhrases.Count == 0)
                             {
                                 sem = MapSuffix(sem);
                             }
@@ -147,7 +147,7 @@ namespace StenotypeInterfaceUtilities
                         {
                             // The suffix mapping applies only when this match consumes the rest of
                             // the text and nothing is queued.
-                            if (isFlushing && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
+                            if (mapSuffixes && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
                             {
                                 com = MapSuffix(com);
                             }
@@ -158,7 +158,7 @@ namespace StenotypeInterfaceUtilities
                             Emit(com);
                             break;
                         }
-                        if (isFlushing && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
+                        if (mapSuffixes && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
                         {
                             sem = MapSuffix(sem);
                         }
@@ -526,12 +526,12 @@ namespace StenotypeInterfaceUtilities
             if (s.IndexOf(StringLookup.bp(-875321810)) >= 0)
             {
                 s = s.Replace(StringLookup.bp(-875321810), string.Empty);
-                isHandshakeDone = true;
+                isUpperCase = true;
             }
             if (s.IndexOf(StringLookup.bp(-875334899)) >= 0)
             {
                 s = s.Replace(StringLookup.bp(-875334899), string.Empty);
-                isHandshakeDone = false;
+                isUpperCase = false;
             }
             // The capitalize marker sets capitalizeNextWord for a later token; once set, the next
             // non-empty text has its first letter upper-cased and the flag cleared.
@@ -597,7 +597,7 @@ namespace StenotypeInterfaceUtilities
             UpdateFlags(s);
             // Upper-case mode applies after flags are computed, so flag checks see the original
             // case.
-            if (isHandshakeDone)
+            if (isUpperCase)
             {
                 s = s.ToUpper();
             }
@@ -627,19 +627,19 @@ namespace StenotypeInterfaceUtilities
                     {
                         if (afterNumber)
                         {
-                            isKeyboardEnabled = true;
+                            dropTrailingChar = true;
                             afterNumber = false;
-                            isStatusSent = false;
+                            spaceBeforeNext = false;
                         }
                         else
                         {
-                            isKeyboardEnabled = false;
+                            dropTrailingChar = false;
                         }
                     }
                 }
                 if (s.EndsWith(StringLookup.bp(-875330307)))
                 {
-                    isSimulated = true;
+                    skipSpaceOnce = true;
                 }
             }
             else
@@ -677,14 +677,14 @@ namespace StenotypeInterfaceUtilities
                 {
                     listener.callbackEventoSpeciale(tipoEventoSpeciale.ELIMINA_SPAZIO);
                 }
-                if (isStatusSent && !afterNumber)
+                if (spaceBeforeNext && !afterNumber)
                 {
                     text = StringLookup.bp(-875308871) + text;
-                    isStatusSent = false;
+                    spaceBeforeNext = false;
                 }
-                if (isKeyboardEnabled)
+                if (dropTrailingChar)
                 {
-                    isKeyboardEnabled = false;
+                    dropTrailingChar = false;
                     if (!text.Contains(StringLookup.bp(-875369794)))
                     {
                         if (!isSingleMark)
@@ -694,20 +694,20 @@ namespace StenotypeInterfaceUtilities
                             text = text.Remove(text.Length - 1, 1);
                         }
                     }
-                    isStatusSent = true;
+                    spaceBeforeNext = true;
                 }
                 if (afterNumber && !endsWithDigit)
                 {
                     afterNumber = false;
-                    isStatusSent = false;
-                    if (isSimulated)
+                    spaceBeforeNext = false;
+                    if (skipSpaceOnce)
                     {
-                        isSimulated = false;
+                        skipSpaceOnce = false;
                     }
                     else
                     {
                         // A space-equivalent prefix separates text following a number unless
-                        // isSimulated suppressed it once.
+                        // skipSpaceOnce suppressed it once.
                         text = StringLookup.bp(-875308871) + text;
                     }
                 }

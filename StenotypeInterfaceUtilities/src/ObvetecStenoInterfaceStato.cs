@@ -32,14 +32,14 @@ namespace StenotypeInterfaceUtilities
         bool atPhraseStart = false;
         bool endsWithDigit = false;
         bool afterNumber = false;
-        bool isKeyboardEnabled = false;
-        bool isStatusSent = false;
+        bool dropTrailingChar = false;
+        bool spaceBeforeNext = false;
         bool isSingleMark = false;
-        bool isSimulated = false;
+        bool skipSpaceOnce = false;
         bool isCalibrated = false;
-        bool isHandshakeDone = false;
+        bool isUpperCase = false;
         bool capitalizeNextWord = false;
-        bool isFlushing = false;
+        bool mapSuffixes = false;
         /// <summary>
         /// Both lists are created with the object, so they start empty rather than null.
         /// </summary>
