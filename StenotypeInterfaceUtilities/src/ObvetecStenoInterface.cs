@@ -75,10 +75,8 @@ namespace StenotypeInterfaceUtilities
             string rest = s;
             string com;
             bool firstPass = true;
-            cut = 0;
             while (cut >= 0)
             {
-                cut = 0;
                 for (cut = 0; cut < rest.Length; cut++)
                 {
                     // cut counts characters removed from the end, so with rest of length 6 and cut
