@@ -553,9 +553,7 @@ namespace StenotypeInterfaceUtilities
                 {
                     if (Right(s, s.Length - capIndex).Length > 0)
                     {
-                        string trimmed = s;
-                        trimmed = trimmed.Trim();
-                        if (trimmed != string.Empty)
+                        if (s.Trim() != string.Empty)
                         {
                             s = s.Substring(0, 1).ToUpper() + Right(s, s.Length - 1);
                             capitalizeNextWord = false;
