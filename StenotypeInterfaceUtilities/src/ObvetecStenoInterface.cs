@@ -19,46 +19,46 @@ namespace StenotypeInterfaceUtilities
         {
             if (s.IndexOf(StringLookup.bp(-875369834)) < 0 && s.Length > 1)
             {
-                // For s of length 2 the prefix s3 is empty; for length 5 it is the first 3
-                // characters and s2 is the 4th.
-                string s2 = s.Substring(s.Length - 2, 1);
-                string s3;
+                // For s of length 2 the prefix is empty; for length 5 it is the first 3
+                // characters and penultimate is the 4th.
+                string penultimate = s.Substring(s.Length - 2, 1);
+                string prefix;
                 if (s.Length < 3)
                 {
-                    s3 = string.Empty;
+                    prefix = string.Empty;
                 }
                 else
                 {
-                    s3 = s.Substring(0, s.Length - 2);
+                    prefix = s.Substring(0, s.Length - 2);
                 }
-                if (s2 == StringLookup.bp(-875308398))
+                if (penultimate == StringLookup.bp(-875308398))
                 {
-                    s = s3 + StringLookup.bp(-875369979) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369979) + s.Substring(s.Length - 1, 1);
                 }
-                if (s2 == StringLookup.bp(-875308449))
+                if (penultimate == StringLookup.bp(-875308449))
                 {
-                    s = s3 + StringLookup.bp(-875369934) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369934) + s.Substring(s.Length - 1, 1);
                 }
-                if (s2 == StringLookup.bp(-875308124))
+                if (penultimate == StringLookup.bp(-875308124))
                 {
-                    s = s3 + StringLookup.bp(-875369949) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369949) + s.Substring(s.Length - 1, 1);
                 }
-                if (s2 == StringLookup.bp(-875308226))
+                if (penultimate == StringLookup.bp(-875308226))
                 {
-                    s = s3 + StringLookup.bp(-875369904) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369904) + s.Substring(s.Length - 1, 1);
                 }
                 // The same source character maps to one of two replacements depending on
                 // useAltSuffixes.
                 if (useAltSuffixes)
                 {
-                    if (s2 == StringLookup.bp(-875308300))
+                    if (penultimate == StringLookup.bp(-875308300))
                     {
-                        s = s3 + StringLookup.bp(-875369956) + s.Substring(s.Length - 1, 1);
+                        s = prefix + StringLookup.bp(-875369956) + s.Substring(s.Length - 1, 1);
                     }
                 }
-                else if (s2 == StringLookup.bp(-875308300))
+                else if (penultimate == StringLookup.bp(-875308300))
                 {
-                    s = s3 + StringLookup.bp(-875369964) + s.Substring(s.Length - 1, 1);
+                    s = prefix + StringLookup.bp(-875369964) + s.Substring(s.Length - 1, 1);
                 }
             }
             return s;
@@ -66,117 +66,115 @@ namespace StenotypeInterfaceUtilities
 
         /// <summary>
         /// Greedy longest-prefix match: for each pass, try the whole remaining text, then drop one
-        /// trailing character at a time until dx reports a dictionary hit, emit it, and continue
+        /// trailing character at a time until LookUp reports a dictionary hit, emit it, and continue
         /// with the unmatched tail.
         /// </summary>
         private void ProcessInput(string s)
         {
-            int num = 0;
-            string text = s;
-            string s2;
+            int cut = 0;
+            string rest = s;
+            string com;
             bool firstPass = true;
-            num = 0;
-            while (num >= 0)
+            while (cut >= 0)
             {
-                num = 0;
-                for (num = 0; num < text.Length; num++)
+                for (cut = 0; cut < rest.Length; cut++)
                 {
-                    // num counts characters removed from the end, so with text of length 6 and num
+                    // cut counts characters removed from the end, so with rest of length 6 and cut
                     // 2 the candidate is the first 4 characters.
-                    string candidate = text.Substring(0, text.Length - num);
+                    string candidate = rest.Substring(0, rest.Length - cut);
                     if (candidate == StringLookup.bp(-875369842))
                     {
                         break;
                     }
-                    string text2;
-                    bool flag;
-                    int num2;
-                    dx(candidate, out flag, out s2, out text2, out bool flag2, out num2);
-                    if (flag)
+                    string sem;
+                    bool found;
+                    int idx;
+                    LookUp(candidate, out found, out com, out sem, out bool bInz, out idx);
+                    if (found)
                     {
                         // Only the first match of the call, when nothing is pending, picks between
-                        // the two outputs by flag2 and atPhraseStart; later passes use the general
+                        // the two outputs by bInz and atPhraseStart; later passes use the general
                         // rule below.
-                        if (((num == 0 & firstPass) || pendingPhrases.Count > 0) && firstPass)
+                        if (((cut == 0 & firstPass) || pendingPhrases.Count > 0) && firstPass)
                         {
-                            if (flag2)
+                            if (bInz)
                             {
                                 if (atPhraseStart)
                                 {
-                                    if (!(text2 != string.Empty))
+                                    if (!(sem != string.Empty))
                                     {
                                         // An empty output for this match means try a shorter
                                         // prefix instead of emitting nothing.
                                         continue;
                                     }
-                                    if (isFlushing && pendingPhrases.Count == 0)
+                                    if (mapSuffixes && pendingPhrases.Count == 0)
                                     {
-                                        text2 = MapSuffix(text2);
+                                        sem = MapSuffix(sem);
                                     }
-                                    Emit(text2);
+                                    Emit(sem);
                                     break;
                                 }
-                                if (!(s2 != string.Empty))
+                                if (!(com != string.Empty))
                                 {
                                     continue;
                                 }
-                                if (isFlushing && pendingPhrases.Count == 0)
+                                if (mapSuffixes && pendingPhrases.Count == 0)
                                 {
-                                    s2 = MapSuffix(s2);
+                                    com = MapSuffix(com);
                                 }
-                                Emit(s2);
+                                Emit(com);
                                 break;
                             }
-                            if (!(text2 != string.Empty))
+                            if (!(sem != string.Empty))
                             {
                                 continue;
                             }
-                            if (isFlushing && pendingPhrases.Count == 0)
+                            if (mapSuffixes && pendingPhrases.Count == 0)
                             {
-                                text2 = MapSuffix(text2);
+                                sem = MapSuffix(sem);
                             }
-                            Emit(text2);
+                            Emit(sem);
                             break;
                         }
-                        bool flag3 = true;
-                        if (flag2 && num == 0 && atPhraseStart)
+                        bool useCom = true;
+                        if (bInz && cut == 0 && atPhraseStart)
                         {
-                            flag3 = false;
+                            useCom = false;
                         }
-                        if (flag3)
+                        if (useCom)
                         {
                             // The suffix mapping applies only when this match consumes the rest of
                             // the text and nothing is queued.
-                            if (isFlushing && dx(text, num) == string.Empty && pendingPhrases.Count == 0)
+                            if (mapSuffixes && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
                             {
-                                s2 = MapSuffix(s2);
+                                com = MapSuffix(com);
                             }
-                            if (!(s2 != string.Empty))
+                            if (!(com != string.Empty))
                             {
                                 continue;
                             }
-                            Emit(s2);
+                            Emit(com);
                             break;
                         }
-                        if (isFlushing && dx(text, num) == string.Empty && pendingPhrases.Count == 0)
+                        if (mapSuffixes && Right(rest, cut) == string.Empty && pendingPhrases.Count == 0)
                         {
-                            text2 = MapSuffix(text2);
+                            sem = MapSuffix(sem);
                         }
-                        if (text2 != string.Empty)
+                        if (sem != string.Empty)
                         {
-                            Emit(text2);
+                            Emit(sem);
                             break;
                         }
                     }
                 }
                 // No prefix matched at all: queued phrases are replayed first, then the raw input
-                // is reported through er.
-                if (num >= text.Length)
+                // is reported through ReportError.
+                if (cut >= rest.Length)
                 {
                     if (pendingPhrases.Count > 0)
                     {
                         FlushPhrases();
-                        er(s);
+                        ReportError(s);
                         break;
                     }
                     if (!(pendingCommand != string.Empty))
@@ -190,8 +188,8 @@ namespace StenotypeInterfaceUtilities
                     break;
                 }
                 // Continue with whatever followed the matched prefix; an empty tail ends the loop.
-                text = dx(text, num);
-                if (text == string.Empty)
+                rest = Right(rest, cut);
+                if (rest == string.Empty)
                 {
                     break;
                 }
@@ -214,44 +212,44 @@ namespace StenotypeInterfaceUtilities
         /// </summary>
         private void FlushPhrases()
         {
-            List<ClassBattute> list = new List<ClassBattute>();
+            List<ClassBattute> queued = new List<ClassBattute>();
             for (int i = 0; i < pendingPhrases.Count; i++)
             {
-                list.Add(pendingPhrases[i]);
+                queued.Add(pendingPhrases[i]);
             }
             pendingPhrases.Clear();
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < queued.Count; j++)
             {
-                ProcessInput(list[j].Bat);
+                ProcessInput(queued[j].Bat);
             }
         }
 
-        private string SplitOnce(out string s, string x, char[] y)
+        private string SplitOnce(out string rest, string text, char[] separators)
         {
-            return SplitOnce(out s, x, true, y);
+            return SplitOnce(out rest, text, true, separators);
         }
 
         /// <summary>
-        /// Splits x at the first separator only. s receives the remainder or null when there is
-        /// none; y controls trimming of both parts. A null x returns null.
+        /// Splits text at the first separator only. rest receives the remainder or null when there is
+        /// none; trim controls trimming of both parts. A null text returns null.
         /// </summary>
-        private string SplitOnce(out string s, string x, bool y, char[] separators)
+        private string SplitOnce(out string rest, string text, bool trim, char[] separators)
         {
-            s = null;
-            if (x == null)
+            rest = null;
+            if (text == null)
             {
                 return null;
             }
-            string[] array = x.Split(separators, 2);
-            if (array.Length > 1)
+            string[] parts = text.Split(separators, 2);
+            if (parts.Length > 1)
             {
-                s = (y ? array[1].Trim() : array[1]);
+                rest = (trim ? parts[1].Trim() : parts[1]);
             }
-            if (!y)
+            if (!trim)
             {
-                return array[0];
+                return parts[0];
             }
-            return array[0].Trim();
+            return parts[0].Trim();
         }
 
         /// <summary>
@@ -273,35 +271,35 @@ namespace StenotypeInterfaceUtilities
                     return;
                 }
                 // Skips the 4-character marker to reach the candidate list.
-                int num = pendingCommand.IndexOf(StringLookup.bp(-875369515)) + 4;
-                char[] value;
+                int listStart = pendingCommand.IndexOf(StringLookup.bp(-875369515)) + 4;
+                char[] separators;
                 bool found;
                 int markerIndex = pendingCommand.IndexOf(StringLookup.bp(-875369528));
-                value = new char[]{' '};
-                string text = pendingCommand.Substring(num, pendingCommand.Length - num);
-                string text3;
-                string text2 = SplitOnce(out text3, text, value);
+                separators = new char[]{' '};
+                string rest = pendingCommand.Substring(listStart, pendingCommand.Length - listStart);
+                string remainder;
+                string candidate = SplitOnce(out remainder, rest, separators);
                 found = false;
-                text = text3;
-                while (text2 != string.Empty)
+                rest = remainder;
+                while (candidate != string.Empty)
                 {
                     // Compares only as many leading characters as the candidate has, capped at the
                     // accumulated length.
-                    string text4 = accumulated.Substring(0, (text2.Length <= accumulated.Length) ? text2.Length : accumulated.Length);
-                    text4 = text4.ToLower();
-                    if (text2 == text4)
+                    string accumulatedStart = accumulated.Substring(0, (candidate.Length <= accumulated.Length) ? candidate.Length : accumulated.Length);
+                    accumulatedStart = accumulatedStart.ToLower();
+                    if (candidate == accumulatedStart)
                     {
                         found = true;
                         break;
                     }
-                    if (text.Length < 1)
+                    if (rest.Length < 1)
                     {
                         break;
                     }
-                    text2 = SplitOnce(out text3, text, value);
-                    text = text3;
+                    candidate = SplitOnce(out remainder, rest, separators);
+                    rest = remainder;
                     // A second marker ends the candidate list.
-                    if (text2.StartsWith(StringLookup.bp(-875369528)))
+                    if (candidate.StartsWith(StringLookup.bp(-875369528)))
                     {
                         break;
                     }
@@ -310,17 +308,17 @@ namespace StenotypeInterfaceUtilities
                 {
                     // On a match the text after the second marker (8 characters past its index)
                     // becomes the prefix.
-                    string text5 = dx(pendingCommand, pendingCommand.Length - (markerIndex + 8));
+                    string afterMarker = Right(pendingCommand, pendingCommand.Length - (markerIndex + 8));
                     if (accumulated == StringLookup.bp(-875307439))
                     {
                         accumulated = StringLookup.bp(-875369477);
                     }
-                    accumulated = text5 + StringLookup.bp(-875308871) + accumulated;
+                    accumulated = afterMarker + StringLookup.bp(-875308871) + accumulated;
                 }
                 else
                 {
-                    string text6 = pendingCommand.Substring(0, pendingCommand.IndexOf(StringLookup.bp(-875369515)));
-                    accumulated = text6 + StringLookup.bp(-875308871) + accumulated;
+                    string beforeMarker = pendingCommand.Substring(0, pendingCommand.IndexOf(StringLookup.bp(-875369515)));
+                    accumulated = beforeMarker + StringLookup.bp(-875308871) + accumulated;
                 }
                 pendingCommand = string.Empty;
             }
@@ -477,7 +475,7 @@ namespace StenotypeInterfaceUtilities
                 // When bCancellazioneStar is set the delete event is sent whatever is queued.
                 if (bCancellazioneStar)
                 {
-                    ee();
+                    EndOutput();
                     if (listener != null)
                     {
                         listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
@@ -490,7 +488,7 @@ namespace StenotypeInterfaceUtilities
                     {
                         listener.callbackEventoSpeciale(tipoEventoSpeciale.CANCELLA_PAROLA);
                     }
-                    ee();
+                    EndOutput();
                 }
                 atPhraseStart = true;
                 pendingCommand = string.Empty;
@@ -499,18 +497,18 @@ namespace StenotypeInterfaceUtilities
             }
             if (s.IndexOf(StringLookup.bp(-875369810)) >= 0)
             {
-                int num = s.IndexOf(StringLookup.bp(-875369810));
-                string text = s.Substring(0, num);
+                int breakIndex = s.IndexOf(StringLookup.bp(-875369810));
+                string before = s.Substring(0, breakIndex);
                 // The line-break marker is 7 characters; the text before it and after it are
                 // emitted separately with the break event between, each half starting a phrase.
-                string text2 = dx(s, s.Length - 7 - num);
-                Emit(text);
+                string after = Right(s, s.Length - 7 - breakIndex);
+                Emit(before);
                 if (listener != null)
                 {
                     listener.callbackEventoSpeciale(tipoEventoSpeciale.A_CAPO);
                 }
                 atPhraseStart = true;
-                Emit(text2);
+                Emit(after);
                 atPhraseStart = true;
                 return string.Empty;
             }
@@ -526,12 +524,12 @@ namespace StenotypeInterfaceUtilities
             if (s.IndexOf(StringLookup.bp(-875321810)) >= 0)
             {
                 s = s.Replace(StringLookup.bp(-875321810), string.Empty);
-                isHandshakeDone = true;
+                isUpperCase = true;
             }
             if (s.IndexOf(StringLookup.bp(-875334899)) >= 0)
             {
                 s = s.Replace(StringLookup.bp(-875334899), string.Empty);
-                isHandshakeDone = false;
+                isUpperCase = false;
             }
             // The capitalize marker sets capitalizeNextWord for a later token; once set, the next
             // non-empty text has its first letter upper-cased and the flag cleared.
@@ -549,17 +547,15 @@ namespace StenotypeInterfaceUtilities
             }
             else
             {
-                int num2 = s.IndexOf(StringLookup.bp(-875368549));
+                int capIndex = s.IndexOf(StringLookup.bp(-875368549));
                 s = s.Replace(StringLookup.bp(-875368549), string.Empty);
-                if (num2 >= 0)
+                if (capIndex >= 0)
                 {
-                    if (dx(s, s.Length - num2).Length > 0)
+                    if (Right(s, s.Length - capIndex).Length > 0)
                     {
-                        string text3 = s;
-                        text3 = text3.Trim();
-                        if (text3 != string.Empty)
+                        if (s.Trim() != string.Empty)
                         {
-                            s = s.Substring(0, 1).ToUpper() + dx(s, s.Length - 1);
+                            s = s.Substring(0, 1).ToUpper() + Right(s, s.Length - 1);
                             capitalizeNextWord = false;
                         }
                     }
@@ -571,16 +567,16 @@ namespace StenotypeInterfaceUtilities
                         // Inside a pending-command token the character 19 positions past the
                         // command marker is capitalized, and the same letter is copied to 8 past
                         // the second marker so both forms agree.
-                        int num3 = s.IndexOf(StringLookup.bp(-875368575)) + 19;
-                        string text4 = s.Substring(num3, 1);
-                        text4 = text4.ToUpper();
-                        s = s.Substring(0, num3) + text4 + s.Substring(num3 + 1);
-                        int num4 = s.IndexOf(StringLookup.bp(-875369528)) + 8;
-                        s = s.Substring(0, num4) + text4 + s.Substring(num4 + 1);
+                        int letterIndex = s.IndexOf(StringLookup.bp(-875368575)) + 19;
+                        string letter = s.Substring(letterIndex, 1);
+                        letter = letter.ToUpper();
+                        s = s.Substring(0, letterIndex) + letter + s.Substring(letterIndex + 1);
+                        int copyIndex = s.IndexOf(StringLookup.bp(-875369528)) + 8;
+                        s = s.Substring(0, copyIndex) + letter + s.Substring(copyIndex + 1);
                     }
                     else
                     {
-                        s = s.Substring(0, 1).ToUpper() + dx(s, s.Length - 1);
+                        s = s.Substring(0, 1).ToUpper() + Right(s, s.Length - 1);
                     }
                     capitalizeNextWord = false;
                 }
@@ -597,7 +593,7 @@ namespace StenotypeInterfaceUtilities
             UpdateFlags(s);
             // Upper-case mode applies after flags are computed, so flag checks see the original
             // case.
-            if (isHandshakeDone)
+            if (isUpperCase)
             {
                 s = s.ToUpper();
             }
@@ -627,19 +623,19 @@ namespace StenotypeInterfaceUtilities
                     {
                         if (afterNumber)
                         {
-                            isKeyboardEnabled = true;
+                            dropTrailingChar = true;
                             afterNumber = false;
-                            isStatusSent = false;
+                            spaceBeforeNext = false;
                         }
                         else
                         {
-                            isKeyboardEnabled = false;
+                            dropTrailingChar = false;
                         }
                     }
                 }
                 if (s.EndsWith(StringLookup.bp(-875330307)))
                 {
-                    isSimulated = true;
+                    skipSpaceOnce = true;
                 }
             }
             else
@@ -651,8 +647,8 @@ namespace StenotypeInterfaceUtilities
             // following non-digit output clears it in Emit.
             if (!string.IsNullOrWhiteSpace(s))
             {
-                char[] array = s.ToCharArray();
-                if (char.IsDigit(array[array.Length - 1]))
+                char[] chars = s.ToCharArray();
+                if (char.IsDigit(chars[chars.Length - 1]))
                 {
                     endsWithDigit = true;
                     afterNumber = true;
@@ -677,14 +673,14 @@ namespace StenotypeInterfaceUtilities
                 {
                     listener.callbackEventoSpeciale(tipoEventoSpeciale.ELIMINA_SPAZIO);
                 }
-                if (isStatusSent && !afterNumber)
+                if (spaceBeforeNext && !afterNumber)
                 {
                     text = StringLookup.bp(-875308871) + text;
-                    isStatusSent = false;
+                    spaceBeforeNext = false;
                 }
-                if (isKeyboardEnabled)
+                if (dropTrailingChar)
                 {
-                    isKeyboardEnabled = false;
+                    dropTrailingChar = false;
                     if (!text.Contains(StringLookup.bp(-875369794)))
                     {
                         if (!isSingleMark)
@@ -694,20 +690,20 @@ namespace StenotypeInterfaceUtilities
                             text = text.Remove(text.Length - 1, 1);
                         }
                     }
-                    isStatusSent = true;
+                    spaceBeforeNext = true;
                 }
                 if (afterNumber && !endsWithDigit)
                 {
                     afterNumber = false;
-                    isStatusSent = false;
-                    if (isSimulated)
+                    spaceBeforeNext = false;
+                    if (skipSpaceOnce)
                     {
-                        isSimulated = false;
+                        skipSpaceOnce = false;
                     }
                     else
                     {
                         // A space-equivalent prefix separates text following a number unless
-                        // isSimulated suppressed it once.
+                        // skipSpaceOnce suppressed it once.
                         text = StringLookup.bp(-875308871) + text;
                     }
                 }
@@ -780,8 +776,8 @@ namespace StenotypeInterfaceUtilities
                     accumulated += text;
                 }
             }
-            // ee runs after every emit, including empty ones.
-            ee();
+            // EndOutput runs after every emit, including empty ones.
+            EndOutput();
         }
     }
 }
