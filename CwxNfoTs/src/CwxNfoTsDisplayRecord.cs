@@ -22,7 +22,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 
 	private int _pragraphIndex;
 
-	private string _xcwxFile;
+	private string _cwxFile;
 
 	private string _utenzaProgressivo;
 
@@ -96,11 +96,11 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 	{
 		get
 		{
-			return _xcwxFile;
+			return _cwxFile;
 		}
 		set
 		{
-			_xcwxFile = value;
+			_cwxFile = value;
 		}
 	}
 
@@ -234,14 +234,14 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 	{
 		IList<CwxNfoTsDisplayRecord> list = new List<CwxNfoTsDisplayRecord>();
 		CwxMetadataNfoTs metadataTs = xNfoTs.MetadataTs;
-		foreach (PragraphNfoTs paragraphsTs in xNfoTs.ParagraphsTsList)
+		foreach (PragraphNfoTs paragraphTs in xNfoTs.ParagraphsTsList)
 		{
 			CwxNfoTsDisplayRecord item = new CwxNfoTsDisplayRecord
 			{
-				Paragraph = paragraphsTs.Paragraph,
-				PragraphPositionEnd = paragraphsTs.PragraphPositionEnd,
-				PragraphPositionStart = paragraphsTs.PragraphPositionStart,
-				PragraphIndex = paragraphsTs.PragraphIndex,
+				Paragraph = paragraphTs.Paragraph,
+				PragraphPositionEnd = paragraphTs.PragraphPositionEnd,
+				PragraphPositionStart = paragraphTs.PragraphPositionStart,
+				PragraphIndex = paragraphTs.PragraphIndex,
 				utenza_PROGRESSIVO = metadataTs.utenza_PROGRESSIVO,
 				utenza_NUMERO = metadataTs.utenza_NUMERO,
 				utenza_IDENTIFICATIVO = metadataTs.utenza_IDENTIFICATIVO,
@@ -259,12 +259,12 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 	/// <summary>
 	/// Rows keep record order, then paragraph order.
 	/// </summary>
-	public static IList<CwxNfoTsDisplayRecord> FromCwxNfoTsList(IList<CwxNfoTsRecord> xNfoTs)
+	public static IList<CwxNfoTsDisplayRecord> FromCwxNfoTsList(IList<CwxNfoTsRecord> xNfoTsList)
 	{
 		List<CwxNfoTsDisplayRecord> list = new List<CwxNfoTsDisplayRecord>();
-		foreach (CwxNfoTsRecord xNfoT in xNfoTs)
+		foreach (CwxNfoTsRecord xNfoTs in xNfoTsList)
 		{
-			list.AddRange(FromSingleCwxNfoTs(xNfoT));
+			list.AddRange(FromSingleCwxNfoTs(xNfoTs));
 		}
 		return list;
 	}

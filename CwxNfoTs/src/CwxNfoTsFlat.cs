@@ -19,24 +19,24 @@ public class CwxNfoTsFlat
 	{
 		IList<CwxNfoTsFlat> list = new List<CwxNfoTsFlat>();
 		CwxMetadataNfoTs metadataTs = xNfoTs.MetadataTs;
-		foreach (PragraphNfoTs paragraphsTs in xNfoTs.ParagraphsTsList)
+		foreach (PragraphNfoTs paragraphTs in xNfoTs.ParagraphsTsList)
 		{
 			// One paragraph copy is shared by all rows of this paragraph. Only the text, positions
 			// and index are copied.
-			PragraphNfoTs pragraphNfoTs = new PragraphNfoTs
+			PragraphNfoTs paragraphCopy = new PragraphNfoTs
 			{
-				Paragraph = paragraphsTs.Paragraph,
-				PragraphPositionEnd = paragraphsTs.PragraphPositionEnd,
-				PragraphPositionStart = paragraphsTs.PragraphPositionStart,
-				PragraphIndex = paragraphsTs.PragraphIndex
+				Paragraph = paragraphTs.Paragraph,
+				PragraphPositionEnd = paragraphTs.PragraphPositionEnd,
+				PragraphPositionStart = paragraphTs.PragraphPositionStart,
+				PragraphIndex = paragraphTs.PragraphIndex
 			};
 			// This placeholder keeps a paragraph with no words from vanishing from the flat rows.
-			if (paragraphsTs.WordsTsList.Count == 0)
+			if (paragraphTs.WordsTsList.Count == 0)
 			{
 				CwxNfoTsFlat cwxNfoTsFlat = new CwxNfoTsFlat
 				{
 					MetadataTs = metadataTs,
-					ParagraphTs = pragraphNfoTs,
+					ParagraphTs = paragraphCopy,
 					WordTs = new WordNfoTs
 					{
 						Word = string.Empty,
@@ -47,13 +47,13 @@ public class CwxNfoTsFlat
 				list.Add(cwxNfoTsFlat);
 				continue;
 			}
-			foreach (WordNfoTs wordsTs in paragraphsTs.WordsTsList)
+			foreach (WordNfoTs wordTs in paragraphTs.WordsTsList)
 			{
 				CwxNfoTsFlat cwxNfoTsFlat2 = new CwxNfoTsFlat
 				{
 					MetadataTs = metadataTs,
-					ParagraphTs = pragraphNfoTs,
-					WordTs = wordsTs
+					ParagraphTs = paragraphCopy,
+					WordTs = wordTs
 				};
 				list.Add(cwxNfoTsFlat2);
 			}
@@ -64,12 +64,12 @@ public class CwxNfoTsFlat
 	/// <summary>
 	/// Rows keep record order, then paragraph order, then word order. A null list or record throws.
 	/// </summary>
-	public static IList<CwxNfoTsFlat> FromCwxNfoTsList(IList<CwxNfoTsRecord> xNfoTs)
+	public static IList<CwxNfoTsFlat> FromCwxNfoTsList(IList<CwxNfoTsRecord> xNfoTsList)
 	{
 		List<CwxNfoTsFlat> list = new List<CwxNfoTsFlat>();
-		foreach (CwxNfoTsRecord xNfoT in xNfoTs)
+		foreach (CwxNfoTsRecord xNfoTs in xNfoTsList)
 		{
-			list.AddRange(FromSingleCwxNfoTs(xNfoT));
+			list.AddRange(FromSingleCwxNfoTs(xNfoTs));
 		}
 		return list;
 	}

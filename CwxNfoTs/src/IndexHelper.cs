@@ -24,9 +24,9 @@ internal sealed class IndexHelper
     {
         FSDirectory directory = FSDirectory.Open(new DirectoryInfo(path));
 
-        string text = Path.Combine(path, EmbeddedStringLoader.LoadString(-1461894335));
-        if (File.Exists(text))
-            File.Delete(text);
+        string filePath = Path.Combine(path, EmbeddedStringLoader.LoadString(-1461894335));
+        if (File.Exists(filePath))
+            File.Delete(filePath);
 
         return directory;
     }
