@@ -236,7 +236,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 		CwxMetadataNfoTs metadataTs = xNfoTs.MetadataTs;
 		foreach (PragraphNfoTs paragraphTs in xNfoTs.ParagraphsTsList)
 		{
-			CwxNfoTsDisplayRecord item = new CwxNfoTsDisplayRecord
+			list.Add(new CwxNfoTsDisplayRecord
 			{
 				Paragraph = paragraphTs.Paragraph,
 				PragraphPositionEnd = paragraphTs.PragraphPositionEnd,
@@ -250,8 +250,7 @@ public class CwxNfoTsDisplayRecord : INotifyPropertyChanged
 				Brogliaccio_VERSO = metadataTs.Brogliaccio_VERSO,
 				Brogliaccio_TIPO = metadataTs.Brogliaccio_TIPO,
 				Brogliaccio_Data = metadataTs.Brogliaccio_Data
-			};
-			list.Add(item);
+			});
 		}
 		return list;
 	}

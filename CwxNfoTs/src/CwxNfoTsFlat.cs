@@ -33,7 +33,7 @@ public class CwxNfoTsFlat
 			// This placeholder keeps a paragraph with no words from vanishing from the flat rows.
 			if (paragraphTs.WordsTsList.Count == 0)
 			{
-				CwxNfoTsFlat cwxNfoTsFlat = new CwxNfoTsFlat
+				list.Add(new CwxNfoTsFlat
 				{
 					MetadataTs = metadataTs,
 					ParagraphTs = paragraphCopy,
@@ -43,19 +43,17 @@ public class CwxNfoTsFlat
 						CaretPositionBegin = int.MinValue,
 						CaretPositionEnd = int.MinValue
 					}
-				};
-				list.Add(cwxNfoTsFlat);
+				});
 				continue;
 			}
 			foreach (WordNfoTs wordTs in paragraphTs.WordsTsList)
 			{
-				CwxNfoTsFlat cwxNfoTsFlat2 = new CwxNfoTsFlat
+				list.Add(new CwxNfoTsFlat
 				{
 					MetadataTs = metadataTs,
 					ParagraphTs = paragraphCopy,
 					WordTs = wordTs
-				};
-				list.Add(cwxNfoTsFlat2);
+				});
 			}
 		}
 		return list;
