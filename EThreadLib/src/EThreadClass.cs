@@ -37,11 +37,11 @@ namespace EThreadLib
         private bool closingConnection = false;
         private volatile bool connectionClosed = false;
 
-        UdpClient ooc1;
-        UdpClient ooc2 = null;
+        UdpClient udpReceiver;
+        UdpClient udpSender = null;
 
-        IPEndPoint remoteEP1;
-        IPEndPoint remoteEP2;
+        IPEndPoint localEP1;
+        IPEndPoint localEP2;
         IPEndPoint senderSmistatoreEP = null;
 
         int localPort1;
@@ -94,22 +94,22 @@ namespace EThreadLib
 
             try
             {
-                remoteEP1 = new IPEndPoint(IPAddress.Parse(address), localPort1);
-                remoteEP2 = new IPEndPoint(IPAddress.Parse(address), localPort2);
+                localEP1 = new IPEndPoint(IPAddress.Parse(address), localPort1);
+                localEP2 = new IPEndPoint(IPAddress.Parse(address), localPort2);
                 senderSmistatoreEP = new IPEndPoint(IPAddress.Parse(addressSmistatore), portSmistatore);
 
 
-                ooc1 = new UdpClient(remoteEP1);
-                ooc1.DontFragment = true;
+                udpReceiver = new UdpClient(localEP1);
+                udpReceiver.DontFragment = true;
                 try
                 {
-                    ooc2 = new UdpClient(remoteEP2);
-                    ooc2.DontFragment = true;
+                    udpSender = new UdpClient(localEP2);
+                    udpSender.DontFragment = true;
                 }
                 catch (Exception e)
                 {
-                    ooc2 = null;
-                    ooc1.Close();
+                    udpSender = null;
+                    udpReceiver.Close();
                     throw;
                 }
 
@@ -122,8 +122,8 @@ namespace EThreadLib
 
                     try
                     {
-                        if (ooc2 != null)
-                            ooc2.Send(buff.ToByteArray(), buff.TotalLength, senderSmistatoreEP);
+                        if (udpSender != null)
+                            udpSender.Send(buff.ToByteArray(), buff.TotalLength, senderSmistatoreEP);
                         ReportInfo("Inviato al smistatore:\n" + buff.StringData);
                     }
                     catch { }
@@ -143,7 +143,7 @@ namespace EThreadLib
             connectionClosed = false;
 
             ReportInfo("Starting all tasks...");
-            ar = ooc1.BeginReceive(new AsyncCallback(dataReceived), null);
+            ar = udpReceiver.BeginReceive(new AsyncCallback(dataReceived), null);
 
             startSendTask();
             return Task.Factory.StartNew(ATEDFunction);
@@ -171,8 +171,8 @@ namespace EThreadLib
             buff.type = MessageType.commandForSMISTATORE;
             lock (lockSend)
             {
-                if (ooc2 != null)
-                    ooc2.Send(buff.ToByteArray(), buff.TotalLength, senderSmistatoreEP);
+                if (udpSender != null)
+                    udpSender.Send(buff.ToByteArray(), buff.TotalLength, senderSmistatoreEP);
             }
 
 
@@ -183,14 +183,14 @@ namespace EThreadLib
 
             try
             {
-                if (ooc2 != null)
+                if (udpSender != null)
                 {
-                    ooc2.Send(new byte[] { 1 }, 1, remoteEP1); // Seta la variabile di chiusura del client
+                    udpSender.Send(new byte[] { 1 }, 1, localEP1); // Seta la variabile di chiusura del client
 
                 }
                 // Chiude per 'interrompere la connessione' 
-                if (ooc2 != null)
-                    ooc2.Close();
+                if (udpSender != null)
+                    udpSender.Close();
 
                 bool esito = true;
 
@@ -211,7 +211,7 @@ namespace EThreadLib
                 // Solo se è certo che il task di ascolto è concluso, ammazza pulito pulito anche la variabile di ascolto!
                 if (esito)
                 {
-                    ooc1.Close();
+                    udpReceiver.Close();
                 }
             }
             catch
@@ -397,8 +397,8 @@ namespace EThreadLib
 
                     #region Inserisce il record AUDIO se non esiste un record AUDIO già relativo a questo dibattimento
                     taudio = new DataSet2TableAdapters.AUDIOTableAdapter();
-                    DataSet2.AUDIODataTable taudiod1 = taudio.GetData(idFK_DIBATTIMENTO);
-                    if (taudiod1 == null || taudiod1.Count < 1)
+                    DataSet2.AUDIODataTable taudioD = taudio.GetData(idFK_DIBATTIMENTO);
+                    if (taudioD == null || taudioD.Count < 1)
                     {
                         ReportInfo("Nessun record AUDIO per " + idFK_DIBATTIMENTO.ToString()+" -> Inserisco", System.Diagnostics.EventLogEntryType.Information);
                         fkAudio = Convert.ToInt64(taudio.SCALAR_InsertQuery(idFK_DIBATTIMENTO, ev.ORA_INIZIO.Date.ToString("yyMMdd"), ev.ORA_INIZIO.ToString("HHmm"), ev.ORA_INIZIO));
@@ -407,7 +407,7 @@ namespace EThreadLib
                     else
                     {
                         // Se ce n'è più di 1 presumibilmente qui viene preso il prmo!
-                        fkAudio = taudiod1[0].ID_AUDIO;
+                        fkAudio = taudioD[0].ID_AUDIO;
                         ReportInfo("Trovato audio record " + fkAudio.ToString());
 
                     }
@@ -529,15 +529,15 @@ namespace EThreadLib
                         DataSet2.SUBBRANODataTable assegFissateTB = tsubbrano.GetDataByAudioSoloNonAssegnati(fkAudio);
                         if (assegFissateTB != null)
                         {
-                            foreach (DataSet2.SUBBRANORow rr in assegFissateTB)
+                            foreach (DataSet2.SUBBRANORow subbrano in assegFissateTB)
                             {
 
-                                if (rr.ID_SUBBRANO != fkSubBrano)
+                                if (subbrano.ID_SUBBRANO != fkSubBrano)
                                 {
-                                    int dur = int.Parse(rr.XMLDURATION);
+                                    int dur = int.Parse(subbrano.XMLDURATION);
                                     // Riassegna a questo personal client il job se possibile (potrebbe allocare a chi poi chiude)
 
-                                    assegnaTrackClient(null, dur, rr.ID_SUBBRANO);
+                                    assegnaTrackClient(null, dur, subbrano.ID_SUBBRANO);
                                 }
 
 
@@ -551,17 +551,17 @@ namespace EThreadLib
                 {
                     if ((bestClient >= 0) && (clients.ContainsKey(bestClient)))
                     {
-                        STROMPacket m_Packet = new STROMPacket("GASU#" + bestClient.ToString() + "#" + stringData);
+                        STROMPacket packet = new STROMPacket("GASU#" + bestClient.ToString() + "#" + stringData);
                         lock (lockSend)
                         {
                             try
                             {
-                                if (ooc2 != null)
-                                    ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, clients[bestClient].clientSender);
+                                if (udpSender != null)
+                                    udpSender.Send(packet.ToByteArray(), packet.TotalLength, clients[bestClient].clientSender);
                             }
                             catch { }
                         }
-                        ReportInfo("Inviato al best client:" + m_Packet.StringData + "\n codice:" + clients[bestClient].clientSender.ToString());
+                        ReportInfo("Inviato al best client:" + packet.StringData + "\n codice:" + clients[bestClient].clientSender.ToString());
 
                     }
 
@@ -574,17 +574,17 @@ namespace EThreadLib
                     if (splitted.Length == 3)
                     {
                         tryExtractMittente(splitted[2]);
-                        foreach (long ll in clients.Keys)
+                        foreach (long idClient in clients.Keys)
                         {
-                            IPEndPoint sender = clients[ll].clientSender;
-                            STROMPacket m_Packet = new STROMPacket("GASU#" + ll.ToString() + "#" + stringData);
-                            ReportInfo("Inviato ai clients:" + m_Packet.StringData + "\n codice:" + sender.ToString());
+                            IPEndPoint sender = clients[idClient].clientSender;
+                            STROMPacket packet = new STROMPacket("GASU#" + idClient.ToString() + "#" + stringData);
+                            ReportInfo("Inviato ai clients:" + packet.StringData + "\n codice:" + sender.ToString());
                             lock (lockSend)
                             {
                                 try
                                 {
-                                    if (ooc2 != null)
-                                        ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, sender);
+                                    if (udpSender != null)
+                                        udpSender.Send(packet.ToByteArray(), packet.TotalLength, sender);
                                 }
 
                                 catch { }
@@ -662,30 +662,30 @@ namespace EThreadLib
                         { }
                         assegnaTableA.Insert(bookMarkedClientID, idsb,  DateTime.Now, DateTime.Now, DateTime.Now, null);
 
-                        DataSet2TableAdapters.SUBBRANOTableAdapter ttt = new DataSet2TableAdapters.SUBBRANOTableAdapter();
+                        DataSet2TableAdapters.SUBBRANOTableAdapter tsubbrano = new DataSet2TableAdapters.SUBBRANOTableAdapter();
 
 
-                        ttt.AggiornaStato(0, idsb);
+                        tsubbrano.AggiornaStato(0, idsb);
 
                         clients[bookMarkedClientID].totalOckets += durationMillis; // Workload false: tanto non si può più toccare. mentre init isn't
 
                         IPEndPoint sender = clients[bookMarkedClientID].clientSender;
 
 
-                        STROMPacket m_Packet;
+                        STROMPacket packet;
                         if (messageSendBefore != null)
-                            m_Packet = new STROMPacket("GASU#" + bookMarkedClientID.ToString() + "#" + messageSendBefore);
+                            packet = new STROMPacket("GASU#" + bookMarkedClientID.ToString() + "#" + messageSendBefore);
                         else
-                            m_Packet = new STROMPacket("GASU#" + bookMarkedClientID.ToString() + "#ASSEG#");
+                            packet = new STROMPacket("GASU#" + bookMarkedClientID.ToString() + "#ASSEG#");
 
-                        ReportInfo("Inviato al client corretto:" + m_Packet.StringData + "\n codice:" + sender.ToString());
+                        ReportInfo("Inviato al client corretto:" + packet.StringData + "\n codice:" + sender.ToString());
                         lock (lockSend)
                         {
 
                             try
                             {
-                                if (ooc2 != null)
-                                    ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, sender);
+                                if (udpSender != null)
+                                    udpSender.Send(packet.ToByteArray(), packet.TotalLength, sender);
                             }
                             catch { }
                         }
@@ -737,17 +737,17 @@ namespace EThreadLib
 
             // Forza l'assegnamento della playlist se false (siccome ci deve stare per forza un client selezionante)
             int min = int.MaxValue;
-            long longest = -1;
-            foreach (long zz in clients.Keys)
+            long freeClient = -1;
+            foreach (long idClient in clients.Keys)
             {
-                if (((DateTime.Now - clients[zz].dataLostTime).TotalSeconds <= 4) && (zz != bestClient) && ((clients[zz].totalOckets < min)))
+                if (((DateTime.Now - clients[idClient].dataLostTime).TotalSeconds <= 4) && (idClient != bestClient) && ((clients[idClient].totalOckets < min)))
                 {
-                    longest = zz;
-                    min = clients[zz].totalOckets;
+                    freeClient = idClient;
+                    min = clients[idClient].totalOckets;
                 }
             }
 
-            return longest;
+            return freeClient;
 
 
         }
@@ -755,13 +755,13 @@ namespace EThreadLib
 
         private IPEndPoint tryExtractMittente(string query)
         {
-            int k = query.IndexOf("_>");
-            int k1 = query.IndexOf("_//");
-            int k2 = query.IndexOf("//", k + 1);
-            if ((k >= 0) && (k1 > 0) && (k2 < k1) && (k1 > (k + 8)))
+            int posId = query.IndexOf("_>");
+            int posFine = query.IndexOf("_//");
+            int posIndirizzo = query.IndexOf("//", posId + 1);
+            if ((posId >= 0) && (posFine > 0) && (posIndirizzo < posFine) && (posFine > (posId + 8)))
             {
 
-                String addressString = query.Substring(k2 + 2, k1 - k2 - 2);
+                String addressString = query.Substring(posIndirizzo + 2, posFine - posIndirizzo - 2);
                 try
                 {
                     return convertToEndPoint(addressString);
@@ -795,15 +795,15 @@ namespace EThreadLib
 
         private long tryExtractSender(string query)
         {
-            long gg = -1;
-            int f11 = query.IndexOf("_>");
-            if (f11 >= 0)
+            long id = -1;
+            int posId = query.IndexOf("_>");
+            if (posId >= 0)
             {
-                int f111 = query.IndexOf("//", f11);
-                if (f111 > (f11 + 2))
+                int posIndirizzo = query.IndexOf("//", posId);
+                if (posIndirizzo > (posId + 2))
                 {
-                    if (long.TryParse(query.Substring(f11 + 2, f111 - f11 - 2), out gg))
-                        return gg;
+                    if (long.TryParse(query.Substring(posId + 2, posIndirizzo - posId - 2), out id))
+                        return id;
 
 
                     return -1;
@@ -830,30 +830,30 @@ namespace EThreadLib
             DateTime tnow = DateTime.Now;
 
             List<long> toBeRemoved = new List<long>();
-            DateTime te;
-            foreach (long zz in clients.Keys)
+            DateTime lastSeen;
+            foreach (long idClient in clients.Keys)
             {
-                te = clients[zz].dataLostTime;
-                if ((tnow - te).TotalSeconds > 4)
+                lastSeen = clients[idClient].dataLostTime;
+                if ((tnow - lastSeen).TotalSeconds > 4)
                 {
-                    headString += "~" + zz.ToString() + ">?";
-                    if ((tnow - te).TotalSeconds >= 30 * 60)
+                    headString += "~" + idClient.ToString() + ">?";
+                    if ((tnow - lastSeen).TotalSeconds >= 30 * 60)
                     {
-                        toBeRemoved.Add(zz);
+                        toBeRemoved.Add(idClient);
                     }
                 }
                 else
                 {
-                    headString += "~" + zz.ToString() + ">!";
+                    headString += "~" + idClient.ToString() + ">!";
                 }
             }
 
-            foreach (long ggg in toBeRemoved)
+            foreach (long idClient in toBeRemoved)
             {
-                if (clients.ContainsKey(ggg)) 
+                if (clients.ContainsKey(idClient)) 
                 {
-                    clients.Remove(ggg);
-                    ReportInfo("REMOVED DEFINITIVAMENTE " + ggg.ToString());
+                    clients.Remove(idClient);
+                    ReportInfo("REMOVED DEFINITIVAMENTE " + idClient.ToString());
                 }
             }
 
@@ -874,23 +874,23 @@ namespace EThreadLib
 
             #endregion
 
-            STROMPacket m_Packet;
-            foreach (long ggg in clients.Keys)
+            STROMPacket packet;
+            foreach (long idClient in clients.Keys)
             {
 
 
 
                 #region Broadcast del messaggio ai vari Client
 
-                m_Packet = new STROMPacket("GASU#" + ggg.ToString() + "#HEAD#" + headString + "#");
+                packet = new STROMPacket("GASU#" + idClient.ToString() + "#HEAD#" + headString + "#");
                 // Send the packet
                 lock (lockSend)
                 {
 
                     try
                     {
-                        if (ooc2 != null)
-                            ooc2.Send(m_Packet.ToByteArray(), m_Packet.TotalLength, clients[ggg].clientSender);
+                        if (udpSender != null)
+                            udpSender.Send(packet.ToByteArray(), packet.TotalLength, clients[idClient].clientSender);
                     }
                     catch
                     {
@@ -918,16 +918,16 @@ namespace EThreadLib
         {
             // Tracciamento dell'uscita codice in caso di connessione e ricezione di pacchetti
 
-            IPEndPoint temp = new IPEndPoint(IPAddress.Any, 0);
-            Byte[] rawData = ooc1.EndReceive(iar, ref temp);
+            IPEndPoint remoteEP = new IPEndPoint(IPAddress.Any, 0);
+            Byte[] rawData = udpReceiver.EndReceive(iar, ref remoteEP);
             ar.AsyncWaitHandle.Close();
 
 
             if (!closingTask)
             {
                 // Reimposta il callback
-                ar = ooc1.BeginReceive(new AsyncCallback(dataReceived), null);
-                STROMPacket buff = new STROMPacket(rawData, temp, DateTime.Now);
+                ar = udpReceiver.BeginReceive(new AsyncCallback(dataReceived), null);
+                STROMPacket buff = new STROMPacket(rawData, remoteEP, DateTime.Now);
                 if (buff.isPacketOK)
                 {
                     bufferQ.EnqueuePckt(buff);
@@ -1013,9 +1013,9 @@ namespace EThreadLib
         #region Splitting via the gateway
         private IPEndPoint convertToEndPoint(string client)
         {
-            int pipe2 = client.IndexOf('~');
-            string address = client.Substring(0, pipe2);
-            string port = client.Substring(pipe2 + 1);
+            int posSeparatore = client.IndexOf('~');
+            string address = client.Substring(0, posSeparatore);
+            string port = client.Substring(posSeparatore + 1);
             return new IPEndPoint(IPAddress.Parse(address), int.Parse(port));
         }
         void sendClientConfirmation(STROMPacket pckt)
@@ -1029,8 +1029,8 @@ namespace EThreadLib
 
                     try
                     {
-                        if (ooc2 != null)
-                            ooc2.Send(buff.ToByteArray(), buff.TotalLength, mitte);
+                        if (udpSender != null)
+                            udpSender.Send(buff.ToByteArray(), buff.TotalLength, mitte);
                     }
                     catch { }
                 }
