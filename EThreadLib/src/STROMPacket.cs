@@ -66,14 +66,14 @@ namespace EThreadLib
             OraRicezione = oraRicezione;
             int pos = 0;
             int i, j;
-            int tmp2;
+            int dataLen;
 
             if (datafromstream.Length < 8 + 4 + usnLength) { myData = null; type = MessageType.none; messageCount = -1; packetID = null; return; }
 
-            int tmp1 = BitConverter.ToInt32(datafromstream, pos);
+            int packetLen = BitConverter.ToInt32(datafromstream, pos);
             pos += 4;
 
-            if (datafromstream.Length != tmp1) { myData = null; type = MessageType.none; messageCount = -1; packetID = null; return; }
+            if (datafromstream.Length != packetLen) { myData = null; type = MessageType.none; messageCount = -1; packetID = null; return; }
 
             packetID = new byte[usnLength];
             for (i = 0; i < usnLength; i++)
@@ -89,22 +89,22 @@ namespace EThreadLib
             pos += 4;
 
             bool usnOk;
-            MD5CryptoServiceProvider SPl = new MD5CryptoServiceProvider();
-            tmp2 = tmp1 - 8 - 4 - usnLength;
-            if (tmp2 > 0)
+            MD5CryptoServiceProvider hashProvider = new MD5CryptoServiceProvider();
+            dataLen = packetLen - 8 - 4 - usnLength;
+            if (dataLen > 0)
             {
-                byte[] tmprb = SPl.ComputeHash(datafromstream, pos, tmp2);
+                byte[] hash = hashProvider.ComputeHash(datafromstream, pos, dataLen);
 
                 usnOk = true;
                 for (j = 0; j < usnLength; j++)
                 {
-                    if (tmprb[j] != packetID[j]) { usnOk = false; break; }
+                    if (hash[j] != packetID[j]) { usnOk = false; break; }
                 }
 
                 if (usnOk)
                 {
-                    myData = new byte[tmp2];
-                    for (j = 0; j < tmp2; j++)
+                    myData = new byte[dataLen];
+                    for (j = 0; j < dataLen; j++)
                     {
                         myData[j] = datafromstream[j + pos];
                     }
@@ -124,7 +124,7 @@ namespace EThreadLib
                 messageCount = -1;
                 packetID = null;
             }
-            SPl.Dispose();
+            hashProvider.Dispose();
 
             return;
         }
