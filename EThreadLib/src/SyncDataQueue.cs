@@ -47,8 +47,7 @@ namespace EThreadLib
             lock (qInUse)
             {
                 if (myQueue.Count < 1) return null;
-                STROMPacket stromPackt = myQueue.Dequeue();
-                return stromPackt;
+                return myQueue.Dequeue();
             }
         }
         
