@@ -30,7 +30,7 @@ public class EThreadTests : IDisposable
         // the server's loops hold pool threads for their whole life: don't let them wait for new ones
         ThreadPool.SetMinThreads(16, 16);
         Sql("INSERT INTO EVENTI VALUES (7, 3, 'Aula/Uno', '2026-12-13 09:35', 42, 11, NULL)");
-        EThreadLib.Properties.Settings.GetInstance()["AUDIO_FOLDER"] = audio;
+        EThreadLib.Properties.Settings.Default["AUDIO_FOLDER"] = audio;
     }
 
     public void Dispose()

@@ -15,7 +15,7 @@ namespace EThreadLib
     {
         static T Esegui<T>(string sql, object[] valori, Func<NpgsqlCommand, T> azione)
         {
-            using (NpgsqlConnection conn = new NpgsqlConnection((string)Properties.Settings.GetInstance()["CONNECTION_STRING"]))
+            using (NpgsqlConnection conn = new NpgsqlConnection((string)Properties.Settings.Default["CONNECTION_STRING"]))
             using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn))
             {
                 foreach (object v in valori)

@@ -86,7 +86,7 @@ namespace EThreadLib
             ReportInfo("Server " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
             ReportInfo("Connection evento:"+ _IDEVENTO.ToString());
 
-            EThreadLib.Properties.Settings.GetInstance()["CONNECTION_STRING"] = connectionString;
+            EThreadLib.Properties.Settings.Default["CONNECTION_STRING"] = connectionString;
             clients = new Dictionary<long, SessionInfo>();
 
 
@@ -336,7 +336,7 @@ namespace EThreadLib
 
                     try
                     {
-                        destinationFolder = ((string)global::EThreadLib.Properties.Settings.GetInstance()["AUDIO_FOLDER"]);
+                        destinationFolder = ((string)global::EThreadLib.Properties.Settings.Default["AUDIO_FOLDER"]);
                         if (!System.IO.Directory.Exists(System.IO.Path.Combine(destinationFolder, yearMonthDir)))
                         {
                             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(destinationFolder, yearMonthDir));

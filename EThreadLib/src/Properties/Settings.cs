@@ -13,10 +13,7 @@ namespace EThreadLib.Properties
 
         private static Settings defaultInstance = (Settings)SettingsBase.Synchronized((SettingsBase)new Settings());
 
-        public static Settings GetInstance()
-        {
-            return defaultInstance;
-        }
+        public static Settings Default => defaultInstance;
 
         [ApplicationScopedSetting]
         [DebuggerNonUserCode]
