@@ -11,7 +11,7 @@ namespace EThreadLib.Properties
         {
         }
 
-        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized((SettingsBase)new Settings());
+        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
 
         public static Settings Default => defaultInstance;
 
