@@ -163,7 +163,7 @@ namespace EThreadLib
 
 
         #region connessione
-        private void dataReceived()
+        private void closeConnection()
         {
             closingTask = true;
             closeAllTasks();
@@ -280,7 +280,7 @@ namespace EThreadLib
             finally
             {
                 ReportInfo("EXIT (EVENT " + idEvento.ToString() + ")");
-                dataReceived();
+                closeConnection();
             }
         }
 
