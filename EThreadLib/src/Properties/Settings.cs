@@ -11,12 +11,9 @@ namespace EThreadLib.Properties
         {
         }
 
-        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized((SettingsBase)new Settings());
+        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
 
-        public static Settings GetInstance()
-        {
-            return defaultInstance;
-        }
+        public static Settings Default => defaultInstance;
 
         [ApplicationScopedSetting]
         [DebuggerNonUserCode]
