@@ -74,7 +74,7 @@ public class StenturaTests
         Assert.Equal(1500, porta.WriteTimeout);
 
         F<TextBox>(stentura, "textBoxOut").Text = "KAT";
-        F<Button>(stentura, "btnTestPort").PerformClick();
+        F<Button>(stentura, "btnCleanText").PerformClick();
         Assert.Equal("", F<TextBox>(stentura, "textBoxOut").Text);
         form.Close();
     }

@@ -98,7 +98,7 @@ namespace AldaNex
 				mAbilitaTasti = value;
 				// Only the buttons and the checkbox follow this flag; the text box and the Clean
 				// handler are not affected.
-				btnTestPort.Enabled = mAbilitaTasti;
+				btnCleanText.Enabled = mAbilitaTasti;
 				btnSetting.Enabled = mAbilitaTasti;
 				checkBoxConnetti.Enabled = mAbilitaTasti;
 			}
@@ -210,7 +210,7 @@ namespace AldaNex
 			}
 			catch (Exception ex)
 			{
-				btnTestPort.Enabled = true;
+				btnCleanText.Enabled = true;
 				checkBoxConnetti.Text = "Connetti";
 				pbStatus.BackColor = Color.Gray;
 				this.nomePortaSeriale = string.Empty;
@@ -334,7 +334,7 @@ namespace AldaNex
 				// closed before Connetti runs.
 				if (m_SerialPort.IsOpen)
 					m_SerialPort.Close();
-				btnTestPort.Enabled = false;
+				btnCleanText.Enabled = false;
 				checkBoxConnetti.Text = "Disconnetti";
 
 				if (Connetti(nomePortaSeriale))
@@ -349,7 +349,7 @@ namespace AldaNex
 			}
 			else
 			{
-				btnTestPort.Enabled = true;
+				btnCleanText.Enabled = true;
 				pbStatus.BackColor = Color.Gray;
 				checkBoxConnetti.Text = "Connetti";
 				Disconnetti();
@@ -450,7 +450,7 @@ namespace AldaNex
 		private IContainer components;
 		private Label labelStatus;
 		private SerialPort m_SerialPort;
-		private Button btnTestPort;
+		private Button btnCleanText;
 		private CheckBox checkBoxConnetti;
 		private PictureBox pbStatus;
 		private TextBox textBoxOut;
@@ -461,7 +461,7 @@ namespace AldaNex
 			this.components = new Container();
 			this.labelStatus = new Label();
 			this.m_SerialPort = new SerialPort(this.components);
-			this.btnTestPort = new Button();
+			this.btnCleanText = new Button();
 			this.checkBoxConnetti = new CheckBox();
 			this.pbStatus = new PictureBox();
 			this.textBoxOut = new TextBox();
@@ -483,16 +483,16 @@ namespace AldaNex
 			// 
 			this.m_SerialPort.ErrorReceived += new SerialErrorReceivedEventHandler(this.m_SerialPort_ErrorReceived);
 			// 
-			// btnTestPort
+			// btnCleanText
 			// 
-			this.btnTestPort.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.btnTestPort.Location = new Point(244, 121);
-			this.btnTestPort.Name = "btnTestPort";
-			this.btnTestPort.Size = new Size(75, 23);
-			this.btnTestPort.TabIndex = 1;
-			this.btnTestPort.Text = "Clean";
-			this.btnTestPort.UseVisualStyleBackColor = true;
-			this.btnTestPort.Click += new EventHandler(this.btnCleanText_Click);
+			this.btnCleanText.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			this.btnCleanText.Location = new Point(244, 121);
+			this.btnCleanText.Name = "btnCleanText";
+			this.btnCleanText.Size = new Size(75, 23);
+			this.btnCleanText.TabIndex = 1;
+			this.btnCleanText.Text = "Clean";
+			this.btnCleanText.UseVisualStyleBackColor = true;
+			this.btnCleanText.Click += new EventHandler(this.btnCleanText_Click);
 			// 
 			// checkBoxConnetti
 			// 
@@ -546,7 +546,7 @@ namespace AldaNex
 			this.Controls.Add(this.pbStatus);
 			this.Controls.Add(this.checkBoxConnetti);
 			this.Controls.Add(this.btnSetting);
-			this.Controls.Add(this.btnTestPort);
+			this.Controls.Add(this.btnCleanText);
 			this.Controls.Add(this.labelStatus);
 			this.Name = "ObvetecSTENTURA";
 			this.Size = new Size(475, 149);
